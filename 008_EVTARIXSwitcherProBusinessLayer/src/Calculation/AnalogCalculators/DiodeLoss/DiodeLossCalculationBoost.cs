@@ -1,0 +1,61 @@
+using System;
+using EVTARIX.SwitcherPro.BusinessLayer.Engine;
+using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
+
+namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeLoss
+{
+    public class DiodeLossCalculationBoost : IDiodeLossCalculation
+    {
+        public double CalculateLoss(DesignInput inputs, DesignCalculations designCalcs
+                                   ,ElementChannels elChannels, double Vin
+                                   , double DutyCycle, double JunctionTemp, int NumChannels)
+        {
+            // NumChannels is used both as the channel index and as the current divisor.
+            DesignInputChannel channel = inputs.GetChannel(NumChannels);
+            Diode diode = (Diode)elChannels.getSocketComponent(NumChannels , ElementRoles.DiodeRectifier);
+            DesignChannelCalculation calculations = elChannels.getCalculation(NumChannels);
+
+            double VdMax = 0;
+            double Id = 0;
+            double lossForwardConduction = 0.0;
+            double lossOffStateLeakage = 0.0;
+            double lossSwitching = 0.0;
+            double lossReverseRecovery = 0.0;
+            double lossOutputCap = 0.0;
+            double VRectOut = channel.Vout + (channel.VoRipple / 2);
+            double Io = 0;
+
+            // Load current is shared across channels and parallel diodes; channel 0 divides only
+            // by quantity, and a diode quantity of 0 gives infinity.
+            if (NumChannels > 0)
+            {
+                Io = channel.IoutMax / (NumChannels * diode.Quantity);
+            }
+            else
+            {
+                Io = channel.IoutMax / diode.Quantity;
+            }
+            
+            DiodeLossHelper helper = new DiodeLossHelper();
+            helper.CalcDiodeVoltageDrop(Io, JunctionTemp, diode, NumChannels,
+                                out VdMax
+                                );
+            // Conduction loss is Vf * Io; for example, 0.5 V at 2 A gives 1 W.
+            Id = VdMax * Io;
+
+            lossForwardConduction = Id;
+            // Leakage flows only during the off-time fraction, 1 - D.
+            lossOffStateLeakage = VRectOut * diode.LeakageCurrent * (1- DutyCycle);
+            lossSwitching = VdMax * Io * diode.TimeSwitching * inputs.FrequencySwitching / 2;
+            lossReverseRecovery = diode.ReverseRecoveryCharge * VdMax * inputs.FrequencySwitching;
+            lossOutputCap = diode.JunctionCapacitance * Math.Pow(VdMax, 2) * inputs.FrequencySwitching / 2;
+
+            double diodeLoss = lossForwardConduction +
+                               lossOffStateLeakage +
+                               lossSwitching +
+                               lossReverseRecovery +
+                               lossOutputCap;
+            return diodeLoss;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
+using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Lookups;
+
+namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
+{
+    /// <summary>
+    /// Empty serializable type with no data members.
+    /// </summary>
+    [Serializable()]
+    public class MeasuredEfficiencyGraphData
+    {
+        public MeasuredEfficiencyGraphData()
+	    {
+
+	    }
+
+    }
+}
