@@ -15,7 +15,12 @@ namespace MelviDor.DesignReport
             Warning,
             Error,
             Info,
-            None
+            None,
+            Explanation,
+            HTMLAlert,
+            RecommendedDesign,
+            // The report names a failed design check Failed; it is the Error type, drawn with the error icon.
+            Failed = Error
         };
 
         public class DesignMessage
