@@ -827,10 +827,10 @@ namespace EVTARIX.SwitcherPro.Desktop
 
             //for output1
 
-            string fileName = Environment.GetEnvironmentVariable("temp", EnvironmentVariableTarget.User)  + "\\efficiency1.jpeg";
+            string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "efficiency1.jpeg");
             ((Telerik.WinControls.UI.RadChart)ec.Controls["radChart1"]).Save(fileName, ImageFormat.Jpeg);
             // Each chart is saved as a JPEG under a fixed name in the folder named by the
-            // user-level "temp" variable and is overwritten on every report. A Bitmap loaded from
+            // temp folder and is overwritten on every report. A Bitmap loaded from
             // a file keeps that file open for as long as the Bitmap lives.
             Bitmap efficiencyImage = new Bitmap(fileName);
             string pageName = string.Empty;
@@ -870,7 +870,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                 ec1.IsReadOnly = true;
                 ec1.Update(true);
                 ec1.Invalidate();
-              string  fileName1 = Environment.GetEnvironmentVariable("temp", EnvironmentVariableTarget.User) + "\\efficiency2.jpeg";
+              string  fileName1 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "efficiency2.jpeg");
 
               ((Telerik.WinControls.UI.RadChart)ec1.Controls["radChart1"]).Save(fileName1, ImageFormat.Jpeg);
                  Bitmap efficiencyImage1 = new Bitmap(fileName1);
@@ -940,7 +940,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                     note = string.Empty;
                 }
 
-                string fileName = Environment.GetEnvironmentVariable("temp", EnvironmentVariableTarget.User) + "\\loop1.jpeg";
+                string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "loop1.jpeg");
 
                 ((Telerik.WinControls.UI.RadChart)lc.Controls["loopPanel"].Controls["radChart"]).Save(fileName, ImageFormat.Jpeg);
                 Bitmap loopImage = new Bitmap(fileName);
@@ -967,7 +967,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                     lc1.IsReadOnly = true;
                     lc1.Update(true);
                     lc1.Invalidate();
-                    string fileName1 = Environment.GetEnvironmentVariable("temp", EnvironmentVariableTarget.User) + "\\loop2.jpeg";
+                    string fileName1 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "loop2.jpeg");
 
                     ((Telerik.WinControls.UI.RadChart)lc1.Controls["loopPanel"].Controls["radChart"]).Save(fileName1, ImageFormat.Jpeg);
                     Bitmap image1 = new Bitmap(fileName1);
@@ -1120,7 +1120,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             }
             // Colons are replaced because Windows file names cannot contain ':'. The name carries
             // the time to the second, so each rebuild writes a new XPS file.
-            string fileName = Environment.GetEnvironmentVariable("temp", EnvironmentVariableTarget.User) + "\\" + DateTime.Now.ToLongDateString() + " " + DateTime.Now.ToLongTimeString().Replace(":", " ") + ".xps";
+            string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), DateTime.Now.ToLongDateString() + " " + DateTime.Now.ToLongTimeString().Replace(":", " ") + ".xps");
 
             _designReport.GenerateReport(fileName);
            

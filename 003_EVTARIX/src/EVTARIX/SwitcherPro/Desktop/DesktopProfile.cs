@@ -334,7 +334,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                 // itself returns zero, it runs again on every read.
                 if (Settings.Default.SelectedFolderID == 0)
                 {
-                    Settings.Default.SelectedFolderID = Utilities.MyDesignFolderId(GetProfileInstace().GetUser);
+                    Settings.Default.SelectedFolderID = EVTARIX.SwitcherPro.DataSets.Utilities.Utilities.MyDesignFolderId(GetProfileInstace().GetUser);
                     Settings.Default.Save();
                 }
                 return Settings.Default.SelectedFolderID;
@@ -361,7 +361,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                 // Same lazy lookup as SelectedFolderID, with the same user argument.
                 if (Settings.Default.MyDesignRootFolderID == 0)
                 {
-                    Settings.Default.MyDesignRootFolderID = Utilities.MyDesignFolderId(GetProfileInstace().GetUser);
+                    Settings.Default.MyDesignRootFolderID = EVTARIX.SwitcherPro.DataSets.Utilities.Utilities.MyDesignFolderId(GetProfileInstace().GetUser);
                     Settings.Default.Save();
                 }
                 return Settings.Default.MyDesignRootFolderID;

@@ -171,9 +171,9 @@ namespace EVTARIX.SwitcherPro.Desktop
         /// <returns>Library name</returns>
         private string GetUserPartLibraryName(string myLib)
         {
-            // Only the last backslash-separated segment is kept, and a name with no backslash is
-            // used whole.
-            string[] strArray = myLib.Split('\\');
+            // Only the last path segment (split on a backslash or a slash) is kept, and a name with
+            // no separator is used whole.
+            string[] strArray = myLib.Split('\\', '/');
             string myLibName = strArray[strArray.Length - 1];
             // This keeps the text before the first occurrence of the user library extension, e.g.
             // "Libs\Parts" plus the extension gives "Parts". If the extension is absent, IndexOf

@@ -264,14 +264,14 @@ namespace EVTARIX.SwitcherPro.Desktop
         }
 
         /// <summary>
-        /// Keeps the last backslash-separated segment and cuts it at the first occurrence of the
+        /// Keeps the last path segment (split on a backslash or a slash) and cuts it at the first occurrence of the
         /// user-library extension. For example, a path ending in \MyCaps followed by the extension
         /// gives "MyCaps". If the extension is absent, IndexOf returns -1 and Remove throws
         /// ArgumentOutOfRangeException.
         /// </summary>
         private string GetUserPartLibraryName(string myLib)
         {
-            string[] libArray = myLib.Split('\\');
+            string[] libArray = myLib.Split('\\', '/');
             string libraryName = libArray[libArray.Length - 1];
             return libraryName.Remove(libraryName.IndexOf(LibraryManagerConstants.UserPartLibExtension), libraryName.Length - libraryName.IndexOf(LibraryManagerConstants.UserPartLibExtension));
         }

@@ -8,14 +8,10 @@ using System.Drawing.Printing;
 using Microsoft.VisualBasic.PowerPacks.Printing;
 using System.Xml.Serialization;
 
-using EVTARIX.SwitcherPro.Desktop.ReferenceMemory;
 using EVTARIX.SwitcherPro.Desktop;
 
-using EVTARIX.SwitcherPro.Desktop.Reports;
-using EVTARIX.SwitcherPro.Desktop.Tabs;
 using EVTARIX.SwitcherPro.Desktop.NewDesignWizard;
 using EVTARIX.SwitcherPro.Desktop.WebControls;
-using EVTARIX.SwitcherPro.Desktop.SDLS;
 
 
 using EVTARIX.SwitcherPro.Desktop.Global;

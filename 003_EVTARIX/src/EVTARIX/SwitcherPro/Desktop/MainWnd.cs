@@ -996,7 +996,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             Cursor = Cursors.Default;
         }
 
-        private void NewDesign(DesignTabSelection designTab)
+        internal void NewDesign(DesignTabSelection designTab)
         {
             Cursor = Cursors.WaitCursor;
             Wizard.Owner = this;
@@ -1234,15 +1234,12 @@ namespace EVTARIX.SwitcherPro.Desktop
 
         private bool NetlistLicenseExists()
         {
-            // The folder is cut at the last backslash, e.g. "C:\App\SwitcherProDT.exe" gives
-            // "C:\App".
+            // The program's folder, e.g. "C:\App\SwitcherProDT.exe" gives "C:\App".
             string strAppLocation =
-                Assembly.GetExecutingAssembly().Location.Substring(0,
-                                                                                  Assembly.GetExecutingAssembly().
-                                                                                      Location.LastIndexOf("\\"));
+                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // The single & does not short-circuit, so the domain lookup runs even when the license
             // file is absent. Both conditions must hold.
-            bool blnFileExistInTIDomain = ((File.Exists(strAppLocation + @"\SwitcherProLicense.lic")) & IsInTIDomain());
+            bool blnFileExistInTIDomain = ((File.Exists(Path.Combine(strAppLocation, "SwitcherProLicense.lic"))) & IsInTIDomain());
             return blnFileExistInTIDomain;
         }
 
@@ -1274,8 +1271,8 @@ namespace EVTARIX.SwitcherPro.Desktop
         /// </summary>
         private void radMenuItemExportToPspice_Click(object sender, EventArgs e)
         {
-            string strNetlistTemplatesPath = Path.GetDirectoryName(
-                                                 Assembly.GetExecutingAssembly().Location) + "\\Netlister\\NetlistTemplates";
+            string strNetlistTemplatesPath = Path.Combine(Path.GetDirectoryName(
+                                                 Assembly.GetExecutingAssembly().Location), "Netlister", "NetlistTemplates");
 
             // The design must already be cached under "DesignObject" plus its id, e.g.
             // "DesignObject42". A cache miss gives null and the next line throws.

@@ -251,7 +251,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                 // The default folder is looked up lazily on first read, then cached like any other
                 // value.
                 if (GetPropertyValue("SelectedFolderID") == null)
-                    SetPropertyValue("SelectedFolderID", Utilities.MyDesignFolderId(GetUser));
+                    SetPropertyValue("SelectedFolderID", EVTARIX.SwitcherPro.DataSets.Utilities.Utilities.MyDesignFolderId(GetUser));
                 return (int) GetPropertyValue("SelectedFolderID");
             }
             set

@@ -7,7 +7,6 @@ using System.Data.SqlServerCe;
 
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.DataSets.DataSetSwitcherProTableAdapters;
 using MelviDor.Desktop.EventLogger;
 
 using MelviDor.PartsLibrary;
@@ -48,7 +47,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             Process currentProcesses = Process.GetCurrentProcess();
             Process[] processesByName = Process.GetProcessesByName(currentProcesses.ProcessName);
             // The $(...) tokens are stored literally in this path template.
-            Model.ModelLibraryPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\eLabResources\\ModelLibrary\\$(PartNumber)\\$(Simulator)\\$(ModelType)\\$(PartNumber).lib";
+            Model.ModelLibraryPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "eLabResources", "ModelLibrary", "$(PartNumber)", "$(Simulator)", "$(ModelType)", "$(PartNumber).lib");
 
             //check how many processses are running with the same name. and the process name doesnot contains "vshost" becoz if the application is run in debug mode
             //then the visual studio debugger hosts the process and the name becomes "<ProcessName>.vshost"
@@ -79,9 +78,9 @@ namespace EVTARIX.SwitcherPro.Desktop
                 }
                 if (TryCopyFile)
                 {
-                    EventLogWriter.WriteToELog("SwitcherProDT", "Copying " + SystemPartsMasterFileInfo.FullName + " to " + SystemPartsMasterFileInfo.Directory.FullName + "\\" + SystemPartsFileName);
+                    EventLogWriter.WriteToELog("SwitcherProDT", "Copying " + SystemPartsMasterFileInfo.FullName + " to " + Path.Combine(SystemPartsMasterFileInfo.Directory.FullName, SystemPartsFileName));
 
-                    File.Copy(SystemPartsMasterFileInfo.FullName, SystemPartsMasterFileInfo.Directory.FullName + "\\" + SystemPartsFileName, true);
+                    File.Copy(SystemPartsMasterFileInfo.FullName, Path.Combine(SystemPartsMasterFileInfo.Directory.FullName, SystemPartsFileName), true);
                     EventLogWriter.WriteToELog("SwitcherProDT", "Copied SystemPartsMaster to SystemParts");
                 }
                 SystemPartsFileInfo = DesignMigrator.GetFileInfo(SystemPartsFileName);
@@ -134,12 +133,13 @@ namespace EVTARIX.SwitcherPro.Desktop
                 #region Encrypt The Connection String
 
                 // Get the configuration file.
-                string exePath = Directory.GetCurrentDirectory() + "\\" +"SwitcherProDt.exe";
+                string exePath = Assembly.GetExecutingAssembly().Location;
 
                 Configuration config = ConfigurationManager.OpenExeConfiguration(exePath);
                 ConfigurationSection section = config.GetSection("connectionStrings");
                 // Check if the section is currently protected.
-                if (!section.SectionInformation.IsProtected)
+                // DPAPI is Windows-only: under Mono the section is left as it is (Save would empty the file).
+                if (!section.SectionInformation.IsProtected && Type.GetType("Mono.Runtime") == null)
                 {
                     // Once protected, the check above skips this on later starts. DPAPI ties the
                     // encrypted section to this machine's keys.
@@ -189,10 +189,10 @@ namespace EVTARIX.SwitcherPro.Desktop
             Assembly thisApp1 = System.Reflection.Assembly.GetExecutingAssembly();
             string appLocation1 = thisApp1.Location;
             string datafilespath1 = appLocation1;
-            // Removes everything from the last backslash on, e.g. "C:\App\SwitcherProDt.exe"
-            // becomes "C:\App". The returned FileInfo is never null; callers check Exists.
-            datafilespath1 = datafilespath1.Remove(datafilespath1.LastIndexOf("\\"), datafilespath1.Length - datafilespath1.LastIndexOf("\\"));
-            FileInfo SystemPartsMasterFileInfo = new FileInfo(datafilespath1 + "\\" + FileName);
+            // The program's folder, e.g. "C:\App\SwitcherProDt.exe" gives "C:\App". The
+            // returned FileInfo is never null; callers check Exists.
+            datafilespath1 = Path.GetDirectoryName(datafilespath1);
+            FileInfo SystemPartsMasterFileInfo = new FileInfo(Path.Combine(datafilespath1, FileName));
             return SystemPartsMasterFileInfo;
         }
 
@@ -345,9 +345,9 @@ namespace EVTARIX.SwitcherPro.Desktop
         {
             string AppLocation;
             AppLocation = Assembly.GetExecutingAssembly().Location;
-            // Keeps the trailing backslash, e.g. "C:\App\SwitcherProDt.exe" becomes "C:\App\", so
+            // Keeps the trailing separator, e.g. "C:\App\SwitcherProDt.exe" becomes "C:\App\", so
             // the restarter name can be appended directly.
-            AppLocation = AppLocation.Substring(0, AppLocation.LastIndexOf("\\") + 1);
+            AppLocation = Path.GetDirectoryName(AppLocation) + Path.DirectorySeparatorChar;
             Console.WriteLine(AppLocation);
             Thread.Sleep(1000);
             Process currentProcesses = Process.GetCurrentProcess();

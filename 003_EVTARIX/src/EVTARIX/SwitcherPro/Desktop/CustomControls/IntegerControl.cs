@@ -162,9 +162,9 @@ namespace EVTARIX.SwitcherPro.Desktop.CustomControls {
             get { return _textBoxIntType; }
             set {
                 _textBoxIntType = value;
-                // Any allows one leading minus sign: "-12" matches Any but not PositiveOnly.
+                // PositiveNegative allows one leading minus sign: "-12" matches PositiveNegative but not PositiveOnly.
                 // Values other than these two keep the previous pattern.
-                if (value == IntegerType.Any) {
+                if (value == IntegerType.PositiveNegative) {
                     regExToValidate = new System.Text.RegularExpressions.Regex(@"^-[0-9]+$|^[0-9]+$");
                 } else if (value == IntegerType.PositiveOnly) {
                     regExToValidate = new System.Text.RegularExpressions.Regex(@"^[0-9]+$");

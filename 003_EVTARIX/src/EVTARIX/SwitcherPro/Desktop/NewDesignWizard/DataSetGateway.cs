@@ -10,10 +10,10 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
     /// </summary>
     class DataSetGateway
     {
-        public static EVTARIX.SwitcherPro.DataSets.Core.ControllerDataSet.ControllerViewDataTable GetControllerData()
+        public static MelviDor.PartsLibrary.Elements.ControllerDataSet.ControllerViewDataTable GetControllerData()
         {
             DataSets.ControllerDataSetTableAdapters.ControllerViewTableAdapter adapter = new EVTARIX.SwitcherPro.DataSets.ControllerDataSetTableAdapters.ControllerViewTableAdapter();
-            EVTARIX.SwitcherPro.DataSets.Core.ControllerDataSet.ControllerViewDataTable data
+            MelviDor.PartsLibrary.Elements.ControllerDataSet.ControllerViewDataTable data
                 = adapter.GetDataControllerView();
             
             // A null table shows the load error and is returned as null, so callers must check for

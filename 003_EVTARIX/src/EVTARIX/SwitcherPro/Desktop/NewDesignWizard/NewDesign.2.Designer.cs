@@ -4,23 +4,14 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.Data;
 
 
-using EVTARIX.SwitcherPro.Desktop.HelpSystem;
 
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.DataSets.DataSetTableAdapters;
 
-using MelviDor.PartsLibrary.ChipModels;
-using MelviDor.PartsLibrary.Main;
-using MelviDor.PartsLibrary.Others;
-using MelviDor.PartsLibrary.RefDesModels;
-using MelviDor.Resources;
 
 using MelviDor.Desktop;
-using MelviDor.Desktop.Managers;
 
 namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 {

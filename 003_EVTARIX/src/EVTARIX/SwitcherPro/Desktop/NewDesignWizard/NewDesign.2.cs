@@ -2,26 +2,14 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Diagnostics;
-using EVTARIX.Configuration;
 using Telerik.WinControls.UI;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.BusinessLayer.Entities;
-using EVTARIX.SwitcherPro.BusinessLayer.EntityFactories;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.Desktop.CloudService;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Helpers;
 using EVTARIX.SwitcherPro.DataSets.Core;
 using System.Net.NetworkInformation;
 using System.Globalization;
-using MelviDor.Desktop.FrameworkDetection;
-using EVTARIX.SwitcherPro.BusinessLayer.DataAccessLayer;
-using EVTARIX.SwitcherPro.Desktop.LogicResources;
-using EVTARIX.SwitcherPro.Common.Enumerations;
-using EVTARIX.SwitcherPro.DataBase.StoredProcedure;
-using EVTARIX.SwitcherPro.DataBase.DataSets;
-using EVTARIX.SwitcherPro.DataBase.Entities;
 
 
 

@@ -7,7 +7,6 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
     using System.Drawing;
     using System.Drawing.Printing;
     using System.Windows.Forms;
-    using EVTARIX.SwitcherPro.Desktop.FontStyleGUI;
     public partial class NewDesign : System.Windows.Forms.Form
     {
         #region Windows Form Designer generated code
@@ -133,12 +132,12 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             // controllerDataSetBindingSource
             // 
             this.controllerDataSetBindingSource.AllowNew = false;
-            this.controllerDataSetBindingSource.DataSource = typeof(EVTARIX.SwitcherPro.DataSets.ControllerDataSet);
+            this.controllerDataSetBindingSource.DataSource = typeof(MelviDor.PartsLibrary.Elements.ControllerDataSet);
             this.controllerDataSetBindingSource.Position = 0;
             // 
             // designDataSetBindingSource
             // 
-            this.designDataSetBindingSource.DataSource = typeof(EVTARIX.SwitcherPro.DataSets.DesignDataSet);
+            this.designDataSetBindingSource.DataSource = typeof(EVTARIX.SwitcherPro.DataSets.Core.DesignDataSet);
             this.designDataSetBindingSource.Position = 0;
             // 
             // NewDesign

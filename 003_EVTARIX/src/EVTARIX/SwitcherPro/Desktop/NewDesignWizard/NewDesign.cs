@@ -8,25 +8,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
 
-using EVTARIX.SwitcherPro.Desktop.SwitchcherProPropertyGrid;
-using EVTARIX.SwitcherPro.Desktop.SwitcherProApplication;
 
-using FILE = EVTARIX.SwitcherPro.BusinessLayer.Constants.File;
-using URI = EVTARIX.SwitcherPro.BusinessLayer.Constants.URI;
-using MSTRString = EVTARIX.SwitcherPro.BusinessLayer.Constants.MSTRString;
-using MSTRProgram = EVTARIX.SwitcherPro.BusinessLayer.Constants.MSTRProgram;
-using MSTRDirectory = EVTARIX.SwitcherPro.BusinessLayer.Constants.MSTRDirectory;
-using EVTARIX.SwitcherPro.BusinessLayer.Constants;
 
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.BusinessLayer.Utilities;
-using EVTARIX.SwitcherPro.BusinessLayer.Types;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.Desktop.BaseForm;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
-using EVTARIX.SwitcherPro.BusinessLayer.DataTable;
 using Telerik.WinControls;
 
 

@@ -5,19 +5,16 @@ using System.Globalization;
 using System.Linq;
 
 using MelviDor.Desktop.EventLogger;
-using EVTARIX.SwitcherPro.BusinessLayer.FrameworkContracts.Communication;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.ConfigurationHandling;
 using EVTARIX.SwitcherPro.DataSets.Core;
+using ControllerDataSet = MelviDor.PartsLibrary.Elements.ControllerDataSet;
 using EVTARIX.SwitcherPro.DataSets.Utilities;
-using EVTARIX.SwitcherPro.DataSets.Server;
 
 using System.Data;
 using Telerik.WinControls.UI;
 using EVTARIX.SwitcherPro.Desktop.NewDesignWizard;
-using EVTARIX.SwitcherPro.Desktop.DesignForm;
 
 
 namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
@@ -321,15 +318,15 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
                 designInput.OutputCapacitorTypes = null;
                 if (radComboBox_AI_OutputCapacitorType.SelectedIndex == 1)
                 {
-                    designInput.OutputCapacitorTypes = ElementTypes.Poscap;
+                    designInput.OutputCapacitorTypes = ElementTypes.CapAluminum;
                 }
                 else if (radComboBox_AI_OutputCapacitorType.SelectedIndex == 2)
                 {
-                    designInput.OutputCapacitorTypes = ElementTypes.Ceramic;
+                    designInput.OutputCapacitorTypes = ElementTypes.CapCeramic;
                 }
                 else if (radComboBox_AI_OutputCapacitorType.SelectedIndex == 3)
                 {
-                    designInput.OutputCapacitorTypes = ElementTypes.AluminiumElectrolyticPolymer;
+                    designInput.OutputCapacitorTypes = ElementTypes.CapPolymerAluminum;
                 }
             }
             if (String.IsNullOrEmpty(radTextBox_AI_SoftStartTime.Text))

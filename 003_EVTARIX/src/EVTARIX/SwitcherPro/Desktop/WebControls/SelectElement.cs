@@ -122,13 +122,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
 
             Form selectionForm = null;
 
-            // Attach pads are handled as control sockets and get the label dialog.
-            if (st == SocketTypes.ControllerAttachPad)
-            {
-                st = SocketTypes.Control;
-            }
-
-            if (st == SocketTypes.Control || st == SocketTypes.ControllerAttachPad)
+            // Label-only sockets (the controller's own parts) get the label dialog.
+            if (st == SocketTypes.OnlyLabelCanBeChanged)
             {
                 // The raw invariant-culture value is turned into its display form for this element
                 // type before the label form shows it.
@@ -139,7 +134,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
                 ChangeElementLabelForm controllerSocketForm = new ChangeElementLabelForm(DesignID, partNumber, manuafacturerName, value, area, package, (Guid)elementGUID, quantity, elementName, Position, isElementLocked, isVisible, SocketTypeID, HasAccess);
                 return controllerSocketForm.ShowDialog();
             }
-            else if (st == SocketTypes.Power)
+            else if (st == SocketTypes.Normal)
             {
                 // Any element type not listed here throws, so a new type needs its own case.
                 switch (et)
@@ -147,12 +142,12 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
                     case ElementTypes.Controller:
                         selectionForm = new SelectControllerPage(partNumber, manuafacturerName, value, quantity, DesignID, (Guid)elementGUID, Position, isElementLocked, isVisible, SocketTypeID, HasAccess, area, package, elementName);
                         break;
-                    case ElementTypes.Capacitor:
-                    case ElementTypes.InputCapacitor:
-                    case ElementTypes.OutputCapacitor:
-                    case ElementTypes.BootstrapCapacitor:
-                    case ElementTypes.SoftStartCapacitor:
-                    case ElementTypes.BypassCapacitor:
+                    case ElementTypes.CapAluminum:
+                    case ElementTypes.CapCeramic:
+                    case ElementTypes.CapPolymerAluminum:
+                    case ElementTypes.Electrolytic:
+                    case ElementTypes.VirtualCapacitor:
+                    case ElementTypes.EmptyCapacitor:
                         // These four forms come from a shared cache and are reused across calls.
                         // AssignValues must load this socket's data into the shared instance each
                         // time, before it is shown.
@@ -167,7 +162,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
                         selectionForm = GetSelectInductorPageInstance;
                         ((SelectInductorPage)selectionForm).AssignValues(partNumber, manuafacturerName, value, quantity, DesignID, (Guid)elementGUID, Position, isElementLocked, isVisible, SocketTypeID, HasAccess, area, package, elementName);
                         break;
-                    case ElementTypes.FET:
+                    case ElementTypes.MosFET:
                         selectionForm = GetSelectMosfetPageInstance;
                         ((SelectMosfetPage)selectionForm).AssignValues(partNumber, manuafacturerName, value, quantity, DesignID, (Guid)elementGUID, Position, isElementLocked, isVisible, SocketTypeID, HasAccess, area, package, elementName);
                         break;
@@ -178,7 +173,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
                 DialogResult result = selectionForm.ShowDialog();
                 return result;
             }
-            else if (st == SocketTypes.Snubber || st == SocketTypes.NVSnubber)
+            else if (st == SocketTypes.SnubberResistor || st == SocketTypes.SnubberCapacitor)
             {
                 string redirectString = "~/WebControls/SelectElementControl/SnubberControlPage.aspx?" +
                     "DesignID=" + DesignID +

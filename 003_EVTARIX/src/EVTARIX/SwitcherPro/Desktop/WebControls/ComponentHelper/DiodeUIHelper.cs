@@ -1,5 +1,4 @@
 using MelviDor.PartsLibrary;
-using EVTARIX.SwitcherPro.BusinessLayer.BusinessObjects.BusinessElementObjects;
 using EVTARIX.SwitcherPro.DataSets;
 using Telerik.WinControls.UI;
 using System.Windows.Forms;

@@ -74,7 +74,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.DesignOptions {
             this.simpleInputControl1.CurrentDesignID = "0";
             this.simpleInputControl1.Location = new System.Drawing.Point(3, 23);
             this.simpleInputControl1.MultiVoutPanelVisibility = true;
-            designOptionModel1.DesignChangeStatus = EVTARIX.SwitcherPro.BusinessLayer.UILogicPresenters.DesignOptions.DesignChangeStatus.NoChange;
+            designOptionModel1.DesignChangeStatus = EVTARIX.SwitcherPro.BusinessLayer.UILogicPresenters.DesignOptions.DesignChangeStatus.NothingChanged;
             designOptionModel1.DesignName = null;
             designOptionModel1.IsAutoComponentPickActive = false;
             designOptionModel1.IsUserInputValid = false;

@@ -36,7 +36,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.DesignOptions {
                 onApplyClickEvent(this, eveArgs);
             }
             if (DesignModificationDetails.IsUserInputValid) {
-                if (DesignModificationDetails.DesignChangeStatus == DesignChangeStatus.InputChanged) {
+                if (DesignModificationDetails.DesignChangeStatus == DesignChangeStatus.EverythingChanged) {
                     this.Cursor = Cursors.WaitCursor;
                     // Captured before UpdateDesign. On success, this node is removed from the
                     // design list and the selection moves to NewlyCreatedDesignID.

@@ -8,9 +8,6 @@ using System.Windows.Forms;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using Telerik.WinControls.UI;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.Desktop.Helper;
-using MelviDor.Desktop.AppUpdater;
-using MelviDor.Desktop.AppUpdater.Utilities;
 using Ionic.Zip;
 using EVTARIX.SwitcherPro.Desktop.NewDesignWizard;
 
@@ -111,8 +108,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
         {
             // Item order is significant because SavePackage saves SelectedIndex as a byte code.
             // Reordering these lines changes the value stored for existing choices.
-            cboBoxSelectPackage_MountType.Items.Add(MountTypes.THROUGH_HOLE);
-            cboBoxSelectPackage_MountType.Items.Add(MountTypes.SURFACE_MOUNT);
+            cboBoxSelectPackage_MountType.Items.Add(MountTypes.ThroughHole);
+            cboBoxSelectPackage_MountType.Items.Add(MountTypes.SurfaceMount);
             cboBoxSelectPackage_MountType.SelectedIndex = 0;
         }
 
@@ -217,14 +214,14 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
             // bytes. Assigning a new list on each page entry replaces the old items rather than
             // adding to them.
             List<CapTypeCombohelper> liCapType= new List<CapTypeCombohelper>();
-               liCapType.Add(new CapTypeCombohelper(ElementTypes.ELECTROLYTIC_CAPACITOR,CapacitorSubTypes.GENERAL,Convert.ToString("Electrolytic")));
-                liCapType.Add(new CapTypeCombohelper(ElementTypes.ELECTROLYTIC_CAPACITOR, CapacitorSubTypes.ELECTROLYTICTANTALUM, Convert.ToString("Electrolytic-Tantalum")));
-                liCapType.Add(new CapTypeCombohelper(ElementTypes.ELECTROLYTIC_CAPACITOR,CapacitorSubTypes.ELECTROLYTICALUMINUM ,Convert.ToString("Electrolytic-Aluminum")));
-                liCapType.Add(new CapTypeCombohelper(ElementTypes.ELECTROLYTIC_CAPACITOR,CapacitorSubTypes.ELECTROLYTICORGANIC ,Convert.ToString("Electrolytic-Organic")));
+               liCapType.Add(new CapTypeCombohelper(ElementTypes.Electrolytic,CapacitorSubTypes.Electrolytic,Convert.ToString("Electrolytic")));
+                liCapType.Add(new CapTypeCombohelper(ElementTypes.Electrolytic, CapacitorSubTypes.Tantalum, Convert.ToString("Electrolytic-Tantalum")));
+                liCapType.Add(new CapTypeCombohelper(ElementTypes.Electrolytic,CapacitorSubTypes.Aluminum ,Convert.ToString("Electrolytic-Aluminum")));
+                liCapType.Add(new CapTypeCombohelper(ElementTypes.Electrolytic,CapacitorSubTypes.Organic ,Convert.ToString("Electrolytic-Organic")));
            
-               liCapType.Add(new CapTypeCombohelper(ElementTypes.CERAMIC_CAPACITOR,CapacitorSubTypes.GENERAL ,Convert.ToString("Ceramic")));
-                liCapType.Add(new CapTypeCombohelper(ElementTypes.CERAMIC_CAPACITOR,CapacitorSubTypes.CLASS1DIELECTRIC  ,Convert.ToString("Ceramic-Class1 Dielectric")));
-                liCapType.Add(new CapTypeCombohelper(ElementTypes.CERAMIC_CAPACITOR,CapacitorSubTypes.CLASS2DIELECTRIC  ,Convert.ToString("Ceramic-Class2 Dielectric")));
+               liCapType.Add(new CapTypeCombohelper(ElementTypes.CapCeramic,CapacitorSubTypes.Ceramic ,Convert.ToString("Ceramic")));
+                liCapType.Add(new CapTypeCombohelper(ElementTypes.CapCeramic,CapacitorSubTypes.Class1Dielectric  ,Convert.ToString("Ceramic-Class1 Dielectric")));
+                liCapType.Add(new CapTypeCombohelper(ElementTypes.CapCeramic,CapacitorSubTypes.Class2Dielectric  ,Convert.ToString("Ceramic-Class2 Dielectric")));
             cboBoxCap_Type.DataSource = liCapType;
  
         }
@@ -313,8 +310,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                                                     Convert.ToByte(cboBoxCap_Tolerance.Text) ,
                                                     LossPercentage,
                                                     false,
-                                                    out saveResult,
-                                                    out SelectedCapcitorID
+                                                    ref saveResult,
+                                                    ref SelectedCapcitorID
                                                     , selectedLibrary);
 
             // On failure the message is shown and false is returned, so the calling handler keeps
@@ -391,8 +388,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                                                 Convert.ToDecimal(txtBoxInductor_DCR.Text),
                                                 Convert.ToDecimal(txtBoxInductor_SAT.Text),
                                                 Convert.ToDecimal(txtBoxInductor_RMS.Text),
-                                                out saveResult,
-                                                out SelectedInductorID
+                                                ref saveResult,
+                                                ref SelectedInductorID
                                                 , selectedLibrary);
 
             if (!saveResult.IsSuccess)
@@ -492,8 +489,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                                     junctCapacitance,
                                     Convert.ToDecimal(MaxPwrLoss),
                                     Convert.ToDecimal(txtBoxDiode_JunctCap.Text),
-                                    out saveResult,
-                                    out SelectedDiodeID
+                                    ref saveResult,
+                                    ref SelectedDiodeID
                                     ); 
 
 
@@ -604,7 +601,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                 MaxVgs, MinVgs, Convert.ToDecimal(txtBoxMosFET_SwitchCharge.Text), Convert.ToDecimal(txtBoxMosFET_ThresholdVolt.Text),
                 Convert.ToDecimal(txtBoxMosFET_BuitInGateR.Text), Convert.ToDecimal(txtBoxMosFET_Cap.Text), Convert.ToDecimal(txtBoxMosFET_RRQ.Text),
                 mosGmInMho, FallTimeTonTimeConvert, DeadTimeConvert, 
-                Convert.ToDecimal(txtBoxMosFET_125To25.Text), out saveResult, out SelectedMOSFETID);
+                Convert.ToDecimal(txtBoxMosFET_125To25.Text), ref saveResult, ref SelectedMOSFETID);
            
           
             
@@ -691,9 +688,9 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
             byte mountRegion = (byte)cboBoxSelectPackage_Region.SelectedIndex;
             decimal? emissivity = null; // This field is not available in the current form.
 
-            // The incoming packageSaveResult is overwritten by the out argument, and
+            // The incoming packageSaveResult is overwritten by the ref argument, and
             // selectedPackageId is set from this call's result.
-            selectedLibrary.AddPackage(name, MountType_, mountRegion, area, height, length, width, loss, pinCount, emissivity, null, min_temp, max_temp, out packageSaveResult, out selectedPackageId);
+            selectedLibrary.AddPackage(name, MountType_, mountRegion, area, height, length, width, loss, pinCount, emissivity, null, min_temp, max_temp, ref packageSaveResult, ref selectedPackageId);
             return packageSaveResult;
 
         }

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using MelviDor.PartsLibrary;
 using MelviDor.PartsLibrary.Elements;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine.Design;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.Desktop.CustomControls;
 using EVTARIX.SwitcherPro.Desktop.Properties;

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using EVTARIX.SwitcherPro.Business.Security;
 using MelviDor.PartsLibrary;
 using EVTARIX.SwitcherPro.Desktop.CustomControls;
-using MelviDor.PartsLibrary.Diagram;
 
 namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
 {

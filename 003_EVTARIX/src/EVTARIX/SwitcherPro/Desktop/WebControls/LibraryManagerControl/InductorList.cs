@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters;
-using EVTARIX.SwitcherPro.BusinessLayer.BusinessObjects;
 using EVTARIX.SwitcherPro.Desktop.Properties;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
@@ -130,7 +129,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                 return;
             }
 
-            ProFramework.PartsLibrary.OperationalResult myResult = null;
+            MelviDor.PartsLibrary.OperationalResult myResult = null;
             InductorViewTableAdapter myAdapter = new InductorViewTableAdapter();
             // The Tag is the row's GUID, set when the delete button was built in
             // radInductorGrid_CellFormatting.

@@ -153,7 +153,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
 
             //Extract button data 
             OperationalResult myResult = null;
-            MosFETDataSetTableAdapters.MosFETViewTableAdapter MosFETviewTA = new MosFETDataSetTableAdapters.MosFETViewTableAdapter();
+            EVTARIX.SwitcherPro.DataSets.MosFETDataSetTableAdapters.MosFETViewTableAdapter MosFETviewTA = new EVTARIX.SwitcherPro.DataSets.MosFETDataSetTableAdapters.MosFETViewTableAdapter();
             // The library is passed along with the GUID taken from the clicked button's Tag.
             MosFETviewTA.DeleteMosfet(this.currentLibrary, (Guid)(((RadImageButtonElement)source).Tag), ref myResult);
 

@@ -4,18 +4,13 @@ using System.Windows.Forms;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Model;
-using EVTARIX.SwitcherPro.Desktop.Resources;
-using EVTARIX.SwitcherPro.Desktop.WebControls.GUIHelper.Calendar;
 using EVTARIX.SwitcherPro.Desktop.WebControls.WhatIfAnalysis;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Chart;
 using System.Collections.Generic;
 using Telerik.Charting;
 using Telerik.Charting.Styles;
-using EVTARIX.SwitcherPro.BusinessLayer.BaseObjects;
 
 
 namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
@@ -301,7 +296,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     // block's value (0 for the first block), and that curve is plotted instead.
                     for (int j = 0; j < _LoopResponseCurves.Length; j++)
                     {
-                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.POWERSTAGE)
+                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.PowerStage)
                         {
                             index_of_curve = j;
                             break;
@@ -315,7 +310,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     RadSeries = radChart.GetSeries("Power Stage Phase");
                     for (int j=0;j<_LoopResponseCurves.Length;j++)
                     {
-                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.POWERSTAGE)
+                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.PowerStage)
                         {
                             index_of_curve = j;
                             break;
@@ -329,7 +324,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     RadSeries = radChart.GetSeries("Error Amp Gain");
                     for (int j = 0; j < _LoopResponseCurves.Length; j++)
                     {
-                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.ERRORAMP)
+                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.ErrorAmp)
                         {
                             index_of_curve = j;
                             break;
@@ -343,7 +338,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     RadSeries = radChart.GetSeries("Compensation Gain");
                     for (int j = 0; j < _LoopResponseCurves.Length; j++)
                     {
-                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.COMPENSATIONS)
+                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.Compensation)
                         {
                             index_of_curve = j;
                             break;
@@ -357,7 +352,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     RadSeries = radChart.GetSeries("Compensation Phase");
                     for (int j = 0; j < _LoopResponseCurves.Length; j++)
                     {
-                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.COMPENSATIONS)
+                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.Compensation)
                         {
                             index_of_curve = j;
                             break;
@@ -371,7 +366,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     RadSeries = radChart.GetSeries("Total Gain");
                     for (int j = 0; j < _LoopResponseCurves.Length; j++)
                     {
-                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.TOTAL)
+                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.Total)
                         {
                             index_of_curve = j;
                             break;
@@ -385,7 +380,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     RadSeries = radChart.GetSeries("Total Phase");
                     for (int j = 0; j < _LoopResponseCurves.Length; j++)
                     {
-                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.TOTAL)
+                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.Total)
                         {
                             index_of_curve = j;
                             break;
@@ -409,7 +404,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     RadSeries = radChart.Chart.GetSeries("Total Phase");
                     for (int j = 0; j < _LoopResponseCurves.Length; j++)
                     {
-                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.TOTAL)
+                        if (_LoopResponseCurves[j].Type == LoopResponseChartTypes.Total)
                         {
                             index_of_curve = j;
                             break;
@@ -491,7 +486,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                 // and mscorlib.
                 if (ReferenceTab.GetType() == System.Type.GetType("EVTARIX.SwitcherPro.Desktop.WebControls.WhatIfAnalysis.WhatIfAnalysis"))
                 {
-                    ((WhatIfAnalysis)ReferenceTab).RefreshGraphs();
+                    ((WhatIfAnalysis.WhatIfAnalysis)ReferenceTab).RefreshGraphs();
                 }
             }
         }
