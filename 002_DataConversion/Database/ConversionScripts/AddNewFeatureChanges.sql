@@ -1,0 +1,1 @@
+-- Conversion step 23/23: changes of later features that touch neither the schema nor the data; none yet.
