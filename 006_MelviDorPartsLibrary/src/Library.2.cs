@@ -19,7 +19,8 @@ namespace MelviDor.PartsLibrary
         DataBaseDoesNotExist = 0,
         CannotOpenDatabase = 1,
         ConnectedToTheDatabase = 2,
-        IncompatibleLibrary=3
+        IncompatibleLibrary=3,
+        NotYetConnected = 4
     }
 
     public enum LibraryFileFormatCompatibilityStatus
@@ -29,6 +30,10 @@ namespace MelviDor.PartsLibrary
         OlderReadWrite=2,
         NewerReadWrite = 3,
         OlderUnSupported=4,
-        NewerUnSupported=5
+        NewerUnSupported=5,
+        // The names the desktop's library tree checks for a writable library.
+        CreatedNewLibrary = CurrentReadWrite,
+        UpdatedNewLibrary = OlderReadWrite,
+        AddedExtension = NewerReadWrite
     }
 }

@@ -130,7 +130,7 @@ namespace MelviDor.PartsLibrary
 
         /// <summary>
         /// Builds a library over a local SQL Server Compact file. Name becomes the text after the
-        /// last backslash of the Database path, for example "C:\Libs\my.plib" gives "my.plib".
+        /// last directory separator of the Database path, for example "/libs/my.plib" gives "my.plib".
         /// </summary>
         internal Library(SqlCeConnection connection, bool isSystemLibrary, LibraryType libraryType)  // local connection
         {
@@ -138,11 +138,11 @@ namespace MelviDor.PartsLibrary
             this._isSystemLibrary = isSystemLibrary;
             this._connection = connection;
             this._libraryType = libraryType;
-            // The index must be greater than 0, so a path whose only backslash is the first
-            // character keeps the whole string as its name.
-            if (_connection.Database.IndexOf("\\") > 0)
+            // An absolute path starts with the separator, so an index of 0 also counts; a bare
+            // file name keeps the whole string as its name.
+            if (_connection.Database.IndexOf(Path.DirectorySeparatorChar) >= 0)
             {
-                _name = connection.Database.Substring(connection.Database.LastIndexOf("\\") + 1);
+                _name = connection.Database.Substring(connection.Database.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             }
             else
             {
@@ -175,9 +175,9 @@ namespace MelviDor.PartsLibrary
             this._isSystemLibrary = isSystemLibrary;
             this._connection = connection;
             this._libraryType = LibraryType.NotSet;
-            if (_connection.Database.IndexOf("\\") > 0)
+            if (_connection.Database.IndexOf(Path.DirectorySeparatorChar) >= 0)
             {
-                _name = connection.Database.Substring(connection.Database.LastIndexOf("\\") + 1);
+                _name = connection.Database.Substring(connection.Database.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             }
             else
             {
@@ -1884,7 +1884,7 @@ namespace MelviDor.PartsLibrary
                     {
                         userFolderPath = libraryManagerWeb.CreateUserFolderInTheUserShareIfNotExistsAndReturnFolderPath();
                     }
-                    filePath = userFolderPath + "\\" + this.Name;
+                    filePath = Path.Combine(userFolderPath, this.Name);
                     FileStream tempFileStream = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);
                     BinaryWriter binaryFileWriter = new BinaryWriter(tempFileStream);
                     //fileData should be Parts Template Resource file

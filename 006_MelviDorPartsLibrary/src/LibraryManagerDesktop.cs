@@ -64,7 +64,7 @@ namespace MelviDor.PartsLibrary
 
             // A missing setting throws before any folder is created. The path is rooted in the
             // current user's documents folder.
-            string _path = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + ConfigurationManager.AppSettings["UserPartsLibraryRootFolder"];
+            string _path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ConfigurationManager.AppSettings["UserPartsLibraryRootFolder"]);
             if (!Directory.Exists(_path))
             {
                 Directory.CreateDirectory(_path);
@@ -73,7 +73,7 @@ namespace MelviDor.PartsLibrary
             }
             string _filePath;
             SqlCeConnection _conn;
-            _filePath = _path + "\\" + LibraryManager.MyPartsSQLCeFileName;
+            _filePath = Path.Combine(_path, LibraryManager.MyPartsSQLCeFileName);
             
 #region Create MyPartsSQLCe.plib if it does not exist by copying it from resources
             // MyParts is seeded from the embedded template bytes only when it is missing, so an

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Diagnostics;
 
 using MelviDor.PartsLibrary.Elements;
-using MelviDor.PartsLibrary.Common;
 
 // disable warnings for redudant cast
 #pragma warning disable 1952
