@@ -145,7 +145,7 @@ namespace EVTARIX.SwitcherPro.DataSets.CapacitorDataSetTableAdapters
                             break;
                         case "Cost1M":
                             if (cap.Cost1M != null)
-                                row.Cost1M = (decimal)(short)cap.Cost1M.Value;
+                                row.Cost1M = cap.Cost1M.Value;
                             break;
                         case "ElementNotRecommendForNewDesign":
                             row.ElementNotRecommendForNewDesign = cap.ElementNotRecommendForNewDesign;

@@ -492,7 +492,7 @@ namespace EVTARIX.SwitcherPro.DataSets.DiodeDataSetTableAdapters {
             global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable returnDataTable = new global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable();
             System.Collections.Generic.List<global::MelviDor.PartsLibrary.Elements.Diode> diodes = null;
 
-            diodes = ProFramework.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetData();
+            diodes = MelviDor.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetData();
             FillDataTableFromProFrameworkDiodeList(ref returnDataTable, diodes);
 
             return returnDataTable;
@@ -506,7 +506,7 @@ namespace EVTARIX.SwitcherPro.DataSets.DiodeDataSetTableAdapters {
             global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable returnDataTable = new global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable();
             System.Collections.Generic.List<global::MelviDor.PartsLibrary.Elements.Diode> diodes = null;
 
-            diodes = ProFramework.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetData();
+            diodes = MelviDor.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetData();
             FillDataTableFromProFrameworkDiodeList(ref returnDataTable, diodes);
 
             return returnDataTable;
@@ -536,7 +536,7 @@ namespace EVTARIX.SwitcherPro.DataSets.DiodeDataSetTableAdapters {
             global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable returnDataTable = new global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable();
             System.Collections.Generic.List<global::MelviDor.PartsLibrary.Elements.Diode> diodes = null;
 
-            diodes = ProFramework.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetDataByPartNumber(PartNumber);
+            diodes = MelviDor.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetDataByPartNumber(PartNumber);
             FillDataTableFromProFrameworkDiodeList(ref returnDataTable, diodes);
 
             return returnDataTable;
@@ -551,7 +551,7 @@ namespace EVTARIX.SwitcherPro.DataSets.DiodeDataSetTableAdapters {
             global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable returnDataTable = new global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable();
             System.Collections.Generic.List<global::MelviDor.PartsLibrary.Elements.Diode> diodes = null;
 
-            ProFramework.PartsLibrary.LibraryManager libMgr = ProFramework.PartsLibrary.LibraryManager.Instance;
+            MelviDor.PartsLibrary.LibraryManager libMgr = MelviDor.PartsLibrary.LibraryManager.Instance;
             
             diodes = libMgr.DiodeRepository.GetDataByID(DiodeID.Value);
             FillDataTableFromProFrameworkDiodeList(ref returnDataTable, diodes);
@@ -568,7 +568,7 @@ namespace EVTARIX.SwitcherPro.DataSets.DiodeDataSetTableAdapters {
             global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable returnDataTable = new global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable();
             System.Collections.Generic.List<global::MelviDor.PartsLibrary.Elements.Diode> diodes = null;
 
-            diodes = ProFramework.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetDataByVinCurrentMountAndPriority(Vin.Value, Current.Value, TypeID.Value, MountTypeID.Value, Priority.Value);
+            diodes = MelviDor.PartsLibrary.LibraryManager.Instance.DiodeRepository.GetDataByVinCurrentMountAndPriority(Vin.Value, Current.Value, TypeID.Value, MountTypeID.Value, Priority.Value);
             FillDataTableFromProFrameworkDiodeList(ref returnDataTable, diodes);
 
             return returnDataTable;
@@ -583,7 +583,7 @@ namespace EVTARIX.SwitcherPro.DataSets.DiodeDataSetTableAdapters {
             global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable returnDataTable = new global::EVTARIX.SwitcherPro.DataSets.DiodeDataSet.DiodeViewDataTable();
             System.Collections.Generic.List<global::MelviDor.PartsLibrary.Elements.Diode> diodes = null;
 
-            ProFramework.PartsLibrary.LibraryManager libMgr = ProFramework.PartsLibrary.LibraryManager.Instance;
+            MelviDor.PartsLibrary.LibraryManager libMgr = MelviDor.PartsLibrary.LibraryManager.Instance;
 
             diodes = libMgr.DiodeRepository.GetDataByRecommendedDiodes(breakDownVoltage.Value);
             FillDataTableFromProFrameworkDiodeList(ref returnDataTable, diodes);

@@ -136,7 +136,7 @@ namespace EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters
                         case "PinCount":
                             if (element.PinCount != null)
                             {
-                                elementViewRow.PinCount = (int)(element.PinCount);
+                                elementViewRow.PinCount = (byte)(element.PinCount);
                             }
                             break;
 
@@ -154,7 +154,10 @@ namespace EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters
                             }
                             break;
                         case "Cost1M":
-                            elementViewRow.ElementPackageID = element.PackageID;
+                            if (element.Cost1M != null)
+                            {
+                                elementViewRow.Cost1M = (decimal)(element.Cost1M);
+                            }
                             break;
                         case "MountTypeID":
                             elementViewRow.MountTypeID = element.MountTypeID;
@@ -177,13 +180,13 @@ namespace EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters
                         case "TemperatureAmbMin":
                             if (element.ElementPackageTemperatureAmbMin != null)
                             {
-                                elementViewRow.TemperatureAmbMin = (decimal)(element.ElementPackageTemperatureAmbMin);
+                                elementViewRow.TemperatureAmbMin = (short)(element.ElementPackageTemperatureAmbMin);
                             }
                             break;
                         case "TemperatureAmbMax":
                             if (element.ElementPackageTemperatureAmbMax != null)
                             {
-                                elementViewRow.TemperatureAmbMax = (decimal)(element.ElementPackageTemperatureAmbMax);
+                                elementViewRow.TemperatureAmbMax = (short)(element.ElementPackageTemperatureAmbMax);
                             }
                             break;
                         default:

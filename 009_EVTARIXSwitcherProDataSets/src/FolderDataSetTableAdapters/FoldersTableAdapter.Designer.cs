@@ -11,6 +11,7 @@ namespace EVTARIX.SwitcherPro.DataSets.FolderDataSetTableAdapters {
         public override int Delete(global::System.Nullable<int> Original_ID) {
             global::VistaDB.Provider.VistaDBCommand cmd = new global::VistaDB.Provider.VistaDBCommand();
             cmd.CommandText = "DeleteFolder";
+            cmd.CommandType = global::System.Data.CommandType.StoredProcedure;
             global::VistaDB.Provider.VistaDBParameter p1 = new global::VistaDB.Provider.VistaDBParameter("Original_ID", (global::System.Object)(Original_ID));
             cmd.Parameters.Add(p1);
             global::VistaDB.Provider.VistaDBConnection conn = new global::VistaDB.Provider.VistaDBConnection();
