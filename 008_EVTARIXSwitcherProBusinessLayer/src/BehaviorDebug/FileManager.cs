@@ -67,7 +67,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.BehaviorDebug
         {
             // Backslash separator assumes a Windows path; DirectoryPath must not already end in
             // one.
-            _filePath = string.Format("{0}\\{1}", DirectoryPath, FileName);
+            _filePath = Path.Combine(DirectoryPath, FileName);
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using EVTARIX.SwitcherPro.DataSets.Core;
 using EVTARIX.SwitcherPro.DataSets;
 using System.Runtime.Serialization;
 using System.Globalization;
+using Formatter = EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
@@ -235,14 +236,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         {
             EVTARIX.SwitcherPro.DataSets.CapacitorDataSetTableAdapters.CapacitorViewTableAdapter daCapViw = new EVTARIX.SwitcherPro.DataSets.CapacitorDataSetTableAdapters.CapacitorViewTableAdapter();
 
-            CapacitorDataSet.CapacitorViewDataTable dtCapViw = new CapacitorDataSet.CapacitorViewDataTable();
+            DataSets.CapacitorDataSet.CapacitorViewDataTable dtCapViw = new DataSets.CapacitorDataSet.CapacitorViewDataTable();
 
             dtCapViw = daCapViw.GetDataByID(GUID);
 
             if (dtCapViw.Rows.Count < 1)
                 return false;
 
-            CapacitorDataSet.CapacitorViewRow drCapacitorViw = dtCapViw[0];
+            DataSets.CapacitorDataSet.CapacitorViewRow drCapacitorViw = dtCapViw[0];
 
             if (drCapacitorViw.IsNull("CapacitorACCurrentRating"))
                 this.ACCurrentRating = 0.0;
@@ -350,7 +351,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (drCapacitorViw.IsNull("CapacitorESL"))
                 _ESL = 0.0; // we store it in nano Henries so convert it to Henries
             else
-               _ESL = drCapacitorViw.CapacitorESL * Math.Pow(10.0, -9.0) ;
+               _ESL = (double)drCapacitorViw.CapacitorESL * Math.Pow(10.0, -9.0) ;
 
             if (drCapacitorViw.IsNull("ElementValue"))
                 this.Value = 0;

@@ -1068,8 +1068,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// </summary>
         public override bool PopulateFromElementID(Guid GUID)
         {
-            ControllerDataSetTableAdapters.ControllerViewTableAdapter adapter = new ControllerDataSetTableAdapters.ControllerViewTableAdapter();
-            ControllerDataSet.ControllerViewDataTable dt = new ControllerDataSet.ControllerViewDataTable();
+            DataSets.ControllerDataSetTableAdapters.ControllerViewTableAdapter adapter = new DataSets.ControllerDataSetTableAdapters.ControllerViewTableAdapter();
+            MelviDor.PartsLibrary.Elements.ControllerDataSet.ControllerViewDataTable dt = new MelviDor.PartsLibrary.Elements.ControllerDataSet.ControllerViewDataTable();
             // ControllerType is filled by its own lookup before the row is read, so it is set even
             // when the method then returns false.
             _ControllerType = DesignEngine.GetControllerTypeByControllerID(GUID);
@@ -1078,7 +1078,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             // Only the first row is used; any further rows returned for the same GUID are ignored.
             if (dt.Rows.Count < 1) return false;
 
-            ControllerDataSet.ControllerViewRow theRow = dt[0];
+            MelviDor.PartsLibrary.Elements.ControllerDataSet.ControllerViewRow theRow = dt[0];
 
             this.GUID = GUID;
             if (theRow.IsNull("ElementPartNumber"))
@@ -1092,11 +1092,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsBiasCurrentNull())
                 this._BiasCurrent = 0;
             else
-                this._BiasCurrent = theRow.BiasCurrent;
+                this._BiasCurrent = (double)theRow.BiasCurrent;
             if (theRow.IsBiasVoltageNull())
                 this._BiasVoltage = 0;
             else
-                this._BiasVoltage = theRow.BiasVoltage;
+                this._BiasVoltage = (double)theRow.BiasVoltage;
             if (theRow.IsInternalBoostRegulatorNull())
                 this._BoostRegulatorInternal = false;
             else
@@ -1104,27 +1104,27 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsInternalBoostDropOutVoltageNull())
                 this._BoostRegulatorInternalDropOutVoltage = 0;
             else
-                this._BoostRegulatorInternalDropOutVoltage = theRow.InternalBoostDropOutVoltage;
+                this._BoostRegulatorInternalDropOutVoltage = (double)theRow.InternalBoostDropOutVoltage;
             if (theRow.IsInternalBoostRegulatorVoltageNull())
                 this._BoostRegulatorInternalVoltage = 0;
             else
-                this._BoostRegulatorInternalVoltage = theRow.InternalBoostRegulatorVoltage;
+                this._BoostRegulatorInternalVoltage = (double)theRow.InternalBoostRegulatorVoltage;
             if (theRow.IsMaximumInputCapacitanceNull())
                 this._CapacitanceInputMax = 0;
             else
-                this._CapacitanceInputMax = theRow.MaximumInputCapacitance;
+                this._CapacitanceInputMax = (double)theRow.MaximumInputCapacitance;
             if (theRow.IsMinimumInputCapacitanceNull())
                 this._CapacitanceInputMin = 0;
             else
-                this._CapacitanceInputMin = theRow.MinimumInputCapacitance;
+                this._CapacitanceInputMin = (double)theRow.MinimumInputCapacitance;
             if (theRow.IsMaximumOutputCapacitanceNull())
                 this._CapacitanceOutputMax = 0;
             else
-                this._CapacitanceOutputMax = theRow.MaximumOutputCapacitance;
+                this._CapacitanceOutputMax = (double)theRow.MaximumOutputCapacitance;
             if (theRow.IsMinimumOutputCapacitanceNull())
                 this._CapacitanceOutputMin = 0;
             else
-                this._CapacitanceOutputMin = theRow.MinimumOutputCapacitance;
+                this._CapacitanceOutputMin = (double)theRow.MinimumOutputCapacitance;
             // A NULL method id falls back to VoltageMode. A non-null id is cast straight to the
             // enum, so an id that no enum member has still becomes an out-of-range enum value and
             // no error is raised.
@@ -1138,12 +1138,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsMaximumDutyCycleNull())
                 this._DutyCycleMax = 0;
             else
-                this._DutyCycleMax = (theRow.MaximumDutyCycle / 100);
+                this._DutyCycleMax = (theRow.MaximumDutyCycle / 100.0);
             // The same percent-to-ratio scaling as the maximum: a stored 4 becomes 0.04.
             if (theRow.IsMinimumDutyCycleNull())
                 this._DutyCycleMin = 0;
             else
-                this._DutyCycleMin = (theRow.MinimumDutyCycle / 100);
+                this._DutyCycleMin = (theRow.MinimumDutyCycle / 100.0);
             if (theRow.IsErrorAmpGainBandwidthFrequencyNull())
                 this._ErrorAmpGainBandwidthFreq = 0;
             else
@@ -1175,11 +1175,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsNull("MaxCrossOverFreq"))
                 this._FreqCrossOverMax = 0;
             else
-                this._FreqCrossOverMax = theRow.MaxCrossOverFreq;
+                this._FreqCrossOverMax = (double)theRow.MaxCrossOverFreq;
             if (theRow.IsNull("MinCrossOverFreq"))
                 this._FreqCrossOverMin = 0;
             else
-                this._FreqCrossOverMin = (theRow.MinCrossOverFreq);
+                this._FreqCrossOverMin = ((double)theRow.MinCrossOverFreq);
             if (theRow.IsNull("DefaultSwitchingFreq"))
                 this._FreqSwitchingDefault = 0;
             else
@@ -1195,15 +1195,15 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsNull("FreqTol"))
                 this._FreqTolerance = 0;
             else
-                this._FreqTolerance = theRow.FreqTol;
+                this._FreqTolerance = (double)theRow.FreqTol;
             if (theRow.IsNull("MaxGainMargin"))
                 this._GainMarginMax = 0;
             else
-                this._GainMarginMax = theRow.MaxGainMargin;
+                this._GainMarginMax = (double)theRow.MaxGainMargin;
             if (theRow.IsNull("MinGainMargin"))
                 this._GainMarginMin = 0;
             else
-                this._GainMarginMin = theRow.MinGainMargin;
+                this._GainMarginMin = (double)theRow.MinGainMargin;
             if (theRow.IsHeightNull())
                 this.Height = 0;
             else
@@ -1211,23 +1211,23 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsMaximumInductanceNull())
                 this._InductanceMax = 0;
             else
-                this._InductanceMax = theRow.MaximumInductance;
+                this._InductanceMax = (double)theRow.MaximumInductance;
             if (theRow.IsMinimumInductanceNull())
                 this._InductanceMin = 0;
             else
-                this._InductanceMin = theRow.MinimumInductance;
+                this._InductanceMin = (double)theRow.MinimumInductance;
             if (theRow.IsNull("IoutMax"))
                 this._IoutMax = 0;
             else
-                this._IoutMax = theRow.IoutMax;
+                this._IoutMax = (double)theRow.IoutMax;
             if (theRow.IsNull("LineRegulation"))
                 this._LineRegulation = 0;
             else
-                this._LineRegulation = theRow.LineRegulation;
+                this._LineRegulation = (double)theRow.LineRegulation;
             if (theRow.IsNull("LoadRegulation"))
                 this._LoadRegulation = 0;
             else
-                this._LoadRegulation = theRow.LoadRegulation;
+                this._LoadRegulation = (double)theRow.LoadRegulation;
             if (theRow.IsInternalHighSideMosFETNull())
                 this._MosFETInternalHighSide = false;
             else
@@ -1255,11 +1255,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsOscillatorVoltageRampMaxNull())
                 this._OscillatorVoltageRampMax = 0;
             else
-                this._OscillatorVoltageRampMax = theRow.OscillatorVoltageRampMax;
+                this._OscillatorVoltageRampMax = (double)theRow.OscillatorVoltageRampMax;
             if (theRow.IsOscillatorVoltageRampMinNull())
                 this._OscillatorVoltageRampMin = 0;
             else
-                this._OscillatorVoltageRampMin = theRow.OscillatorVoltageRampMin;
+                this._OscillatorVoltageRampMin = (double)theRow.OscillatorVoltageRampMin;
             if (theRow.IsNull("PackageName"))
                 this.PackageName = "";
             else
@@ -1267,11 +1267,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsNull("MaxPhaseMargin"))
                 this._PhaseMarginMax = 0;
             else
-                this._PhaseMarginMax = theRow.MaxPhaseMargin;
+                this._PhaseMarginMax = (double)theRow.MaxPhaseMargin;
             if (theRow.IsNull("MinPhaseMargin"))
                 this._PhaseMarginMin = 0;
             else
-                this._PhaseMarginMin = theRow.MinPhaseMargin;
+                this._PhaseMarginMin = (double)theRow.MinPhaseMargin;
             if (theRow.IsPackagePinCountNull())
                 this._PinCount = 0;
             else
@@ -1279,31 +1279,31 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsNull("MaxInRippleVoltage"))
                 this._RippleVoltageInMax = 0;
             else
-                this._RippleVoltageInMax = theRow.MaxInRippleVoltage;
+                this._RippleVoltageInMax = (double)theRow.MaxInRippleVoltage;
             if (theRow.IsNull("MinInRippleVoltage"))
                 this._RippleVoltageInMin = 0;
             else
-                this._RippleVoltageInMin = theRow.MinInRippleVoltage;
+                this._RippleVoltageInMin = (double)theRow.MinInRippleVoltage;
             if (theRow.IsNull("MaxOutRippleVoltage"))
                 this._RippleVoltageOutMax = 0;
             else
-                this._RippleVoltageOutMax = theRow.MaxOutRippleVoltage;
+                this._RippleVoltageOutMax = (double)theRow.MaxOutRippleVoltage;
             if (theRow.IsNull("MinOutRippleVoltage"))
                 this._RippleVoltageOutMin = 0;
             else
-                this._RippleVoltageOutMin = theRow.MinOutRippleVoltage;
+                this._RippleVoltageOutMin = (double)theRow.MinOutRippleVoltage;
             if (theRow.IsNull("SoftStartChargeCurrentMax"))
                 this._SoftStartChargeCurrentMax = 0;
             else
-                this._SoftStartChargeCurrentMax = theRow.SoftStartChargeCurrentMax;
+                this._SoftStartChargeCurrentMax = (double)theRow.SoftStartChargeCurrentMax;
             if (theRow.IsNull("SoftStartChargeCurrentMin"))
                 this._SoftStartChargeCurrentMin = 0;
             else
-                this._SoftStartChargeCurrentMin = theRow.SoftStartChargeCurrentMin;
+                this._SoftStartChargeCurrentMin = (double)theRow.SoftStartChargeCurrentMin;
             if (theRow.IsNull("SoftStartChargeCurrentNominal"))
                 this._SoftStartChargeCurrentNominal = 0;
             else
-                this._SoftStartChargeCurrentNominal = theRow.SoftStartChargeCurrentNominal;
+                this._SoftStartChargeCurrentNominal = (double)theRow.SoftStartChargeCurrentNominal;
             if (theRow.IsNull("SupportExternalSoftStart"))
                 this._SoftStartExternalSupport = false;
             else
@@ -1351,7 +1351,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsNull("TypicalWorstCaseLoss"))
                 this._TypicalWorstCaseLoss = 0;
             else
-                this._TypicalWorstCaseLoss = theRow.TypicalWorstCaseLoss;
+                this._TypicalWorstCaseLoss = (double)theRow.TypicalWorstCaseLoss;
             if (theRow.IsNull("SupportExternalUVLO"))
                 this._UVLOExternalSupport = false;
             else
@@ -1363,27 +1363,27 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsNull("VinMax"))
                 this._VinMax = 0;
             else
-                this._VinMax = theRow.VinMax;
+                this._VinMax = (double)theRow.VinMax;
             if (theRow.IsNull("VinMin"))
                 this._VinMin = 0;
             else
-                this._VinMin = theRow.VinMin;
+                this._VinMin = (double)theRow.VinMin;
             if (theRow.IsNull("VoutMax"))
                 this._VoutMax = 0;
             else
-                this._VoutMax = theRow.VoutMax;
+                this._VoutMax = (double)theRow.VoutMax;
             if (theRow.IsNull("VoutMin"))
                 this._VoutMin = 0;
             else
-                this._VoutMin = theRow.VoutMin;
+                this._VoutMin = (double)theRow.VoutMin;
             if (theRow.IsNull("Vref"))
                 this._Vref = 0;
             else
-                this._Vref = theRow.Vref;
+                this._Vref = (double)theRow.Vref;
             if (theRow.IsNull("VrefTolerance"))
                 this._VrefTolerance = 0;
             else
-                this._VrefTolerance = theRow.VrefTolerance;
+                this._VrefTolerance = (double)theRow.VrefTolerance;
             // The column is divided by 10^9, so it is stored in nanoseconds and held in seconds; a
             // stored 150 becomes 1.5e-7 s.
             if (theRow.IsNull("MinimumControllableOnTime"))
@@ -1393,63 +1393,63 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             if (theRow.IsNull("InternalUVLOMinStart"))
                 this._UVLOInternalMinStart = 0;
             else
-                this._UVLOInternalMinStart = theRow.InternalUVLOMinStart;
+                this._UVLOInternalMinStart = (double)theRow.InternalUVLOMinStart;
             if (theRow.IsNull("InternalUVLONomStart"))
                 this._UVLOInternalNomStart = 0;
             else
-                this._UVLOInternalNomStart = theRow.InternalUVLONomStart;
+                this._UVLOInternalNomStart = (double)theRow.InternalUVLONomStart;
             if (theRow.IsNull("InternalUVLOMaxStart"))
                 this._UVLOInternalMaxStart = 0;
             else
-                this._UVLOInternalMaxStart = theRow.InternalUVLOMaxStart;
+                this._UVLOInternalMaxStart = (double)theRow.InternalUVLOMaxStart;
             if (theRow.IsNull("InternalUVLOMinStop"))
                 this._UVLOInternalMinStop = 0;
             else
-                this._UVLOInternalMinStop = theRow.InternalUVLOMinStop;
+                this._UVLOInternalMinStop = (double)theRow.InternalUVLOMinStop;
             if (theRow.IsNull("InternalUVLONomStop"))
                 this._UVLOInternalNomStop = 0;
             else
-                this._UVLOInternalNomStop = theRow.InternalUVLONomStop;
+                this._UVLOInternalNomStop = (double)theRow.InternalUVLONomStop;
             if (theRow.IsNull("InternalUVLOMaxStop"))
                 this._UVLOInternalMaxStop = 0;
             else
-                this._UVLOInternalMaxStop = theRow.InternalUVLOMaxStop;
+                this._UVLOInternalMaxStop = (double)theRow.InternalUVLOMaxStop;
             if (theRow.IsNull("ExternalUVLOMinStart"))
                 this._UVLOExternalMinStart = 0;
             else
-                this._UVLOExternalMinStart = theRow.ExternalUVLOMinStart;
+                this._UVLOExternalMinStart = (double)theRow.ExternalUVLOMinStart;
             if (theRow.IsNull("ExternalUVLONomStart"))
                 this._UVLOExternalNomStart = 0;
             else
-                this._UVLOExternalNomStart = theRow.ExternalUVLONomStart;
+                this._UVLOExternalNomStart = (double)theRow.ExternalUVLONomStart;
             if (theRow.IsNull("ExternalUVLOMaxStart"))
                 this._UVLOExternalMaxStart = 0;
             else
-                this._UVLOExternalMaxStart = theRow.ExternalUVLOMaxStart;
+                this._UVLOExternalMaxStart = (double)theRow.ExternalUVLOMaxStart;
             if (theRow.IsNull("ExternalUVLOMinStop"))
                 this._UVLOExternalMinStop = 0;
             else
-                this._UVLOExternalMinStop = theRow.ExternalUVLOMinStop;
+                this._UVLOExternalMinStop = (double)theRow.ExternalUVLOMinStop;
             if (theRow.IsNull("ExternalUVLONomStop"))
                 this._UVLOExternalNomStop = 0;
             else
-                this._UVLOExternalNomStop = theRow.ExternalUVLONomStop;
+                this._UVLOExternalNomStop = (double)theRow.ExternalUVLONomStop;
             if (theRow.IsNull("ExternalUVLOMaxStop"))
                 this._UVLOExternalMaxStop = 0;
             else
-                this._UVLOExternalMaxStop = theRow.ExternalUVLOMaxStop;
+                this._UVLOExternalMaxStop = (double)theRow.ExternalUVLOMaxStop;
             if (theRow.IsNull("CurrentLimitThresholdMin"))
                 this._CurrentLimitThresholdMin = 0;
             else
-                this._CurrentLimitThresholdMin = theRow.CurrentLimitThresholdMin;
+                this._CurrentLimitThresholdMin = (double)theRow.CurrentLimitThresholdMin;
             if (theRow.IsNull("CurrentLimitThresholdNom"))
                 this._CurrentLimitThresholdNom = 0;
             else
-                this._CurrentLimitThresholdNom = theRow.CurrentLimitThresholdNom;
+                this._CurrentLimitThresholdNom = (double)theRow.CurrentLimitThresholdNom;
             if (theRow.IsNull("CurrentLimitThresholdMax"))
                 this._CurrentLimitThresholdMax = 0;
             else
-                this._CurrentLimitThresholdMax = theRow.CurrentLimitThresholdMax;
+                this._CurrentLimitThresholdMax = (double)theRow.CurrentLimitThresholdMax;
             // Unlike the other numeric columns, a NULL here gives 1 rather than 0, so downstream
             // code never sees zero phases from a NULL column.
             if (theRow.IsNull("NumberOfPhases"))

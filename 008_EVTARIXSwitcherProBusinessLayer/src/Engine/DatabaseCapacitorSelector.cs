@@ -3,11 +3,9 @@ using System.Globalization;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Constants;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.Core;
-using EVTARIX.SwitcherPro.DataSets.UserEMIDataSetTableAdapters;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {

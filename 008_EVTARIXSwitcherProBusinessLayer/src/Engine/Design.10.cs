@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.ObjectGraph;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorVoltageDivider;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.DesignEquations.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.ComponentSelection.Calculation;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
@@ -270,9 +267,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 types = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
                 val = double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
 
-                // Rows marked UnSet, and any type not matched below, leave the calculator
+                // Rows marked NotSet, and any type not matched below, leave the calculator
                 // unchanged.
-                if (types != DesignEngine.FrequencyTypes.UnSet)
+                if (types != DesignEngine.FrequencyTypes.NotSet)
                 {
                     if (types == DesignEngine.FrequencyTypes.FirstPole)
                     {
@@ -328,7 +325,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 }
             }
 
-            DesignElement tempComp;
+            ElementSpecification tempComp;
 
             // Resistor R1
             Socket socket = Channels.getSocket(ChannelNum, ElementRoles.ResistorCompTopDivider);

@@ -6,10 +6,8 @@ using System.Xml;
 using System.Configuration;
 using System.Windows;
 using EVTARIX.SwitcherPro.BusinessLayer;
-using EVTARIX.SwitcherPro.BusinessLayer.DataAccess;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.ClickOnce;
 using EVTARIX.SwitcherPro.BusinessLayer.CustomExceptions;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
@@ -338,23 +336,23 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             }
 
             NewFreqRow = FreqTable.NewRow();
-            NewFreqRow["FrequencyType"] = (int)FrequencyTableTypes.Fz1;
+            NewFreqRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FirstZero;
             // Frequencies are rounded to whole units before they are stored.
             NewFreqRow["FrequencyValue"] = Math.Round(gpc.Fz1);
             FreqTable.Rows.Add(NewFreqRow);
 
             NewFreqRow = FreqTable.NewRow();
-            NewFreqRow["FrequencyType"] = (int)FrequencyTableTypes.Fz2;
+            NewFreqRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.SecondZero;
             NewFreqRow["FrequencyValue"] = Math.Round(gpc.Fz2);
             FreqTable.Rows.Add(NewFreqRow);
 
             NewFreqRow = FreqTable.NewRow();
-            NewFreqRow["FrequencyType"] = (int)FrequencyTableTypes.Fp1;
+            NewFreqRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FirstPole;
             NewFreqRow["FrequencyValue"] = Math.Round(gpc.Fp1);
             FreqTable.Rows.Add(NewFreqRow);
 
             NewFreqRow = FreqTable.NewRow();
-            NewFreqRow["FrequencyType"] = (int)FrequencyTableTypes.Fp2;
+            NewFreqRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.SecondPole;
             NewFreqRow["FrequencyValue"] = Math.Round(gpc.Fp2);
             FreqTable.Rows.Add(NewFreqRow);
 
@@ -509,10 +507,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         protected virtual string getApplicationPath()
         {
             // A desktop build resolves files next to the executable and makes sure a trailing
-            // backslash is added; a web build resolves them from the site's bin folder.
+            // directory separator is added; a web build resolves them from the site's bin folder.
             if (ConfigurationSettings.AppSettings["IsWinFormsApplication"] == "1")
-                return AppDomain.CurrentDomain.BaseDirectory + (AppDomain.CurrentDomain.BaseDirectory.EndsWith("\\") ? "" : "\\");
-            return HttpRuntime.AppDomainAppPath + "bin\\";
+                return AppDomain.CurrentDomain.BaseDirectory + (AppDomain.CurrentDomain.BaseDirectory.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? "" : System.IO.Path.DirectorySeparatorChar.ToString());
+            return System.IO.Path.Combine(HttpRuntime.AppDomainAppPath, "bin") + System.IO.Path.DirectorySeparatorChar;
         }
 
         /// <summary>

@@ -4,30 +4,14 @@ using System.Linq;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Winding;
-using EVTARIX.SwitcherPro.BusinessLayer.Resources;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.InductorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.MosFETSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.DiodeSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorSpec;
 
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Selection;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Selection.InductorSelect;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Selection.MosFETSelect;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Selection.DiodeSelect;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Selection.CapacitorSelect;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Selection.ResistorSelect;
 
 using MelviDor.DesignReport;
 
-using EVTARIX.SwitcherPro.DataSets.Calculation;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.DataSets.FEATableAdapters;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Behavior;
 using EVTARIX.SwitcherPro.BusinessLayer.BehaviorErrors;
 #endregion
 

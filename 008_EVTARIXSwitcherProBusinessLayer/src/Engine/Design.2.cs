@@ -3,15 +3,11 @@ using System.Data;
 using System.Data.OleDb;
 using System.Globalization;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Element;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.Core.ElementDataSetTableAdapters;
-using EVTARIX.SwitcherPro.BusinessLayer.Report;
 using MelviDor.DesignReport;
-using EVTARIX.SwitcherPro.BusinessLayer.Device;
-using EVTARIX.SwitcherPro.BusinessLayer.DatabaseAccess;
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
 	public partial class Design

@@ -10,21 +10,10 @@ using MelviDor.ModelLibrary;
 
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Spreadsheet;
-using EVTARIX.SwitcherPro.BusinessLayer.Logging;
-using EVTARIX.SwitcherPro.BusinessLayer.Console;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.NumericalAlgorithms;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.PowerLoss;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.EffectiveResistance;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateCurrent;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.VoltageStress;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.CurrentStress;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.TransientTemperatureRise;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.MaximumStress;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
 
 using MelviDor.PartsLibrary;

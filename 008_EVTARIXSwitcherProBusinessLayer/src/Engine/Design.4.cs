@@ -9,18 +9,10 @@ using System.Data;
 using System.Web;
 
 using MelviDor.PartsLibrary.Elements;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Analysis;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Fault;
 
-using BusLibGlobals = EVTARIX.SwitcherPro.BusinessLayer.GlobalConstants;
-using EVTARIX.SwitcherPro.BusinessLayer.Result;
-using EVTARIX.SwitcherPro.BusinessLayer.Common_Objects;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.PartsLibrary.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Analysis.Ron;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.AdjustableSwitchingFrequency;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Unit_Conversion;
 using EVTARIX.SwitcherPro.BusinessLayer.BehaviorDebug;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 
@@ -356,7 +348,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     if (this.DesignID != null)
                     {
                         // Warn user if the BOM has any elements that are NRND (not recommended for new designs)
-                        if (!this.isDesignEVM(this.DesignID.Value))
+                        if (!isDesignEVM(this.DesignID.Value))
                         {
                             List<Element> nrndElements = GetListOfNRNDDevicesInBOM();
 

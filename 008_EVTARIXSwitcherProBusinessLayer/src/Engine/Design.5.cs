@@ -3,12 +3,7 @@ using System.Web;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Discontinuous;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Magnetic;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.BomGenerator;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Efficiency;
-using EVTARIX.SwitcherPro.BusinessLayer.Report;
 using MelviDor.ModelLibrary;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
@@ -102,11 +97,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 {
                     // Parallel combination of the bulk ESR with the per-part ESR of this bank. For
                     // example, 5 mΩ in parallel with 20 mΩ gives 4 mΩ.
-                    resistorOutESR = DesignCalculations.CalculateParrallelResistance(resistorOutESR, outputFilterHighFreq.MaxESR / outputFilterHighFreq.Quantity);
+                    resistorOutESR = DesignCalculations.CalculateParrallelResistance(new double[] { resistorOutESR, outputFilterHighFreq.MaxESR / outputFilterHighFreq.Quantity });
                 }
                 if (outputFilterHighFreq.MinESR > 0)
                 {
-                    resistorOutMinESR = DesignCalculations.CalculateParrallelResistance(resistorOutMinESR, outputFilterHighFreq.MinESR / outputFilterHighFreq.Quantity);
+                    resistorOutMinESR = DesignCalculations.CalculateParrallelResistance(new double[] { resistorOutMinESR, outputFilterHighFreq.MinESR / outputFilterHighFreq.Quantity });
                 }
             }
 
@@ -120,11 +115,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 outputFilterCapacitance += outputFilterExtra.ValueDerated(outputFilterExtraSocket.Target.VoltageMax) * outputFilterExtra.Quantity;
                 if (outputFilterExtra.MaxESR > 0)
                 {
-                    resistorOutESR = DesignCalculations.CalculateParrallelResistance(resistorOutESR, outputFilterExtra.MaxESR / outputFilterExtra.Quantity);
+                    resistorOutESR = DesignCalculations.CalculateParrallelResistance(new double[] { resistorOutESR, outputFilterExtra.MaxESR / outputFilterExtra.Quantity });
                 }
                 if (outputFilterExtra.MinESR > 0)
                 {
-                    resistorOutMinESR = DesignCalculations.CalculateParrallelResistance(resistorOutMinESR, outputFilterExtra.MinESR / outputFilterExtra.Quantity);
+                    resistorOutMinESR = DesignCalculations.CalculateParrallelResistance(new double[] { resistorOutMinESR, outputFilterExtra.MinESR / outputFilterExtra.Quantity });
                 }
             }
 

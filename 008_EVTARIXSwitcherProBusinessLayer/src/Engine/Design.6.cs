@@ -1,16 +1,11 @@
 using System;
-using EVTARIX.SwitcherPro.BusinessLayer.Util;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.DataSets.DesignDataSetTableAdapters;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.ComponentVariants;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorVoltageDivider;
-using EVTARIX.SwitcherPro.Library;
-using PI.Utilities;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Interfaces;
-using EVTARIX.SwitcherPro.BusinessLayer.Analysis.Calculations;
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
     public partial class Design
@@ -497,7 +495,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         public bool IsVoltageStressed(double CalculatedVoltage,
                                       double RatedVoltage,
                                       String ErrorMessage,
-                                      int ChannelNum)
+                                      int ChannelNum = 0)
         {
             if (RatedVoltage < CalculatedVoltage)
             {
@@ -522,7 +520,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         public bool IsCurrentStressed(double CalculatedCurrent,
                                       double RatedCurrent,
                                       String ErrorMessage,
-                                      int ChannelNum)
+                                      int ChannelNum = 0)
         {
             if (RatedCurrent < CalculatedCurrent)
             {

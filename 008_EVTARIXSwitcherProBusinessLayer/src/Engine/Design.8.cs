@@ -5,31 +5,15 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
     using System.Data;
     using System.Globalization;
     using System.Linq;
-    using Bounds;
     using Calculation.Mathematics;
-    using Calculation.Solvers;
-    using Controllers;
     using Enumerations;
-    using Event;
-    using Fenronia.Data.BusinessLayer.Cug;
-    using Fenronia.Data.BusinessLayer.Cug.Mapping;
-    using Fenronia.Data.BusinessLayer.Exceptions;
     using Properties;
-    using Reporting;
-    using Switchers;
-    using Switchers.Mapping;
-    using Switchers.Xml;
     using EVTARIX.SwitcherPro.DataSets;
     using EVTARIX.SwitcherPro.DataSets.Core;
-    using EVTARIX.SwitcherPro.DataSets.Design;
-    using EVTARIX.SwitcherPro.DataSets.Panel;
-    using EVTARIX.SwitcherPro.Diagnostics;
-    using EVTARIX.SwitcherPro.Diagnostics.Log;
-    using EVTARIX.SwitcherPro.Models.Elements;
     #endregion
 
 
-    public class Design
+    public partial class Design
     {
         #region Protected members
 
@@ -58,7 +42,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             // The integrated-rectifier flag is set once for the whole design, not per channel. An
             // even, non-zero count of rows returned for the design's dual FETs turns it on. Zero
             // rows or an odd count leaves it false.
-            DesignElementDataSet.DesignElementsDataTable DesignElementData = DEAdapter.GetDataByDualFets(DesignID);
+            DataSets.DesignElementDataSet.DesignElementsDataTable DesignElementData = DEAdapter.GetDataByDualFets(DesignID);
             if (DesignElementData.Rows.Count > 0)
             {
                 // When this flag is true, the high-side row is labelled "Switch/Rectifier" and the

@@ -1,7 +1,6 @@
 using System;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Model;
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine {
     public partial class Design {
 

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Elements;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.Core;
-using EVTARIX.SwitcherPro.DataSets.Exceptions;
 using System.Web;
 using System.Globalization;
-using EVTARIX.SwitcherPro.BusinessLayer.Exceptions;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
@@ -24,7 +21,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// </summary>
         protected OperationResult RetrieveDesignFromDatabase(int DesignID)
         {
-            DesignDataSetTableAdapters.DesignsTableAdapter da = new DesignDataSetTableAdapters.DesignsTableAdapter();
+            DataSets.DesignDataSetTableAdapters.DesignsTableAdapter da = new DataSets.DesignDataSetTableAdapters.DesignsTableAdapter();
             DesignDataSet.DesignsDataTable dt = new DesignDataSet.DesignsDataTable();
             dt = da.GetDataByID(DesignID);
 
@@ -326,8 +323,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
 
                 #region GetAllElementsAndCommonDesignInput
-                DesignElementDataSetTableAdapters.DesignElementsTableAdapter daExtended = new DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
-                DesignElementDataSet.DesignElementsDataTable dtExtended = new DesignElementDataSet.DesignElementsDataTable();
+                DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter daExtended = new DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
+                DataSets.DesignElementDataSet.DesignElementsDataTable dtExtended = new DataSets.DesignElementDataSet.DesignElementsDataTable();
 
                 // Every element row for the design is loaded at once and reused below to find the
                 // controller.
@@ -349,7 +346,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 // selects rows by that position only.
                 int p = GetPartPositionByRole(0, ElementRoles.Controller);
                 string expression = "ElementPosition =" + p.ToString(CultureInfo.InvariantCulture);
-                DesignElementDataSet.DesignElementsRow[] rows = (DesignElementDataSet.DesignElementsRow[])dtExtended.Select(expression);
+                DataSets.DesignElementDataSet.DesignElementsRow[] rows = (DataSets.DesignElementDataSet.DesignElementsRow[])dtExtended.Select(expression);
                 if (rows.Length == 0)
                 {
                     return new OperationResult(false, "No controller was found for this design");
@@ -401,7 +398,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                         string refdes;
                         bool readonlysocket;
 
-                        Element.GetElementIDAndQtyFromDesignPosition(this.DesignID, position, out GUIDToMatch, out qty, out locked, out refdes, out visible, out readonlysocket);
+                        Element.GetElementIDAndQtyFromDesignPosition(this.DesignID.Value, position, out GUIDToMatch, out qty, out locked, out refdes, out visible, out readonlysocket);
 
                         // A position with no stored element is left empty rather than failing the
                         // load.
@@ -467,7 +464,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                         {
                             // The part reads its own row again by position. Quantity, locked state
                             // and refdes from the lookup above are not applied here.
-                            newElement.PopulateFromDesignPosition(this.DesignID, GetPartPositionByRole(channel, (ElementRoles)r));
+                            newElement.PopulateFromDesignPosition(this.DesignID.Value, GetPartPositionByRole(channel, (ElementRoles)r));
                             this.Channels.setSocketComponent(channel, (ElementRoles)r, newElement);
                         }
                         else
@@ -596,7 +593,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 if (s.Component != null)
                 {
                     aRole = GetRoleByPartPosition(s.Position);
-                    if (aRole != ElementRoles.Invalid)
+                    if (aRole != ElementRoles.RoleNotDefined)
                     {
                         tmpel = s.Component;
                         if (tmpel.ElementType == ElementTypes.OptionalLine)
@@ -691,7 +688,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// <param name="ChannelNumZeroBased">The channel you want to get zero indexed number. For single channel designs this will be zero and the only record it will get.  Setting this to greater than zero will always fail if the design is a single channel design.</param>
         protected OperationResult GetDesignInputChannelRowFromDatabase(int ID, int ChannelNumZeroBased, out DesignInputDataSet.DesignInputsRow DIR)
         {
-            DesignInputDataSetTableAdapters.DesignInputsTableAdapter da = new DesignInputDataSetTableAdapters.DesignInputsTableAdapter();
+            DataSets.DesignInputDataSetTableAdapters.DesignInputsTableAdapter da = new DataSets.DesignInputDataSetTableAdapters.DesignInputsTableAdapter();
             DesignInputDataSet.DesignInputsDataTable dt = new DesignInputDataSet.DesignInputsDataTable();
 
             da.Fill(dt, DesignID);
@@ -760,7 +757,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// </summary>
         protected virtual OperationResult SaveNewDesignElementsToDesignElementXRefTable()
         {
-            DesignElementDataSetTableAdapters.DesignElementsTableAdapter ada = new DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
+            DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter ada = new DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
 
             List<Socket> sockets = Channels.getSockets();
             foreach (Socket s in sockets)
@@ -805,7 +802,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// </summary>
         protected virtual OperationResult SaveUpdateDesignElementsInDesignElementXRefTable()
         {
-            DesignElementDataSetTableAdapters.DesignElementsTableAdapter ada = new DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
+            DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter ada = new DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
             List<Socket> sockets = Channels.getSockets();
             foreach (Socket s in sockets)
             {
@@ -841,7 +838,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// </summary>
         protected virtual OperationResult SaveUpdateDesignElementsInDesignElementXRefTable(int schematicPosition)
         {
-            DesignElementDataSetTableAdapters.DesignElementsTableAdapter ada = new DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
+            DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter ada = new DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
             List<Socket> sockets = Channels.getSockets();
             foreach (Socket s in sockets)
             {

@@ -6,10 +6,8 @@ using System.Xml;
 using System.Data;
 using System.Globalization;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CalculationDefaults;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.ElementView;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentSwitch;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentRectifier;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentOutputCapacitor;
@@ -20,17 +18,14 @@ using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrent
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.InductorPeakToPeak;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.AdjustableSwitchingFrequency;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
 using EVTARIX.SwitcherPro.BusinessLayer.BehaviorDebug;
-using EVTARIX.SwitcherPro.BusinessLayer.Exceptions;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeLoss;
 using EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters;
-using EVTARIX.SwitcherPro.BusinessLayer.Exceptions.DesignLayer;
 using System.ComponentModel;
 using System.Drawing;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.CmtBehaviorFactory;
+using static EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.CmtBehaviorFactory;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
@@ -971,7 +966,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     {
                       inductorTable.DefaultView.Sort = "Area,InductorDCR,ElementPartNumber";
                     }
-                    else if (_DesignSpecToUse.DesignPriority == DesignPriorities.DCR)
+                    else if (_DesignSpecToUse.DesignPriority == DesignPriorities.Efficiency)
                     {
                        inductorTable.DefaultView.Sort = "InductorDCR,Area,ElementPartNumber";
                         

@@ -1,23 +1,14 @@
 using System;
 
-using EVTARIX.SwitcherPro.DataSets.PublicData;
 
-using EVTARIX.SwitcherPro.Persistence.FrontEndPersistence;
-using EVTARIX.SwitcherPro.Persistence.BackEndPersistence;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GenericRMSCurrentHelper;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.ShortCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Datasheet;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.ModelGenerators;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Simulation;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
-using EVTARIX.SwitcherPro.BusinessLayer.Simulation;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Thermal;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
@@ -40,43 +31,43 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             //
             // InductorPeakToPeakCalculationBoost sets the peak to peak current of the inductor
             //
-            this.IlppCalculation = new InductorPeakToPeak.InductorPeakToPeakCalculationBoost();
-            this.RMSCurrentCapacitorOutputCalculation = new RMSCurrentOutputCapacitor.RMSCurrentCapacitorOutputCalculationBoost();
-            this.RMSCurrentCapacitorInputCalculation = new RMSCurrentInputCapacitor.RMSCurrentCapacitorInputCalculationBoost();
+            this.IlppCalculation = new Calculation.AnalogCalculators.InductorPeakToPeak.InductorPeakToPeakCalculationBoost();
+            this.RMSCurrentCapacitorOutputCalculation = new Calculation.AnalogCalculators.RMSCurrentOutputCapacitor.RMSCurrentCapacitorOutputCalculationBoost();
+            this.RMSCurrentCapacitorInputCalculation = new Calculation.AnalogCalculators.RMSCurrentInputCapacitor.RMSCurrentCapacitorInputCalculationBoost();
             //
             // RMSSwitchCalculationBoost
             //
-            this.RMSSwitchCalculation = new RMSCurrentSwitch.RMSCurrentSwitchCalculationBoost();
+            this.RMSSwitchCalculation = new Calculation.AnalogCalculators.RMSCurrentSwitch.RMSCurrentSwitchCalculationBoost();
 
             //
             // RMSRectifierCalculationBoost
             //
-            this.RMSRectifierCalculation = new RMSCurrentRectifier.RMSCurrentRectifierCalculationBoost();
+            this.RMSRectifierCalculation = new Calculation.AnalogCalculators.RMSCurrentRectifier.RMSCurrentRectifierCalculationBoost();
 
             //
             // RMSInductorCalculationBoost
             //
-            this.RMSCurrentInductorCalculation = new RMSCurrentInductor.RMSCurrentInductorCalculationBoost();
+            this.RMSCurrentInductorCalculation = new Calculation.AnalogCalculators.RMSCurrentInductor.RMSCurrentInductorCalculationBoost();
 
             //
             // OutputRippleVoltageCalculationBoost
             //
-            this.OutputRippleVoltageCalculation = new OutputVoltageRipple.OutputRippleVoltageCalculationBoost();
+            this.OutputRippleVoltageCalculation = new Calculation.AnalogCalculators.OutputVoltageRipple.OutputRippleVoltageCalculationBoost();
 
             //
             // OutputRippleVoltageCalculationBoost
             //
-            this.OutputRippleVoltageCalculation = new OutputVoltageRipple.OutputRippleVoltageCalculationBoost();
+            this.OutputRippleVoltageCalculation = new Calculation.AnalogCalculators.OutputVoltageRipple.OutputRippleVoltageCalculationBoost();
 
             //
             // DutyCycleCalculationBoost
             //
-            this.DutyCycleCalculation = new DutyCycle.DutyCycleCalculationBoost();
+            this.DutyCycleCalculation = new Calculation.AnalogCalculators.DutyCycle.DutyCycleCalculationBoost();
 
             //
             // FrequencyAdjustment
             //
-            this.FrequencyAdjustment = new AdjustableSwitchingFrequency.SwitchingFrequencyAdjustmentDefault();
+            this.FrequencyAdjustment = new Calculation.AnalogCalculators.AdjustableSwitchingFrequency.SwitchingFrequencyAdjustmentDefault();
             #endregion
 
             #region Setup persistence
@@ -88,7 +79,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             #endregion
             // The diode-loss model is set after the persistence setup; it has no dependency on the
             // calculators above.
-            this.DiodeLosses = new DiodeLoss.DiodeLossCalculationBoost();
+            this.DiodeLosses = new Calculation.AnalogCalculators.DiodeLoss.DiodeLossCalculationBoost();
         }
         #endregion
         #region Public Functions
@@ -598,10 +589,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             Socket MosFETLowSide = this.Channels.getSocket(channelNum, ElementRoles.MosFETLowSide);
             Socket DiodeRectifier = this.Channels.getSocket(channelNum, ElementRoles.DiodeRectifier);
 
-            double lowSideRMS = RMSCurrentRectifier.RMSCurrentRectifierCalculationBoost.CalculateRMSCurrentRectifier(
+            double lowSideRMS = Calculation.AnalogCalculators.RMSCurrentRectifier.RMSCurrentRectifierCalculationBoost.CalculateRMSCurrentRectifier(
                     slopeCurrentOff, tfall, OffsetCurrent, StepDownInput.FrequencySwitching);
 
-            double lowSideRMSVinMin = RMSCurrentRectifier.RMSCurrentRectifierCalculationBoost.CalculateRMSCurrentRectifier(
+            double lowSideRMSVinMin = Calculation.AnalogCalculators.RMSCurrentRectifier.RMSCurrentRectifierCalculationBoost.CalculateRMSCurrentRectifier(
                    slopeCurrentOffVinMin, tfallVinMin, OffsetCurrentVinMin, StepDownInput.FrequencySwitching);
 
             // Synchronous designs take the waveform-based low-side RMS. A diode is instead given
@@ -749,7 +740,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             double VoutController = DesignInputChannelUsed.Vout;
             int FrequencySwitching = this._DesignSpecToUse.FrequencySwitching;
             double estimatedLowSideRSDON = 0.5;
-            DutyCycle.IDutyCycleCalculation EstimateDC = new DutyCycle.DutyCycleCalculationBoost();
+            Calculation.AnalogCalculators.DutyCycle.IDutyCycleCalculation EstimateDC = new Calculation.AnalogCalculators.DutyCycle.DutyCycleCalculationBoost();
             double tempDutyCycleMin = EstimateDC.EstimateDutyCycleMin(VoutController, VinMin, 0.2, estimatedLowSideRSDON);
             // Calculate Ilpp so that Ilpp/Iout is around 0.3
             double Ilpp = (0.3 * IoutMax) / (1 - tempDutyCycleMin);

@@ -3,25 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.Queries;
-using EVTARIX.SwitcherPro.BusinessLayer.CapacitorSpaceLibrary;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.NetWorks;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Curve;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentOutputCapacitor;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Converters;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentInputCapacitor;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentRectifier;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.AdjustableSwitchingFrequency;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.PowerLoss;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentInductor;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeLoss;
-using EVTARIX.SwitcherPro.BusinessLayer.Statistics;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Analog;
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
     /// <summary>

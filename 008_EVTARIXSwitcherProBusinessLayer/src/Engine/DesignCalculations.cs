@@ -1,8 +1,6 @@
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
 	using System;
-	using MelviDor.CommonCode;
-	using EVTARIX.SwitcherPro.BusinessLayer.DesignConstants;
 	using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 
   /// <summary>

@@ -1,5 +1,4 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Import;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {

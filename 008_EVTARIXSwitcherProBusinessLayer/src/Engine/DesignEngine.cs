@@ -16,11 +16,9 @@ using System.Xml.Serialization;
 
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer;
-using EVTARIX.SwitcherPro.ResourceFiles;
 using MelviDor.DesignReport;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Standard;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
@@ -33,7 +31,6 @@ using MelviDor.PartsLibrary.Elements;
 
 
 using EVTARIX.SwitcherPro.DataSets.Core;
-using EVTARIX.SwitcherPro.DataSets.CoreTableAdapters;
 
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
@@ -158,7 +155,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             /// <summary>
             /// Loop CrossOver Frequency
             /// </summary>
-            FreqCrossOver
+            FreqCrossOver,
+
+            ErrorAmplifierGain,
+
+            /// <summary>
+            /// Row with no frequency type; ignored when a table is loaded.
+            /// </summary>
+            NotSet = -1
         };
 
         #endregion
@@ -188,7 +192,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             {
                 FolderDataSet.FoldersRow currentRow;
                 currentRow = Folders[0];
-                return (currentRow.FolderTypeID == (int)DesignManagerObjectTypes.EVMCollection);
+                return (currentRow.FolderTypeID == (int)DesignManagerObjectTypes.EVM);
             }
             return false;
         }
@@ -206,7 +210,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 foreach (DataRow row in myDataTable.Rows)
                 {
                     DesignManagerObjectTypes type = (DesignManagerObjectTypes)byte.Parse(row["FolderTypeID"].ToString(), CultureInfo.InvariantCulture);
-                    if (type == DesignManagerObjectTypes.Folder)
+                    if (type == DesignManagerObjectTypes.MyDesignsRoot)
                     {
                         FolderID = int.Parse(row["ID"].ToString(),CultureInfo.InvariantCulture);
                         return FolderID;
@@ -1456,6 +1460,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         [Serializable]
         public class FrequencyTable : DataTable
         {
+            public const string frequencyType_ColumnName = "FrequencyType";
+            public const string name_ColumnName = "Name";
+            public const string value_ColumnName = "Value";
+            public const string units_ColumnName = "Units";
+
             public FrequencyTable()
             {
                 DataColumn dc = new DataColumn();
@@ -2401,7 +2410,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 DesiredTolerance = ToleranceSpecifications.TwentyPercent;
             }
 
-            CapacitorDataSet.CapacitorViewDataTable CapDT = new CapacitorDataSet.CapacitorViewDataTable();
+            DataSets.CapacitorDataSet.CapacitorViewDataTable CapDT = new DataSets.CapacitorDataSet.CapacitorViewDataTable();
             DataSets.CapacitorDataSetTableAdapters.CapacitorViewTableAdapter CapAD = new DataSets.CapacitorDataSetTableAdapters.CapacitorViewTableAdapter();
             // When asked, the voltage rating is raised to a standard rating at or above the
             // voltage the part sees before the search.

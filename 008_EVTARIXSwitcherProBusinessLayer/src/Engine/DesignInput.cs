@@ -258,10 +258,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// <param name="MaxHeight">Height of the max.</param>
         /// <param name="FrequencySwitching">The frequency switching.</param>
         /// <param name="ApplicationType">Type of the application.</param>
-        public DesignInput(int numOutputs, DesignPriorities priority, ElementTypes outputCapType, bool useSheildedInductorOnly, bool synchronousSwitchingOnly, bool surfaceMountOnly, bool useInternalSoftStart, double SoftStartTime, bool useInternalUVLO, int MaxHeight, int FrequencySwitching, ControllerApplicationTypes ApplicationType,double UVLOVinStartThreshold)
+        public DesignInput(int numOutputs, DesignPriorities priority, ElementTypes outputCapType, bool useSheildedInductorOnly, bool synchronousSwitchingOnly, bool surfaceMountOnly, bool useInternalSoftStart, double SoftStartTime, bool useInternalUVLO, double MaxHeight, double FrequencySwitching, ControllerApplicationTypes ApplicationType = ControllerApplicationTypes.Simple, double UVLOVinStartThreshold = 0.0)
         {
             // This overload always uses one phase.
-            SetDesignInputProperties(numOutputs, ApplicationType, priority, FrequencySwitching, MaxHeight, useInternalSoftStart, useInternalUVLO, UVLOVinStartThreshold, outputCapType, SoftStartTime, surfaceMountOnly, synchronousSwitchingOnly, useSheildedInductorOnly, 1);
+            SetDesignInputProperties(numOutputs, ApplicationType, priority, (int)FrequencySwitching, (int)MaxHeight, useInternalSoftStart, useInternalUVLO, UVLOVinStartThreshold, outputCapType, SoftStartTime, surfaceMountOnly, synchronousSwitchingOnly, useSheildedInductorOnly, 1);
         }
 
         /// <summary>
@@ -593,7 +593,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// <param name="GainMarginMin">The gain margin min.</param>
         /// <param name="PhaseMarginMin">The phase margin min.</param>
         /// <param name="DCMThreshold">The DCM threshold.</param>
-        public DesignInputChannel(double Vout, double VinMin, double VinMax, double IoutMax, double IoutMin, double IoutCurrentLimit, double VoRipple, double VinRipple, int WorstCaseTransientStep, int TransientStepVoltageMax, int GainMarginMin, int PhaseMarginMin, double DCMThreshold)
+        public DesignInputChannel(double Vout, double VinMin, double VinMax, double IoutMax, double IoutMin, double IoutCurrentLimit, double VoRipple, double VinRipple, double WorstCaseTransientStep, double TransientStepVoltageMax, double GainMarginMin = 0, double PhaseMarginMin = 0, double DCMThreshold = 0)
         {
             // store incoming data
 
@@ -604,7 +604,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 _dcmThreshold = 0.0;
             // If our value is greater than zero, use it
             if (GainMarginMin > 0)
-                _gainMarginMin = GainMarginMin;
+                _gainMarginMin = (int)GainMarginMin;
             else      // if it is some other value, set it to 0 dB, (vspice default)
                 _gainMarginMin = 0;
             // If our value is greater than zero, use it
@@ -624,12 +624,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 _ioutMin = 0.0;
             // If our value is greater than zero, use it
             if (PhaseMarginMin > 0)
-                _phaseMarginMin = PhaseMarginMin;
+                _phaseMarginMin = (int)PhaseMarginMin;
             else      // if it is some other value, set it to 0 degrees
                 _phaseMarginMin = 0;
             // If our value is greater than zero, use it
             if (TransientStepVoltageMax > 0)
-                _transientStepVoltageMax = TransientStepVoltageMax;
+                _transientStepVoltageMax = (int)TransientStepVoltageMax;
             else      // if it is some other value, set it to 0 volts
                 _transientStepVoltageMax = 0;
             // If our value is greater than zero, use it
@@ -660,7 +660,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
             // If our value is in the correct range, use it
             if (WorstCaseTransientStep >= 10 && WorstCaseTransientStep <= 90)
-                _worstCaseTransientStep = WorstCaseTransientStep;
+                _worstCaseTransientStep = (int)WorstCaseTransientStep;
             else      // if it is some other value, set it to 10 percent
                 _worstCaseTransientStep = 10;
         }

@@ -95,11 +95,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// Determins the icon of the message
         /// </summary>
 
-        private DesignMessageTypes _designMessageType = DesignMessageTypes.GeneralMessage;
+        private Engine.DesignMessageTypes _designMessageType = Engine.DesignMessageTypes.GeneralMessage;
         /// <summary>
         /// Defaults to GeneralMessage when the type is never set.
         /// </summary>
-        public DesignMessageTypes DesignMessageType
+        public Engine.DesignMessageTypes DesignMessageType
         {
             get { return _designMessageType; }
             set { _designMessageType = value; }

@@ -3,7 +3,7 @@ using System;
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
     [Serializable]
-    public class DesignMessage : System.IComparable
+    public partial class DesignMessage : System.IComparable
     {
         /// <summary>
         /// The numeric values do not define sort order; CompareTo ranks Error, then Warning, then
@@ -15,6 +15,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             Info = 1,
             Error = 2,
             Warning = 3,
+            HtmlAlert = 4,
+            RecommendedAlert = 5,
         }
 
         public enum DesignMesssageCategory
@@ -57,7 +59,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             _channelNum = 0;
         }
 
-        public DesignMessage(string MessageText, DesignMessageTypes Type, DesignMesssageCategory Category, int ChannelNum)
+        public DesignMessage(string MessageText, DesignMessageTypes Type, DesignMesssageCategory Category, int ChannelNum = 0)
         {
             this.Type = Type;
             Text = MessageText;

@@ -15,17 +15,10 @@ using EVTARIX.SwitcherPro.DataSets.Core;
 using EVTARIX.SwitcherPro.DataSets.Core.DesignDataSetTableAdapters;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Process;
 using EVTARIX.SwitcherPro.BusinessLayer.Properties;
 
-using EVTARIX.BusinessLayer;
-using EVTARIX.BusinessLayer.Part;
 using MelviDor.ModelLibrary;
-using EVTARIX.Process;
-using MelviDor.ModelLibrary.Components;
-using MelviDor.DesignReport.SwitcherProSchematicDesignReport;
 
-using EVTARIX.BusinessLayer.Part.InstanceData;
 
 using Point = System.Windows.Point;
 using Color = System.Drawing.Color;
@@ -181,7 +174,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         #region Schematic
         protected void SchematicElementsRemovePicture(string PictureName)
         {
-            string rootImageFolder = @"WebControls\SchematicControls\Xaml\";
+            string rootImageFolder = Path.Combine("WebControls", "SchematicControls", "Xaml");
             string file = "";
 
             XmlNodeList Nodes = this.GetSchematicNodesFromXamlFile("Image");
@@ -212,7 +205,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// </summary>
         protected void SchematicElementsAddNewPicture(string PictureName)
         {
-            string rootImageFolder = @"WebControls\SchematicControls\Xaml\";
+            string rootImageFolder = Path.Combine("WebControls", "SchematicControls", "Xaml");
             string file = "";
 
             XmlNodeList Nodes = this.GetSchematicNodesFromXamlFile("Image");
@@ -243,7 +236,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             // duplicates pictures.
             SchematicPictureElements.Clear();
 
-            string rootImageFolder = @"WebControls\SchematicControls\Xaml\";
+            string rootImageFolder = Path.Combine("WebControls", "SchematicControls", "Xaml");
             string file = "";
 
 
@@ -261,7 +254,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
                 ElementRoles partRole = this.GetRoleByPartPosition(PartPosition);
 
-                if (partRole != ElementRoles.NotApplicable)
+                if (partRole != ElementRoles.RoleNotDefined)
                 {
                     Element Part = Channels.getSocket(PartPosition).Component;
 
@@ -433,7 +426,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             {
                 ElementRoles elemRole = GetRoleByPartPosition(socketNum);
 
-                if (elemRole != ElementRoles.NotApplicable)
+                if (elemRole != ElementRoles.RoleNotDefined)
                 {
                     Element part = Channels.getSocket(socketNum).Component;
 
@@ -591,7 +584,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /// <param name="workArea">The workarea for the schematic.</param>
         /// <param name="designMessages">The message(s) that should be displayed on the report.</param>
         /// <returns>A list of drawing visuals.</returns>
-        public virtual List<DrawingVisual> GetSchematicVisualsForReport(Rect workArea, List<MelviDor.DesignReport.SwitcherProSchematicDesignReport.DesignMessage> designMessages)
+        public List<DrawingVisual> GetSchematicVisualsForReport(Rect workArea, List<MelviDor.DesignReport.SwitcherProSchematicDesignReport.DesignMessage> designMessages)
         {
             double scaleValue = 0; //Calculate a scale value based on the size of the schematic picture
             //and the size of the report page.
@@ -658,10 +651,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             Point imageDesignMessageTopLeft = new Point(imageDesignMessageTopLeftPoint.X,
                                                         imageDesignMessageTopLeftPoint.Y);
 
-            string workingDirectory = @"WebControls\SchematicControls\Xaml\";
-            string warningGifName = System.IO.Path.Combine(workingDirectory, @"BaseImages\MessageWarning.gif");
-            string errorGifName = System.IO.Path.Combine(workingDirectory, @"BaseImages\MessageError.gif");
-            string infoGifName = System.IO.Path.Combine(workingDirectory, @"BaseImages\MessageInfo.gif");
+            string workingDirectory = System.IO.Path.Combine("WebControls", "SchematicControls", "Xaml");
+            string warningGifName = System.IO.Path.Combine(workingDirectory, "BaseImages", "MessageWarning.gif");
+            string errorGifName = System.IO.Path.Combine(workingDirectory, "BaseImages", "MessageError.gif");
+            string infoGifName = System.IO.Path.Combine(workingDirectory, "BaseImages", "MessageInfo.gif");
             string designMessagePath = string.Empty;
 
             foreach (MelviDor.DesignReport.SwitcherProSchematicDesignReport.DesignMessage designMessage in designMessages)
@@ -845,7 +838,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
             String fileName = "";
             string rootPath = this.getApplicationPath();
-            string imageSubFolderName = @"WebControls\SchematicControls\Xaml\";
+            string imageSubFolderName = Path.Combine("WebControls", "SchematicControls", "Xaml");
 
             XmlNodeList Nodes = GetSchematicNodesFromXamlFile("Image");
 
@@ -859,7 +852,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             }
             if (fileName == "")
             {
-                fileName = "BaseImages\\notyetimplementedbase.jpg";
+                fileName = Path.Combine("BaseImages", "notyetimplementedbase.jpg");
             }
             // create a string pointing to the source file for the schematic image
             string tempString = Path.Combine(rootPath, imageSubFolderName);

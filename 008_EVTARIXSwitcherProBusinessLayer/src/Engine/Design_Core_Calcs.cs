@@ -676,7 +676,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             }
             else
             {
-                DesignDataSetTableAdapters.DesignsTableAdapter DTA = new DataSets.DesignDataSetTableAdapters.DesignsTableAdapter();
+                DataSets.DesignDataSetTableAdapters.DesignsTableAdapter DTA = new DataSets.DesignDataSetTableAdapters.DesignsTableAdapter();
                 object EVMdesignType = DTA.SelectDesignFolderType(DesignID);
                 if (EVMdesignType != null)
                 {

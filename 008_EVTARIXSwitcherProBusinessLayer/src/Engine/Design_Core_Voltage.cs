@@ -1,6 +1,5 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.SimpleCalculators;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {

@@ -165,11 +165,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
       if (Row.IsCost1KNull())
         Cost1K = 0;
       else
-        Cost1K = Row.Cost1K;
+        Cost1K = (double)Row.Cost1K;
       if (Row.IsCost1MNull())
         Cost1M = 0;
       else
-        Cost1M = Row.Cost1M;
+        Cost1M = (double)Row.Cost1M;
       if (Row.IsNull("ElementPartNumber")) PartNumber = ""; else PartNumber = Row.ElementPartNumber;
       if (Row.IsNull("ElementSimpleDescription")) Database_Description = ""; else Database_Description = Row.ElementSimpleDescription;
       if (Row.IsHeightNull())
@@ -178,29 +178,29 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         Height = Row.Height;
       if (!Row.IsNull("GUID")) this.GUID = Row.GUID;
       if (Row.IsNull("ElementNotRecommendForNewDesign")) NotRecommendForNewDesign = false; else NotRecommendForNewDesign = Row.ElementNotRecommendForNewDesign;
-      if (Row.IsNull("DiodeBreakdownVoltage")) BreakdownVoltage = 0; else BreakdownVoltage = Row.DiodeBreakdownVoltage;
-      if (Row.IsNull("DiodeCurrentForward")) CurrentForward = 0; else CurrentForward = Row.DiodeCurrentForward;
+      if (Row.IsNull("DiodeBreakdownVoltage")) BreakdownVoltage = 0; else BreakdownVoltage = (double)Row.DiodeBreakdownVoltage;
+      if (Row.IsNull("DiodeCurrentForward")) CurrentForward = 0; else CurrentForward = (double)Row.DiodeCurrentForward;
       // The database stores capacitance in pF; multiplying by 1e-12 converts to farads, e.g. 150
       // becomes 1.5e-10. A null or zero value is rejected by the setter, so the field keeps its
       // previous value rather than becoming 0.
-      if (Row.IsNull("DiodeJunctionCapacitance")) JunctionCapacitance = 0; else JunctionCapacitance = Row.DiodeJunctionCapacitance * Math.Pow(10, -12); //Converted in pF
+      if (Row.IsNull("DiodeJunctionCapacitance")) JunctionCapacitance = 0; else JunctionCapacitance = (double)Row.DiodeJunctionCapacitance * Math.Pow(10, -12); //Converted in pF
       // Leakage is stored in µA and scaled by 1e-6 to amps, e.g. 5 becomes 5e-6. Unlike the other
       // setters, zero is accepted here, so a null row does reset the value.
-      if (Row.IsNull("DiodeLeakageCurrent")) LeakageCurrent = 0; else LeakageCurrent = Row.DiodeLeakageCurrent * Math.Pow(10, -6); //Converted in µA
+      if (Row.IsNull("DiodeLeakageCurrent")) LeakageCurrent = 0; else LeakageCurrent = (double)Row.DiodeLeakageCurrent * Math.Pow(10, -6); //Converted in µA
       if (Row.IsNull("DiodeNumChannels")) NumChannels = 0; else NumChannels = Row.DiodeNumChannels;
-      if (Row.IsNull("DiodePowerDissipationMax")) MaxPowerDissapation = 0; else MaxPowerDissapation = Row.DiodePowerDissipationMax;
+      if (Row.IsNull("DiodePowerDissipationMax")) MaxPowerDissapation = 0; else MaxPowerDissapation = (double)Row.DiodePowerDissipationMax;
       // Recovery charge is stored in nC and scaled by 1e-9 to coulombs, e.g. 30 becomes 3e-8.
-      if (Row.IsNull("DiodeReverseRecoveryCharge")) ReverseRecoveryCharge = 0; else ReverseRecoveryCharge = Row.DiodeReverseRecoveryCharge * Math.Pow(10, -9); //Converted in nC
-      if (Row.IsNull("DiodeRJunctionAmbient")) ResJunctionAmbient = 0; else ResJunctionAmbient = Row.DiodeRJunctionAmbient;
-      if (Row.IsNull("DiodeRJunctionCase")) ResJunctionCase = 0; else ResJunctionCase = Row.DiodeRJunctionCase;
+      if (Row.IsNull("DiodeReverseRecoveryCharge")) ReverseRecoveryCharge = 0; else ReverseRecoveryCharge = (double)Row.DiodeReverseRecoveryCharge * Math.Pow(10, -9); //Converted in nC
+      if (Row.IsNull("DiodeRJunctionAmbient")) ResJunctionAmbient = 0; else ResJunctionAmbient = (double)Row.DiodeRJunctionAmbient;
+      if (Row.IsNull("DiodeRJunctionCase")) ResJunctionCase = 0; else ResJunctionCase = (double)Row.DiodeRJunctionCase;
       // Switching time is stored in µs and scaled by 1e-6 to seconds, e.g. 0.05 becomes 5e-8. A
       // null or zero value is ignored by the setter, leaving the earlier value in place.
-      if (Row.IsNull("DiodeTimeSwitching")) TimeSwitching = 0; else TimeSwitching = Row.DiodeTimeSwitching * Math.Pow(10, -6); //Converter in µS
+      if (Row.IsNull("DiodeTimeSwitching")) TimeSwitching = 0; else TimeSwitching = (double)Row.DiodeTimeSwitching * Math.Pow(10, -6); //Converter in µS
       // The type ID is cast straight to the enumeration, so IDs in the database must match the
       // DiodeTypes values.
       if (Row.IsNull("DiodeTypeID")) SubType = DiodeTypes.Rectifier; else SubType = (DiodeTypes)Row.DiodeTypeID;
-      if (Row.IsNull("DiodeVoltageForward")) VoltageForward = 0; else VoltageForward = Row.DiodeVoltageForward;
-      if (Row.IsNull("DiodeVoltageForward0")) VoltageForward0 = 0; else VoltageForward0 = Row.DiodeVoltageForward0;
+      if (Row.IsNull("DiodeVoltageForward")) VoltageForward = 0; else VoltageForward = (double)Row.DiodeVoltageForward;
+      if (Row.IsNull("DiodeVoltageForward0")) VoltageForward0 = 0; else VoltageForward0 = (double)Row.DiodeVoltageForward0;
       if (Row.IsNull("ManufacturerName")) ManufacturerName = ""; else ManufacturerName = Row.ManufacturerName;
       if (Row.IsNull("MountTypeID")) MountType = MountTypes.SurfaceMount; else MountType = (MountTypes)Row.MountTypeID;
       if (Row.IsNull("PackageName")) PackageName = ""; else PackageName = Row.PackageName;

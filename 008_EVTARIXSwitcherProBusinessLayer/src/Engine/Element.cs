@@ -1,11 +1,7 @@
 using System;
 using System.Linq;
-using MelviDor.PartsLibrary.Catalogs;
-using MelviDor.PartsLibrary.UnitirisGoldModels;
-using MelviDor.ModelLibrary.Collections;
 using MelviDor.ModelLibrary;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.EnumerationExtensions;
 using System.Globalization;
 using EVTARIX.SwitcherPro.DataSets;
 using System.Web;
@@ -280,7 +276,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         {
             // Reads design rows through a five second absolute cache keyed by design ID, so edits
             // may be invisible for up to five seconds.
-            DesignElementDataSetTableAdapters.DesignElementsTableAdapter mAdapter = new DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
+            DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter mAdapter = new DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
 
             DesignElementDataSet.DesignElementsDataTable mDesignElementsDataTable = null;
             string cacheString = "Design_" + DesignID.ToString(CultureInfo.InvariantCulture) + "_ElementTable";
@@ -348,7 +344,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         public static Enumerations.ElementTypes GetElementTypeByID(Guid ElementGUID)
         {
             // Gives Invalid when the GUID has no row.
-            ElementDataSetTableAdapters.ElementsTableAdapter Adapter = new ElementDataSetTableAdapters.ElementsTableAdapter();
+            DataSets.ElementDataSetTableAdapters.ElementsTableAdapter Adapter = new DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
             ElementDataSet.ElementsDataTable tempTable = new ElementDataSet.ElementsDataTable();
             tempTable = Adapter.GetData(ElementGUID);
 

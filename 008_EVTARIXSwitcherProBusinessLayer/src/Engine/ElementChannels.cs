@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using MelviDor.DesignReport;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine.Calculators;
 using MelviDor.PartsLibrary.Elements;
-using MelviDor.PartsLibrary.Elements.User;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {

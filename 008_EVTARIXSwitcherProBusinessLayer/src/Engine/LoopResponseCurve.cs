@@ -1,6 +1,5 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Lookups;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {

@@ -297,25 +297,25 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 			if (qRow.IsNull("MosFETCapacitanceOutput"))
 				this.CapacitanceOutput = 0.0;
 			else
-				this.CapacitanceOutput = qRow.MosFETCapacitanceOutput * Math.Pow(10, -12);
+				this.CapacitanceOutput = (double)qRow.MosFETCapacitanceOutput * Math.Pow(10, -12);
 
 
 			if (qRow.IsCost1KNull())
 				this.Cost1K = 0.0;
 			else
-				this.Cost1K = qRow.Cost1K;
+				this.Cost1K = (double)qRow.Cost1K;
 
 
 			if (qRow.IsCost1MNull())
 				this.Cost1M = 0.0;
 			else
-				this.Cost1M = qRow.Cost1M;
+				this.Cost1M = (double)qRow.Cost1M;
 
 
 			if (qRow.IsNull("MosFETForwardCurrentRating"))
 				this.CurrentForward = 0.0;
 			else
-				this.CurrentForward = qRow.MosFETForwardCurrentRating;
+				this.CurrentForward = (double)qRow.MosFETForwardCurrentRating;
 
 
 			if (qRow.IsNull("ElementSimpleDescription"))
@@ -327,32 +327,32 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 			if (qRow.IsNull("MosFETForwardTransconductance"))
 				this.ForwardTransconductance = 0.0;
 			else
-				this.ForwardTransconductance = qRow.MosFETForwardTransconductance;
+				this.ForwardTransconductance = (double)qRow.MosFETForwardTransconductance;
 
 
 			// Gate charges are stored in nC and converted to coulombs.
 			if (qRow.IsNull("MosFETGateCharge"))
 				this.GateCharge = 0.0;
 			else
-				this.GateCharge = qRow.MosFETGateCharge * Math.Pow(10, -9);
+				this.GateCharge = (double)qRow.MosFETGateCharge * Math.Pow(10, -9);
 
 
 			if (qRow.IsNull("MosFETGateDrainCharge"))
 				this.GateDrainCharge = 0.0;
 			else
-				this.GateDrainCharge = qRow.MosFETGateDrainCharge * Math.Pow(10, -9);
+				this.GateDrainCharge = (double)qRow.MosFETGateDrainCharge * Math.Pow(10, -9);
 
 
 			if (qRow.IsNull("MosFETGateResistance"))
 				this.GateResistance = 0.0;
 			else
-				this.GateResistance = qRow.MosFETGateResistance;
+				this.GateResistance = (double)qRow.MosFETGateResistance;
 
 
 			if (qRow.IsNull("MosFETGateSourceCharge"))
 				this.GateSourceCharge = 0.0;
 			else
-				this.GateSourceCharge = qRow.MosFETGateSourceCharge * Math.Pow(10, -9);
+				this.GateSourceCharge = (double)qRow.MosFETGateSourceCharge * Math.Pow(10, -9);
 
 
 			if (qRow.IsHeightNull())
@@ -374,7 +374,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 			if (qRow.IsNull("MosFETPowerDissipationMax"))
 				this.MaxPowerDissapation = 0.0;
 			else
-				this.MaxPowerDissapation = qRow.MosFETPowerDissipationMax;
+				this.MaxPowerDissapation = (double)qRow.MosFETPowerDissipationMax;
 
 
 			if (qRow.IsNull("MountTypeID"))
@@ -422,19 +422,19 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 			if (qRow.IsNull("MosFETRDson10"))
 				this.RDSon10 = 10;
 			else
-				this.RDSon10 = qRow.MosFETRDson10;
+				this.RDSon10 = (double)qRow.MosFETRDson10;
 
 
 			if (qRow.IsNull("MosFETRDSon2_5"))
 				this.RDSon25 = 10;
 			else
-				this.RDSon25 = qRow.MosFETRDSon2_5;
+				this.RDSon25 = (double)qRow.MosFETRDSon2_5;
 
 
 			if (qRow.IsNull("MosFETRDson4_5"))
 				this.RDSon45 = 10;
 			else
-				this.RDSon45 = qRow.MosFETRDson4_5;
+				this.RDSon45 = (double)qRow.MosFETRDson4_5;
 
 
 			if (qRow.IsNull("RegionID"))
@@ -446,25 +446,25 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 			if (qRow.IsNull("MosFETRJunctionAmbient"))
 				this.ResJunctionAmbient = 0.0;
 			else
-				this.ResJunctionAmbient = qRow.MosFETRJunctionAmbient;
+				this.ResJunctionAmbient = (double)qRow.MosFETRJunctionAmbient;
 
 
 			if (qRow.IsNull("MosFETRJunctionCase"))
 				this.ResJunctionCase = 0.0;
 			else
-				this.ResJunctionCase = qRow.MosFETRJunctionCase;
+				this.ResJunctionCase = (double)qRow.MosFETRJunctionCase;
 
 
 			if (qRow.IsNull("MosFETReverseRecoveryCharge"))
 				this.ReverseRecoveryCharge = 0.0;
 			else
-				this.ReverseRecoveryCharge = qRow.MosFETReverseRecoveryCharge * Math.Pow(10, -9);
+				this.ReverseRecoveryCharge = (double)qRow.MosFETReverseRecoveryCharge * Math.Pow(10, -9);
 
 
 			if (qRow.IsNull("MosFETSwitchCharge"))
 				this.SwitchCharge = 0.0;
 			else
-				this.SwitchCharge = qRow.MosFETSwitchCharge * Math.Pow(10, -9);
+				this.SwitchCharge = (double)qRow.MosFETSwitchCharge * Math.Pow(10, -9);
 
 
 			// The ambient temperature limits are fixed at -40 to 125 degC for every part, and are
@@ -476,7 +476,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 			if (qRow.IsNull("MosFETThresholdVoltage"))
 				ThresholdVoltage = 0.0;
 			else
-				ThresholdVoltage = qRow.MosFETThresholdVoltage;
+				ThresholdVoltage = (double)qRow.MosFETThresholdVoltage;
 
 			// Times are stored in ps and converted to seconds. A missing fall time defaults to 10
 			// ns.
@@ -496,7 +496,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 			if (qRow.IsNull("MosFET125to25Ratio"))
 				_Ratio125to25 = 0.0;
 			else
-				_Ratio125to25 = qRow.MosFET125to25Ratio;
+				_Ratio125to25 = (double)qRow.MosFET125to25Ratio;
 
 			// Set the other default values 
 			_elementType = Element.GetElementTypeByID(this.GUID);
@@ -507,7 +507,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
 		public override bool PopulateFromElementID(Guid GUID)
 		{
-            MosFETDataSetTableAdapters.MosFETViewTableAdapter taMosFETs = new MosFETDataSetTableAdapters.MosFETViewTableAdapter();
+            DataSets.MosFETDataSetTableAdapters.MosFETViewTableAdapter taMosFETs = new DataSets.MosFETDataSetTableAdapters.MosFETViewTableAdapter();
             MosFETDataSet.MosFETViewDataTable dt;
 
             dt = taMosFETs.GetDataByID(GUID);

@@ -15,7 +15,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         /**
           * @brief Constructor with Parameters
           */
-        public OperationResult(bool _Success, string _UserMessage)
+        public OperationResult(bool _Success, string _UserMessage = "")
         {
             _MessageToUser = new StringBuilder(_UserMessage);
             Success = _Success;

@@ -6,6 +6,7 @@ using EVTARIX.SwitcherPro.DataSets.Core;
 using EVTARIX.SwitcherPro.DataSets;
 using System.Runtime.Serialization;
 using System.Globalization;
+using Formatter = EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter;
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 {
     /// <summary>

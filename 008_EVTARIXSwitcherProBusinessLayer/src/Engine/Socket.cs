@@ -1,5 +1,4 @@
 using System;
-using EVTARIX.SwitcherPro.BusinessLayer.SwitchersGlobal;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Engine

@@ -55,7 +55,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Enumerations
         ExtReference = 6,
         AdjustableOutput = 7,
         TrackInput = 8,
-        Simple = 9
+        Simple = 9,
+        Core = 10,
+        NoApplicationSpecified = 0
     }
 
     public enum ControllerFamilies
@@ -355,7 +357,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Enumerations
     {
         Efficiency,
         Cost,
-        Size
+        Size,
+        BestEffort
     }
 
     /// <summary>
@@ -449,6 +452,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Enumerations
         Electrolytic = 16,
         CustomLabel = 17,
         OpenResistor = 18,
+        DualFet = 19,
     }
 
     /// <summary>
@@ -487,7 +491,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Enumerations
         WorldWide,
         Europe,
         Asia,
-        Americas
+        Americas,
+        USA,
+        CHINA,
+        JAPAN,
+        OTHER
     }
 
     /// <summary>
@@ -556,6 +564,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Enumerations
     /// </summary>
     public enum ToleranceSpecifications
     {
+        NA = 0,
         /// <summary>
         /// Each value equals its percentage, so the value can be used directly as the number.
         /// </summary>

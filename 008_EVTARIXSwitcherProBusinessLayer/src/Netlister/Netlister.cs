@@ -71,7 +71,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
 
             // The folder is keyed only by design ID, so two builds of the same design at once
             // share and clear the same folder.
-            tempNetListOutputFolder = Path.GetTempPath() + this.designID.ToString() + "\\"; ;
+            tempNetListOutputFolder = Path.Combine(Path.GetTempPath(), this.designID.ToString()) + Path.DirectorySeparatorChar; ;
             if (!Directory.Exists(tempNetListOutputFolder))
             {
                 Directory.CreateDirectory(tempNetListOutputFolder);
@@ -116,7 +116,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
 
 
             
-            string schematicTemplateFilePath = netlistTemplateFolderPath + "\\" + tiPartNumber + "Template.xml";
+            string schematicTemplateFilePath = Path.Combine(netlistTemplateFolderPath, tiPartNumber + "Template.xml");
 
             //collect the different instances of the circuits (each subckt and the main circuit) that are listed in the custom template file 
             XmlDocument doc = new System.Xml.XmlDocument();

@@ -3,7 +3,6 @@ using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine.Products;
 using EVTARIX.SwitcherPro.DataSets;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.DataSets;
-using EVTARIX.SwitcherPro.BusinessLayer.SwitchersGlobal;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators

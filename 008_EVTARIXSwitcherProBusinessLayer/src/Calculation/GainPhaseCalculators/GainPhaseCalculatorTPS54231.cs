@@ -1,15 +1,9 @@
 using System;
-using MelviDor.PartsLibrary.Catalogs;
-using MelviDor.ModelLibrary.Collections;
 using MelviDor.ModelLibrary;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.EnumerationExtensions;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.FocusMaterialCalculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Conversions;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 
 

@@ -1,9 +1,6 @@
-using System.Windows.Forms;
-using EVTARIX.SwitcherPro.BusinessLayer.Property.TypeConverter;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.PartLibrary;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 {

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.ExtensionMethods;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 
 #endregion Using Directives

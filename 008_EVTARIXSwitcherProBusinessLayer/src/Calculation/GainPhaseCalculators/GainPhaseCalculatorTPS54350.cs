@@ -1,5 +1,4 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.SignalDataInterface;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.SignalDataInterface;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators

@@ -2,7 +2,6 @@
 
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.ExtensionMethods;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 
 #endregion Using Directives

@@ -4,7 +4,6 @@ using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Ri;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.He;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.Utility;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Ge;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.XLC;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Gv;

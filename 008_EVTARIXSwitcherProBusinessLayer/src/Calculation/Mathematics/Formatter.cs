@@ -67,7 +67,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics {
         /// <param name="value"> The actual value</param>
         /// <param name="_TypeOfUnit">The unit type of the value you want to convert</param>
         /// <returns>the converted/rounded value</returns>
-        public static string ConvertToUserFriendlyValue(string value, Enumerations.ElectricalUnitTypes _TypeOfUnit) {
+        public static string ConvertToUserFriendlyValue(this string value, Enumerations.ElectricalUnitTypes _TypeOfUnit) {
 
             // A unit type that is not listed here gives "No Case Found".
             string t_ConvertedValue = "";

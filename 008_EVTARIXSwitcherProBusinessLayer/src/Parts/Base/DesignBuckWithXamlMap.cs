@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Core.Import;
-using EVTARIX.SwitcherPro.BusinessLayer.Extensions;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.XamlMap;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.InductorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Equation.Structure_Nodes;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.ResistorInsertion;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
 {

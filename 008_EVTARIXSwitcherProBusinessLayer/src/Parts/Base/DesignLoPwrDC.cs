@@ -1,14 +1,8 @@
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.InductorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Core.Import;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Element;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Extensions;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Equation.Structure_Nodes;
 
 
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.ResistorInsertion;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
 {

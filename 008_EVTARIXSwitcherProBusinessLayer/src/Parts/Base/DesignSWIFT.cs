@@ -1,16 +1,9 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentOutputCapacitor;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.SampleCriteria;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.SampleOperation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Curve;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Possibilities.Pillars;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.BusinessLayer.Possibilities;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Statistics;
-using EVTARIX.SwitcherPro.BusinessLayer.CapacitorSpaceLibrary;
 
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base

@@ -12,7 +12,6 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
     using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
     using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
     using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-    using EVTARIX.SwitcherPro.BusinessLayer.Calculation.PowerCalculators;
 
     /// <summary>
     /// Buck design for the two channel TPS5429x controller family.

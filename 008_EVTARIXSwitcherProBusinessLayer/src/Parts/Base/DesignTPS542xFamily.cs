@@ -4,16 +4,9 @@ using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CalculatorsSensing;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Interface;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Elements;
 using EVTARIX.SwitcherPro.DataSets.Core;
-using EVTARIX.SwitcherPro.BusinessLayer.Base.Classes;
-using MelviDor.Diagram.Native;
-using MelviDor.Diagram.Native.DrawingElements;
-using EVTARIX.SwitcherPro.BusinessLayer.LivePreview.Parts.Plots;
 
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base

@@ -7,13 +7,9 @@ using System.Globalization;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.Core;
 using EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
-using EVTARIX.SwitcherPro.BusinessLayer.Impedance;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Support;
-using EVTARIX.SwitcherPro.BusinessLayer.Financial;
 using EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters;
-using EVTARIX.SwitcherPro.BusinessLayer.PartCutSheet;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 
 #endregion
@@ -578,7 +574,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
             EVTARIX.SwitcherPro.BusinessLayer.Engine.Element NewGuy;
 
             ElementsTableAdapter adapter = new ElementsTableAdapter();
-            ElementDataSet.ElementsDataTable SyncLineTable = new ElementDataSet.ElementsDataTable();
+            DataSets.ElementDataSet.ElementsDataTable SyncLineTable = new DataSets.ElementDataSet.ElementsDataTable();
             // Only the first row returned is used; none at all is reported as a failure added to
             // the base result.
             SyncLineTable = adapter.GetData(EmptyElementGUIDs.OptionalLine);

@@ -1,12 +1,7 @@
-using Tools = MelviDor.Core.Tools;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Compensation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.MinimumOffTime;
-using BusinessLayer.Calculation.AnalogCalculators.Compensation.LCompensationCalculator;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Efficiency;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 {

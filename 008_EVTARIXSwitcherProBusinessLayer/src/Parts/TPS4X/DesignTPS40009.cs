@@ -1,5 +1,4 @@
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.BusinessLayer.Databases;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;

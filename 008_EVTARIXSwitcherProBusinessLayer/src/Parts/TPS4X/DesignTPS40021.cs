@@ -180,19 +180,19 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             // engine-selected. The design frequency is 300 kHz, which feeds the timing-resistor
             // formula.
             _DesignSpecDefaults = new DesignInput(
-                        numberofchannels: 1,        // Number of output voltages 
-                        designpriority: DesignPriorities.Efficiency,  // Efficiency, Cost, Size or User
-                        PredCapType: ElementTypes.CapCeramic, // Capacitor Types
-                        EnableSoftStart: false,     // set whether you want a soft start circuit
-                        EnableTimingResistor: true,		// set to true if you want the timing resistor to be selected by the engine, set to false if you want user to select it.
-                        EnableCurrentLimit: false, 	// true or false.  enables current limiting.
-                        EnableInputFilter: false,       // informs engine if user wants to have an L-C input filter.                        
-                        SoftStartTime: 0.0046,        // seconds
-                        EnableVddCap: true,         // true or false.  There will be many instances when we don't have a Vdd Cap.  When this is false, engine doesn't calculate the Vdd cap.
-                        GateDriveBiasVoltageUser: 25,
-                        DesignFrequency: 300000,    // Design freqeuncy.  required for all projects.  
-                        AppType: ControllerApplicationTypes.Simple,      // Feedback Control Method.
-                        PwmGain: 0.0
+                        1,        // Number of output voltages 
+                        DesignPriorities.Efficiency,  // Efficiency, Cost, Size or User
+                        ElementTypes.CapCeramic, // Capacitor Types
+                        false,     // set whether you want a soft start circuit
+                        true,		// set to true if you want the timing resistor to be selected by the engine, set to false if you want user to select it.
+                        false, 	// true or false.  enables current limiting.
+                        false,       // informs engine if user wants to have an L-C input filter.                        
+                        0.0046,        // seconds
+                        true,         // true or false.  There will be many instances when we don't have a Vdd Cap.  When this is false, engine doesn't calculate the Vdd cap.
+                        25,
+                        300000,    // Design freqeuncy.  required for all projects.  
+                        ControllerApplicationTypes.Simple,      // Feedback Control Method.
+                        0.0
                         );
         }
         #endregion SetDesign Input defauls
@@ -208,7 +208,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
         {
             // Each sub-selection appends its own message. The overall result stays successful
             // whatever those sub-results report.
-            OperationResult result = new OperationResult(opsuccess: true, usermeesage: "\nDecouple Routine Started.");
+            OperationResult result = new OperationResult(true, "\nDecouple Routine Started.");
 
             // The Vdd capacitor is 10 µF rated 6.3 V at 10 %. The bypass and boot capacitors below
             // are 1 µF rated 16.5 V.
@@ -255,7 +255,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
         /// <returns>the operation result with the user messages</returns>
         protected override OperationResult CalculateResistorSpecForTimingResistor(int ChannelNum)
         {
-            OperationResult result = new OperationResult(opsuccess: true, usermeesage: "\nTiming resistor calculation started.");
+            OperationResult result = new OperationResult(true, "\nTiming resistor calculation started.");
 
             Socket socket = Channels.getSocket(ChannelNum, ElementRoles.ResistorTiming);
             socket.Target.IsNeeded = true;

@@ -3,19 +3,12 @@ using System.Globalization;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateDrive;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Efficiencies;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.PowerDissipation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RippleCurrent;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.ProtectionCircuits;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Controllers;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using MelviDor.PartsLibrary;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.DataSets;
 using System.Linq;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.BodePlot.FxBandwidth;
 using MelviDor.ModelLibrary;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X

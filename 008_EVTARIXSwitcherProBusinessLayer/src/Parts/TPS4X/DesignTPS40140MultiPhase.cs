@@ -4,16 +4,13 @@ using System.Linq;
 using System.Data;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Data;
 using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
-using EVTARIX.SwitcherPro.BusinessLayer.Schematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using MelviDor.DesignReport;
 using EVTARIX.SwitcherPro.DataSets;
-using MelviDor.ModelLibrary.Xmpl;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 {
@@ -27,7 +24,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             PartSpecificationCapacitorOutputBulk = new Parts.Specification.CapacitorSpec.PartSpecificationOutputCapacitorCurrentModeSWIFT();
 
             //Set & Load Schematics info
-            DesignDataSetTableAdapters.SchematicsTableAdapter schematicsAdapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicsAdapter = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? schematicId = 0;
             // The schematic id is looked up by base part name; the lookup result must not be null,
             // or .Value throws.
@@ -879,8 +876,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
         protected override OperationResult CalculateResistorSpecForCurrentLimitResistor(int ChannelNum)
         {
             //Item 2 from "TPS40140_CALCS_DCR_CL_OCP_Phase3.xlsm" on sheet calcsCL
-            double DCR = ((ProFramework.PartsLibrary.Element.Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).DCR;
-            double inductorValue = ((ProFramework.PartsLibrary.Element.Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).Value;
+            double DCR = ((Engine.Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).DCR;
+            double inductorValue = ((Engine.Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).Value;
             // VinMax and Vout always come from channel 0, whatever ChannelNum is passed, while the
             // inductor is read for ChannelNum.
             double VinMax = _DesignSpecToUse.GetChannel(0).VinMax;
@@ -1168,7 +1165,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             {
                 //Inductor
                 Socket sInd2 = Channels.getSocket(0, ElementRoles.Inductor2);
-                ProFramework.PartsLibrary.Element.Inductor inductor2 = (ProFramework.PartsLibrary.Element.Inductor)sInd2.Component;
+                Engine.Inductor inductor2 = (Engine.Inductor)sInd2.Component;
                 // The worse of the VinMax and VinMin results is reported; inductor loss is I^2 *
                 // DCR.
                 double sInd2RMSCurrent = DesignCalculations.GetLarger(sInd2.ActualCalulatedWithVinMax.RMSCurrent, sInd2.ActualCalulatedWithVinMin.RMSCurrent);
@@ -1201,7 +1198,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             {
                 //MOSFET
                 Socket sQ4 = Channels.getSocket(0, ElementRoles.MosfetHighSide2);
-                ProFramework.PartsLibrary.Element.MosFET mosFet4 = (ProFramework.PartsLibrary.Element.MosFET)sQ4.Component;
+                Engine.MosFET mosFet4 = (Engine.MosFET)sQ4.Component;
                 double sQ4RMSCurrent = DesignCalculations.GetLarger(sQ4.ActualCalulatedWithVinMin.RMSCurrent, sQ4.ActualCalulatedWithVinMax.RMSCurrent);
                 double sQ4MaxLoss = DesignCalculations.GetLarger(sQ4.ActualCalulatedWithVinMin.Loss, sQ4.ActualCalulatedWithVinMax.Loss);
                 double sQ4MaxJunTemp = DesignCalculations.GetLarger(sQ4.ActualCalulatedWithVinMin.JunctionTemperature, sQ4.ActualCalulatedWithVinMax.JunctionTemperature);
@@ -1252,7 +1249,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
                 if (GetPartPositionByRole(0, ElementRoles.MosfetLowSide2) != -1)
                 {
                     Socket sQ3 = Channels.getSocket(0, ElementRoles.MosfetLowSide2);
-                    ProFramework.PartsLibrary.Element.MosFET mosFet3 = (ProFramework.PartsLibrary.Element.MosFET)sQ3.Component;
+                    Engine.MosFET mosFet3 = (Engine.MosFET)sQ3.Component;
                     double sQ3RMSCurrent = DesignCalculations.GetLarger(sQ3.ActualCalulatedWithVinMin.RMSCurrent, sQ3.ActualCalulatedWithVinMax.RMSCurrent);
                     double sQ3MaxLoss = DesignCalculations.GetLarger(sQ3.ActualCalulatedWithVinMax.Loss, sQ3.ActualCalulatedWithVinMin.Loss);
                     double sQ3MaxJunTemp = DesignCalculations.GetLarger(sQ3.ActualCalulatedWithVinMax.JunctionTemperature, sQ3.ActualCalulatedWithVinMin.JunctionTemperature);
@@ -1297,7 +1294,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             if (sHighFreqInCap2 != null)
                 if (!sHighFreqInCap2.Component.isEmpty()) //if we have a block capacitor
                 {
-                    ProFramework.PartsLibrary.Element.Capacitor cHighFreqInCap = (ProFramework.PartsLibrary.Element.Capacitor)sHighFreqInCap2.Component;
+                    Engine.Capacitor cHighFreqInCap = (Engine.Capacitor)sHighFreqInCap2.Component;
                     double sHighFreqInCapRMSCurrent = sHighFreqInCap2.WorstCaseRMS.RMSCurrent;
 
                     dr = StressInfo.NewRow();
@@ -1343,7 +1340,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
         private double UpdateElement()
         {
             //RefDes R1
-            ProFramework.PartsLibrary.Element.Inductor ind = (ProFramework.PartsLibrary.Element.Inductor)Channels.getSocketComponent(0, ElementRoles.Inductor);
+            Engine.Inductor ind = (Engine.Inductor)Channels.getSocketComponent(0, ElementRoles.Inductor);
             // The output-sense top resistor value is inductance divided by (DCR * 1e-7). For
             // example, 1 uH with 1 mOhm DCR gives 1e-6 / 1e-10 = 10 kOhm. A zero DCR divides by
             // zero and yields infinity.
@@ -1354,7 +1351,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 
         protected override OperationResult SelectResistorCurrentSense(int ChannelNum)
         {
-            ProFramework.PartsLibrary.Element.Inductor ind = (ProFramework.PartsLibrary.Element.Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor);
+            Engine.Inductor ind = (Engine.Inductor)Channels.getSocketComponent(ChannelNum, ElementRoles.Inductor);
 
             // The current-sense resistor is given the inductor's DCR as its value, modelling the
             // DCR sense path as a resistor.

@@ -5,11 +5,11 @@ using System.Globalization;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.CmtBehaviorFactory;
+using static EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.CmtBehaviorFactory;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using DesignMessageResource = EVTARIX.SwitcherPro.BusinessLayer.Resources.DesignMessageResource;
+using DesignMessageResource = EVTARIX.SwitcherPro.BusinessLayer.DesignMessageResource;
 
 #endregion
 
@@ -26,6 +26,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
       private double constUVLOCurrent = 0.000005;
       private double constUVLOVoltageThreshold = 0.9;
       private double resistanceSwitch = Double.NaN;
+      private const int PRIMARYCHANNELCHANNELNUMBER = 0;
 
       #endregion
 
@@ -670,9 +671,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
          // so both carry the same 0.3.
          _KagrSpec = 0.3;
          var tidealDefault = 15.0; // workaround to fix Gvt error
-         var resistor = new Resistor(1e19, ToleranceSpecifications.OnePercent, Resistor.SixteenthWatt, EIASizeCodes._0402);
-         var resistorRT = new Resistor(0.0, ToleranceSpecifications.OnePercent, Resistor.SixteenthWatt, EIASizeCodes._0402);
-         var capacitor = new Capacitor(1e-17, EIASizeCodes._0402);
+         var resistor = new Resistor(1e19, ToleranceSpecifications.OnePercent, Resistor.SixteenthWatt, 1);
+         var resistorRT = new Resistor(0.0, ToleranceSpecifications.OnePercent, Resistor.SixteenthWatt, 1);
+         var capacitor = new Capacitor(1e-17, 1);
          // The same resistor and capacitor instances are passed into several parameter slots.
          _powerStageControllerProperties = new PowerStageControllerProperties(0.0, //minimal required control voltage difference
                                                                                resistor,

@@ -98,7 +98,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             GateVoltageBehaviorHighSide = new GateVoltageClamped(0, 5.3, -0.35, 1);
             GateVoltageBehaviorLowSide = new GateVoltageClamped(0, 5.3, -0.35, 1);
 
-            DesignDataSetTableAdapters.SchematicsTableAdapter SchematicsAdapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter SchematicsAdapter = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? pk = 0;
             // The schematic row is found by part name and its key comes back through the ref
             // argument; the cast below throws if the lookup leaves it null.

@@ -119,8 +119,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 			GateVoltageBehaviorHighSide = new GateVoltageClamped(0, 5.3, -0.35, 1);
 			GateVoltageBehaviorLowSide = new GateVoltageClamped(0, 5.3, -0.35, 1);
 
-			DesignDataSetTableAdapters.SchematicsTableAdapter schematicsTableAdapter
-				= new DesignDataSetTableAdapters.SchematicsTableAdapter();
+			DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicsTableAdapter
+				= new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
 			int? schematicId = 0;
 			// The id comes back through the ref parameter. If the lookup leaves it null, .Value
 			// throws and construction fails.

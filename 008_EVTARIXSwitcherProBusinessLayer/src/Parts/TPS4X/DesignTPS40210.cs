@@ -89,7 +89,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 
 
             // Get the ID of the Schematic From the data table
-            var SchematicTABLE = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            var SchematicTABLE = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             // ID is filled through the ref argument. If the lookup leaves it null, the cast to int
             // throws during construction.
             int? ID = 0;
@@ -109,19 +109,19 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             // These are the defaults offered for a new TPS40210 design. The channel values are
             // positional, so their order must match the DesignInputChannel constructor.
             _DesignSpecDefaults = new EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignInput(
-                NumberOfChannels: 1,
-                DesignPreference: DesignPriorities.Efficiency,
-                ChannelOutOutCapType: ElementTypes.CapAluminum,
-                InputVoltageSense: false,
-                EnableOutputVoltageSense: false,
-                HasCompensationComponents: true,
-                HasTimingComponents: true,
-                Vripple: 0.008,
-                UseAdaptiveFrequencyDelay: true,
-                SoftStartTime: 30,
-                SwitchingFrequency: 300000,
-                ControllerAppType: EVTARIX.SwitcherPro.BusinessLayer.Enumerations.ControllerApplicationTypes.Simple,
-                GateResistorForEMITradeOff: 0);
+                1,
+                DesignPriorities.Efficiency,
+                ElementTypes.CapAluminum,
+                false,
+                false,
+                true,
+                true,
+                0.008,
+                true,
+                30,
+                300000,
+                EVTARIX.SwitcherPro.BusinessLayer.Enumerations.ControllerApplicationTypes.Simple,
+                0);
 
             var theChannel = new EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignInputChannel(
                 /* OutCurrent        */      24.0,
@@ -854,7 +854,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             // The Vin-min ripple and duty cycle feed the offset current, so these fields must be
             // set before IoffsetBoost is called.
             theGP._inductorPeakToPeakCurrent = Channels.getSocket(ChannelNum, ElementRoles.Inductor).ActualCalulatedWithVinMin.PeakToPeakCurrent;
-            theGP._inductorCurrentOffset = GenericRMSCurrentHelper.RMSCurrentHelper.IoffsetBoost(_DesignSpecToUse.GetChannel(ChannelNum).VinMin,
+            theGP._inductorCurrentOffset = Calculation.AnalogCalculators.GenericRMSCurrentHelper.RMSCurrentHelper.IoffsetBoost(_DesignSpecToUse.GetChannel(ChannelNum).VinMin,
                                                                                                         _DesignSpecToUse.GetChannel(ChannelNum).IoutMax,
                                                                                                         theGP._DutyCycle, theGP._inductorPeakToPeakCurrent);
 

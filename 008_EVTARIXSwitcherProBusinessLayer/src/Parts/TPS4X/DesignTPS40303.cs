@@ -1,14 +1,8 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.PWMRampCalculator;
-using EVTARIX.SwitcherPro.BusinessLayer.DesignReport;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.FetBridge;
-using EVTARIX.SwitcherPro.BusinessLayer.FetBridge.Gate_Drivers;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Controllers.NewControllers;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Controllers.NewControllers.FullModels;
 using EVTARIX.SwitcherPro.DataSets.Core;
 using MelviDor.DesignReport;
 using MelviDor.PartsLibrary;

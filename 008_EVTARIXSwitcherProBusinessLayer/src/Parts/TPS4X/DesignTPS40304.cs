@@ -1,18 +1,10 @@
 using System;
-using Tools = MelviDor.Core.Tools;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Compensation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.BootstrapCapacitor;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateDrive;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.MinimumOffTime;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrent;
-using BusinessLayer.Calculation.AnalogCalculators.Compensation.LCompensationCalculator;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Efficiency;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 {
@@ -25,7 +17,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             this.GateVoltageBehaviorHighSide = new GateVoltagetps40303();
             this.GateVoltageBehaviorLowSide = new GateVoltagetps40303();
 
-            var SchematicDataSet = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            var SchematicDataSet = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? schematicTempID = 0;
             // The schematic ID is looked up by base part reference; the cast below throws if the
             // lookup leaves the ID null.

@@ -5,11 +5,8 @@ using System.Diagnostics.CodeAnalysis;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 
-using EVTARIX.SwitcherPro.DataSets.SwitcherProTableAdapters;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Interfaces;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Loops;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
 
 

@@ -1,13 +1,9 @@
 using System;
-using MelviDor.EngineerTech;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Exceptions;
-using EVTARIX.SwitcherPro.BusinessLayer.Helpers;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.DiodeDataSetTableAdapters;
 using System.Linq;
-using EVTARIX.SwitcherPro.BusinessLayer.BLLManagerModules;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 {
@@ -125,17 +121,17 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
         {
             GateVoltageBehaviorHighSide =
                 new BusinessLayer.Calculation.AnalogCalculators.GateVoltage.GateVoltageClamped(
-                    VGateMin: 0.0,
-                    VGateMax: 9.5,
-                    VGateStart: -0.5,
-                    DeadTime: 1.0);
+                    0.0,
+                    9.5,
+                    -0.5,
+                    1.0);
 
             GateVoltageBehaviorLowSide =
                 new BusinessLayer.Calculation.AnalogCalculators.GateVoltage.GateVoltageClamped(
-                    VGateMin: 0.0,
-                    VGateMax: 9.5,
-                    VGateStart: -0.5,
-                    DeadTime: 1.0);
+                    0.0,
+                    9.5,
+                    -0.5,
+                    1.0);
 
             // Starts at 0 and is passed by ref, so the adapter call can overwrite it. If the
             // adapter leaves it null, reading .Value throws InvalidOperationException.
@@ -165,19 +161,19 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 
             //setup defaults for default design spec information
             _DesignSpecDefaults.SetChannel(0, new DesignInputChannel(
-                        vinMinOriginal: 1.8,
-                        vinMaxOriginal: 10.0,
-                        voutDoubleChannelTotalOriginal: 14.0,
-                        ioutMax: 15.0,
-                        voRipple: 0.100,
-                        iOutStepMax: 16.0,
-                        ioutMin: 0.036,
-                        voutStepMaxPercent: 0.30,
-                        temperatureAmbientMax: 10,
-                        percentVariationForSVA: 4,
-                        temperatureRiseMax: 10,
-                        vOUVFaultInDegC: 60,
-                        ioutCurrentLimit: 0
+                        1.8,
+                        10.0,
+                        14.0,
+                        15.0,
+                        0.100,
+                        16.0,
+                        0.036,
+                        0.30,
+                        10,
+                        4,
+                        10,
+                        60,
+                        0
                         ));
 			
 			//Set up gate charge values.  For 4xx assume charge of 30nC

@@ -4,19 +4,11 @@ using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Model.Schematic;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.SchematicGeneration;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using System.Linq;
-using EVTARIX.SwitcherPro.BusinessLayer.Utility;
-using EVTARIX.SwitcherPro.BusinessLayer.Enumerations.EquationCoefficients;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Interface;
-using EVTARIX.SwitcherPro.BusinessLayer.Model;
-using EVTARIX.SwitcherPro.BusinessLayer.Localization;
-using EVTARIX.SwitcherPro.BusinessLayer.Utility.TableReader;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 {
@@ -41,7 +33,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             CustomMessagesBehavior = new CustomMessagesTPS51315();
     
             {
-                DesignDataSetTableAdapters.SchematicsTableAdapter adapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+                DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter adapter = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
                 // The lookup returns the schematic id through the ref argument. If the lookup
                 // leaves it null, position.Value throws.
                 int? position = 0;

@@ -253,7 +253,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
         protected OperationResult SetOutputVoltageDivider(int channelNumber)
         {
-            var result = new OperationResult(false, Parts.DesignMessageResource.ResistorDividerTopSelectionFailed);
+            var result = new OperationResult(false, DesignMessageResource.ResistorDividerTopSelectionFailed);
             var botResistor = Channels.getSocket(channelNumber, ElementRoles.ResistorCompBotDivider);
 
             if (botResistor != null)
@@ -284,7 +284,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
                             this.SelectVirtualResistorForRole(channelNumber, ElementRoles.ResistorCompTopDivider, rTopStandard, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
 
-                            result = new OperationResult(true, Parts.DesignMessageResource.ResistorDividerTopSelectionComplete);
+                            result = new OperationResult(true, DesignMessageResource.ResistorDividerTopSelectionComplete);
                         }
                     }
                 }
@@ -435,7 +435,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
         protected override OperationResult CalculateSpecForSlowStartComponentSelection(int channelNumber)
         {
-            var result = new OperationResult(false, Parts.DesignMessageResource.SlowStartCalculationsFailed);
+            var result = new OperationResult(false, DesignMessageResource.SlowStartCalculationsFailed);
 
             var targetStartTime = _DesignSpecDefaults.SoftStartTime;
             // Only the user value is in microseconds, so it is scaled by 1e-6 here. The default
@@ -476,7 +476,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                                        ToleranceSpecifications.OnePercent, StandardValueOptions.FindClosest);
 
                 rslowStartSocket.Target.IsNeeded = true;
-                result = new OperationResult(true, Parts.DesignMessageResource.SlowStartCalculationsComplete);
+                result = new OperationResult(true, DesignMessageResource.SlowStartCalculationsComplete);
             }
 
             return result;
@@ -508,7 +508,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
         protected override OperationResult CalculateResistorSpecForTimingResistor(int channelNumber)
         {
-            var result = new OperationResult(false, Parts.DesignMessageResource.TimingResistorCalculationsFailed);
+            var result = new OperationResult(false, DesignMessageResource.TimingResistorCalculationsFailed);
 
             var rTimingSocket = Channels.getSocket(channelNumber, ElementRoles.ResistorTiming);
             if (rTimingSocket != null)
@@ -559,11 +559,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                                       ToleranceSpecifications.OnePercent, StandardValueOptions.FindClosest);
                 }
 
-                result = new OperationResult(true, Parts.DesignMessageResource.TimingResistorCalculationsComplete);
+                result = new OperationResult(true, DesignMessageResource.TimingResistorCalculationsComplete);
             }
             else
             {
-                result = new OperationResult(false, Parts.DesignMessageResource.TimingResistorCalculationsFailed);
+                result = new OperationResult(false, DesignMessageResource.TimingResistorCalculationsFailed);
             }
 
             return result;

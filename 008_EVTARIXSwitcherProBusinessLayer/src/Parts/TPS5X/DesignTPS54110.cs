@@ -9,8 +9,6 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
     using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.AdjustableSwitchingFrequency;
     using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
     using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-    using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CompensationSpec;
-    using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.PinAttachments;
     using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
     using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 
@@ -28,7 +26,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             _DesignSpecDefaults.SetChannel(0, ch0);
             // The switching frequency is forced to 700 kHz and marked as externally programmed,
             // overriding the family default.
-            _DesignSpecDefaults.OverrideFrequencySwitching(700000.0);
+            _DesignSpecDefaults.OverrideFrequencySwitching(700000);
             FreqSetting = SwitchingFreqSetting.externallyProgrammed;
             // Schematic lookup runs after the defaults are set and uses the shared 20-pin family
             // reference rather than this part's own name.

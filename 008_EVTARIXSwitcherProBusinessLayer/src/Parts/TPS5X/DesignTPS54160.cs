@@ -25,7 +25,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             CustomMessagesBehavior = new CustomMessagesTPS54160();
             SchematicName = "TPS54160";
 
-            _DesignSpecDefaults = new DesignInput((int)DesignInput.DesignTypes.Synchronous, 
+            _DesignSpecDefaults = new DesignInput(1, 
                 DesignPriorities.Efficiency, 
                 ElementTypes.CapCeramic, 
                 false,
@@ -399,7 +399,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 FreqType = (DesignEngine.FrequencyTypes)(Int32.Parse(FreqTable.Rows[row]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture));
                 FreqValue = double.Parse(FreqTable.Rows[row]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
-                if (FreqType != DesignEngine.FrequencyTypes.NotDefined)
+                if (FreqType != DesignEngine.FrequencyTypes.NotSet)
                 {
                     if (FreqType == DesignEngine.FrequencyTypes.FirstPole)
                     {

@@ -4,47 +4,16 @@ using System.Globalization;
 
 using MelviDor.DesignReport;
 
-using Parameter = MelviDor.ModelLibrary.Parameter;
-using ParameterBehavior = MelviDor.ModelLibrary.ParameterBehavior;
-using SchematicItem = MelviDor.ModelLibrary.SchematicItem;
 using Model = MelviDor.ModelLibrary.Model;
-using ModelSheet = MelviDor.ModelLibrary.ModelSheet;
-using EVTARIX.SwitcherPro.Utilities.IO;
-using EVTARIX.SwitcherPro.BusinessLayer.DatabaseObjects;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Events;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CurrentRipple;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Output;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Powertime;
-using EVTARIX.SwitcherPro.BusinessLayer.ModelMaker;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Losses;
-using EVTARIX.SwitcherPro.BusinessLayer.Optimizer;
-using EVTARIX.SwitcherPro.BusinessLayer.Optimizer.Optimizations;
-using EVTARIX.SwitcherPro.BusinessLayer.Compensator;
-using EVTARIX.SwitcherPro.BusinessLayer.Compensator.Components;
-using EVTARIX.SwitcherPro.BusinessLayer.Compensator.CompensatorItem;
-using EVTARIX.SwitcherPro.BusinessLayer.TargetSocket;
-using EVTARIX.SwitcherPro.BusinessLayer.ListItems;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.ExcludeLists;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.ExcludeLists.ObjectsToBeChecked;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.InductorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.MosFetSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.DiodeSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ControllerSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.PartSpecBase;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Models;
-using EVTARIX.SwitcherPro.BusinessLayer.ListItems.PartsListItems;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.CustomMessages;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Ripple;
 
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X

@@ -36,31 +36,31 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             _DesignSpecDefaults = new DesignInput(1,
                                                         DesignPriorities.Efficiency,
                                                         ElementTypes.CapCeramic,
-                                                        UserDutyCyleClamping: false,
-                                                        UserMinimumOnTime: true,
-                                                        UserMinimumOffTime: false,
-                                                        MaxDutyCycleIsDefault: true,
-                                                        MinimumOnTime: 1.15 * 1.0 / 1000,//MinontimeTyp * 1.15, (1.15xtypical, so default =1.15 * 1.0us)
-                                                        MinOffTimeIsDefault: true,
-                                                        Temperature: 25,
-                                                        OperatingFrequency: 650 * 1000.0,//650 kHz
-                                                        controllerAppType: ControllerApplicationTypes.Simple);
+                                                        false,
+                                                        true,
+                                                        false,
+                                                        true,
+                                                        1.15 * 1.0 / 1000,//MinontimeTyp * 1.15, (1.15xtypical, so default =1.15 * 1.0us)
+                                                        true,
+                                                        25,
+                                                        650 * 1000.0,//650 kHz
+                                                        ControllerApplicationTypes.Simple);
             // Several trailing notes disagree with the values beside them; the code uses the
             // values as passed.
             DesignInputChannel chan1Inputs = new DesignInputChannel(
-                    VoutTyp: 3, //3.3
-                    VinMin: 4.5, //4.5
-                    VinMax: 18, //18
-                    Iout: 2, //2
-                    Ripple_ratio: 0.001, //40 mV/19 mV/40 mV
-                    fswLimit: 2.5, //2.5
-                    peakCurrentLimit: 1.755, //1.755
-                    minimumCurrentLimit: 0.35, //0.35
-                    resistorTopDividerValueMax: 10, //10 kohm
-                    capOutESRValueMax: 4, //4m ohm
-                    capOutValueMax: 10, //10 uF
-                    capInValueMax: 30, //30 uF
-                    inductorValueMax: 0 //4.7uH
+                    3, //3.3
+                    4.5, //4.5
+                    18, //18
+                    2, //2
+                    0.001, //40 mV/19 mV/40 mV
+                    2.5, //2.5
+                    1.755, //1.755
+                    0.35, //0.35
+                    10, //10 kohm
+                    4, //4m ohm
+                    10, //10 uF
+                    30, //30 uF
+                    0 //4.7uH
             );
             // Only channel 0 is configured; the selection methods below that hard-code channel 0
             // rely on this.

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CompensationSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Helper;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
@@ -30,7 +28,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicTableAdapter =
                     new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             System.Nullable<int> schematicID = 0;
-            schematicTableAdapter.GetDataByBasePartReference("TPS54233", out schematicID);
+            schematicTableAdapter.GetDataByBasePartReference("TPS54233", ref schematicID);
             // Throws if the adapter returns a null ID for "TPS54233".
             _SchematicID = (int)schematicID;
             this.LoadSchematicXamlFile();
@@ -54,12 +52,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
         private DesignInputChannel SetDesignInputForChannel()
         {
             return  new DesignInputChannel(
-                            inputVoltage: 0.8, outputVoltageMin: 4.5, outputVoltageMax: 5.5,
-                            outputVoltage: 3, outputCurrentMin: 0.1, outputCurrentMax: 6.5,
-                            Kir: .066, Kvr: .3, outputCurrentSlewRate: DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
-                            outputVoltageSlewRate: DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP,
-                            outputTransientResponseTime: 10, outputHoldupTime: 60,
-                            outputTolerancePercentage: 0);   
+                            0.8, 4.5, 5.5,
+                            3, 0.1, 6.5,
+                            .066, .3, DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
+                            DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP,
+                            10, 60,
+                            0);   
         }
         /// <summary>
         /// Replaces the whole default input object, which drops any channels that were set on it
@@ -67,7 +65,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
         /// </summary>
         private void SetDefaultInputs()
         {
-            this._DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, true, true, 3e-3, checkMaxEfficiencyFreq: true,
+            this._DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, true, true, 3e-3, true,
                25, 300000, ControllerApplicationTypes.Simple);
         }
     }

@@ -1,18 +1,12 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.DReport;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Collections;
-using EVTARIX.SwitcherPro.BusinessLayer.Collections.Data;
-using EVTARIX.SwitcherPro.BusinessLayer.DAO;
-using EVTARIX.SwitcherPro.BusinessLayer.DAO.Data;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X;
-using EVTARIX.SwitcherPro.BusinessLayer.General;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 {
@@ -45,36 +39,36 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
             // Design Input Defaults
             _DesignSpecDefaults = new DesignInput(
-                NumOfChannels: 1,
-                DesignPriority: DesignPriorities.Efficiency,
-                TargetOutputCapacitorTechnology: ElementTypes.CapCeramic,
-                IntegratedFET: false,
-                OptimizeEMI: false,
-                AnalysisPerformed: false,
-                FastResponse: false,
-                StartupTime: 0.004,
-                SystemEfficiencyTargetEnabled: false,
-                SystemEfficiencyTarget: 25.0,
-                FrequencySwitchingMinimumTarget: 500000,
-                ControllerOptionsType: ControllerApplicationTypes.Simple,
-                VinMaxAbsoluteMax: 3.5);
+                1,
+                DesignPriorities.Efficiency,
+                ElementTypes.CapCeramic,
+                false,
+                false,
+                false,
+                false,
+                0.004,
+                false,
+                25.0,
+                500000,
+                ControllerApplicationTypes.Simple,
+                3.5);
 
             // These channel defaults match the base part. The design input differs only in
             // FrequencySwitchingMinimumTarget, 500 kHz instead of 300 kHz.
             DesignInputChannel channel = new DesignInputChannel(
-                Vout: 3.3,
-                VinMin: 7.0,
-                VinMax: 28.0,
-                Iout: 3.0,
-                Ripple: 0.1,
-                ILimit: 2.7,
-                KFactor: 0.756,
-                KCriticalCondition: 0.35,
-                TransientStepCurrent: DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
-                TransientStepVoltage: DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP,
-                TransientStepTest: 10,
-                NumberOfOutputCaps: 60,
-                SoftStart: 0);
+                3.3,
+                7.0,
+                28.0,
+                3.0,
+                0.1,
+                2.7,
+                0.756,
+                0.35,
+                DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
+                DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP,
+                10,
+                60,
+                0);
 
             // This overwrites the defaults the base constructor stored for channel 0.
             _DesignSpecDefaults.SetChannel(0, channel);

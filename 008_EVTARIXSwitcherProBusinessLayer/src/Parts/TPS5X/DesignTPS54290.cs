@@ -1,4 +1,3 @@
-using MelviDor.AnalogEquations;
 
 
 using EVTARIX.SwitcherPro.DataSets;
@@ -8,15 +7,9 @@ using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltag
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Exceptions;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.DataSheetCurveEquations;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalyticalCalculators.Currents;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Simulation;
-using EVTARIX.SwitcherPro.BusinessLayer.Utilities;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DutyCycleTfall;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.Repositories;
 
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X

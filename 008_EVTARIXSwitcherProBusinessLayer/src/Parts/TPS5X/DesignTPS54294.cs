@@ -504,11 +504,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             base.Decouple(channelNum);
             OperationResult TempOR = SelectVirtualResistorForRole
             (
-                channelNum: channelNum,
-                Role: ElementRoles.ResistorPowerGood,
-                dNom: 100000.0,
-                dMinFraction: .1,
-                tolerance: ToleranceSpecifications.OnePercent
+                channelNum,
+                ElementRoles.ResistorPowerGood,
+                100000.0,
+                .1,
+                ToleranceSpecifications.OnePercent
             );
             RetVal.AddToUserMessage(TempOR.UserMessage);
             return RetVal;

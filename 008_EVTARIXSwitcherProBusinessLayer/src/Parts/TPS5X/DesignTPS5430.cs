@@ -4,7 +4,6 @@ using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
-using EVTARIX.SwitcherPro.BusinessLayer.Misc;
 using System.Diagnostics.CodeAnalysis;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 
@@ -18,8 +17,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
     {
         public DesignTPS5430()
         {
-            DesignDataSetTableAdapters.SchematicsTableAdapter adapterSchematics;
-            adapterSchematics = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter adapterSchematics;
+            adapterSchematics = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? schematicID = 0; // Avoid warnings.
             // The schematic ID comes back through the ref argument, and the cast on the next line
             // throws if it is still null.

@@ -1,4 +1,3 @@
-using EVTARIX.SwitcherPro.BusinessLayer.Helper;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.DataSets.Core;

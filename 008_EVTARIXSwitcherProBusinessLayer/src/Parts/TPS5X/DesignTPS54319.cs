@@ -5,32 +5,23 @@ using System.Windows;
 
 using MelviDor.ModelLibrary;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Exceptions;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Validation;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.ComboParts;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.HSMOSFET;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CurrentControlModeCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.LSMOSFET;
 
 using EVTARIX.SwitcherPro.DataSets.Core.DesignDataSetTableAdapters;
 
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.PowerTrainModels;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse;
 
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CalculateLossesPackage;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
 
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.PartSelection;
 
 
 
@@ -469,7 +460,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 FreqValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture );
                 switch (FreqType)
                 {
-                    case DesignEngine.FrequencyTypes.IntegratorCrossover:
+                    case DesignEngine.FrequencyTypes.FreqIntCrossOver:
                         break;
                     case DesignEngine.FrequencyTypes.FirstPole:
                         gpc.Fp1 = FreqValue;
@@ -564,7 +555,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             {
                 intPoleCrossover = gpc.Fp1;
             }
-            NewRow = FreqTable.NewRow(); NewRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.IntegratorCrossover; NewRow["Name"] = "Int Pole Crossover"; NewRow["Value"] = Math.Round(intPoleCrossover); NewRow["Units"] = "Hz"; FreqTable.Rows.Add(NewRow);
+            NewRow = FreqTable.NewRow(); NewRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FreqIntCrossOver; NewRow["Name"] = "Int Pole Crossover"; NewRow["Value"] = Math.Round(intPoleCrossover); NewRow["Units"] = "Hz"; FreqTable.Rows.Add(NewRow);
             NewRow = FreqTable.NewRow(); NewRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FirstZero; NewRow["Name"] = "First Zero"; NewRow["Value"] = Math.Round(gpc.Fz1); NewRow["Units"] = "Hz"; FreqTable.Rows.Add(NewRow);
             // The row labelled First Pole carries gpc.Fp2, and the SetDesign method above reads
             // FirstPole into Fp1. A round trip therefore does not map one to one.

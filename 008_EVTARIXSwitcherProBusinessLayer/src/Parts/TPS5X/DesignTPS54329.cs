@@ -1,20 +1,10 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Reliability;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Exceptions;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.DataSheetCurveEquations;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalyticalCalculators.Currents;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Simulation;
-using EVTARIX.SwitcherPro.BusinessLayer.Utilities;
-using EVTARIX.SwitcherPro.BusinessLayer.Utilities.EfficiencyCalculator;
-using EVTARIX.SwitcherPro.BusinessLayer.Utilities.XamlSchematicMap;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CurrentCalculator;
-using MelviDor.AnalogEquations;
 using EVTARIX.SwitcherPro.DataSets;
 using System.Diagnostics.CodeAnalysis;
 using MelviDor.PartsLibrary.Elements;
@@ -206,14 +196,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             // Use recommended values by output voltage
             btPartRef = Vout < 1.65 ? "CLF7045T-1R5N" : Vout < 4.15 ? "CLF7045T-2R2N" : "CLF7045T-3R3N";
 
-            return SetInductorSocket(btPartRef, channelNumber, ElementRoles.Inductor, numInChannel: 1);
+            return SetInductorSocket(btPartRef, channelNumber, ElementRoles.Inductor, 1);
         }
 
         protected override OperationResult SelectCapacitorInputBulk(DesignInput theInputSpec, DesignCalculations CalculationsForSelection)
         {
             int channelNumber = 0;  // Input cap is shared so only one channel can be used
             // Two 10 uF input capacitors.
-            return SetCapacitorSocket("C3225X5R1E106K", channelNumber, ElementRoles.CapacitorInBulk, numInChannel: 2);
+            return SetCapacitorSocket("C3225X5R1E106K", channelNumber, ElementRoles.CapacitorInBulk, 2);
         }
 
         [SuppressMessage("Microsoft.Naming", "CA1725:ParameterNamesShouldMatchBaseDeclaration", MessageId = "0#")]
@@ -221,7 +211,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
         [SuppressMessage("Microsoft.Naming", "CA1725:ParameterNamesShouldMatchBaseDeclaration", MessageId = "1#")]
         protected override OperationResult SelectCapacitorInputHighFreq(DesignInput designInput, int channelNum, DesignCalculations calculationsForSelection)
         {
-            return SetCapacitorSocket("C1608JB1H104K", channelNum, ElementRoles.CapacitorInHighFreq, numInChannel: 1);
+            return SetCapacitorSocket("C1608JB1H104K", channelNum, ElementRoles.CapacitorInHighFreq, 1);
         }
 
         [SuppressMessage("Microsoft.Naming", "CA1725:ParameterNamesShouldMatchBaseDeclaration")]
@@ -235,7 +225,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             // Three of them are placed.
             btPartRef = outputVoltage < 2.1 ? "C3216X5R0J106M" : outputVoltage < (10 / 3.0) ? "C3216X5R1A106M" : outputVoltage < (16 / 3.0) ? "C3216X5R1C106KT" : "C3225X5R1E106K";
 
-            return SetCapacitorSocket(btPartRef, channelNum, ElementRoles.CapacitorOutBulk, numInChannel: 3);
+            return SetCapacitorSocket(btPartRef, channelNum, ElementRoles.CapacitorOutBulk, 3);
         }
     }
 }

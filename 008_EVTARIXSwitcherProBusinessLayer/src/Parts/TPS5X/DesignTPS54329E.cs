@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Swift;
-using EVTARIX.SwitcherPro.BusinessLayer.Service;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X

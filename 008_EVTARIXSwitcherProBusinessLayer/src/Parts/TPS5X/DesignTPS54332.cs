@@ -1,9 +1,7 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Helper;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CompensationSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.DataSets.Core;
 
@@ -23,25 +21,25 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             System.Nullable<int> schematicID = 0;
             // The schematic row is looked up by base part reference; the out value starts at zero
             // and is overwritten by the adapter.
-            schematicTableAdapter.GetDataByBasePartReference("TPS54332", out schematicID);
+            schematicTableAdapter.GetDataByBasePartReference("TPS54332", ref schematicID);
             // The cast throws InvalidOperationException if the adapter hands back a null ID, so a
             // part with no schematic row fails here at construction.
             _SchematicID = (int)schematicID;
 
             // Must run after _SchematicID is set, because loading the XAML uses that ID.
             this.LoadSchematicXamlFile();
-            _DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, false, false, false, 6e-3, checkMaxEfficiencyFreq: false, 25, 1000000,
+            _DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, false, false, false, 6e-3, false, 25, 1000000,
              ControllerApplicationTypes.Simple, 3.5);
 
             DesignInputChannel dsc = new DesignInputChannel(
-                    inputVoltage: 3.3,
-                    outputVoltageMin: 7,
-                    outputVoltageMax: 28,
-                    outputVoltage: 3.5, outputCurrentMin: 0.1, outputCurrentMax: 5.8, Kir: .756, Kvr: .35,
-                    outputCurrentSlewRate: DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
-                    outputVoltageSlewRate: DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP,
-                    outputTransientResponseTime: 10, outputHoldupTime: 60,
-                    outputTolerancePercentage: 0);
+                    3.3,
+                    7,
+                    28,
+                    3.5, 0.1, 5.8, .756, .35,
+                    DesignSWIFT.TRANSIENT_SWIFT_CURRENT_STEP,
+                    DesignSWIFT.TRANSIENT_SWIFT_VOLTAGE_STEP,
+                    10, 60,
+                    0);
 
             // Channel defaults are attached only after _DesignSpecDefaults has been replaced,
             // since SetChannel writes into that new object.

@@ -5,16 +5,9 @@ using System.Linq;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Analysis;
-using EVTARIX.SwitcherPro.BusinessLayer.Services;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Efficiency;
-using EVTARIX.SwitcherPro.BusinessLayer.Model;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Analysis.Efficiency;
-using EVTARIX.SwitcherPro.BusinessLayer.Analysis.Transient;
-using EVTARIX.SwitcherPro.BusinessLayer.Enumerations.LossCalcModels;
 using MelviDor.ModelLibrary;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X

@@ -1,7 +1,6 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using MelviDor.PartsLibrary.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X

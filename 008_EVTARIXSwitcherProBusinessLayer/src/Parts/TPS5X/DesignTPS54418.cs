@@ -76,37 +76,37 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 			//sets defaults for input form - use changeable property settings get/set
 			_DesignSpecDefaults =	new DesignInput
 				(
-					NumChannels: 1,
-					Priority: DesignPriorities.Efficiency,
-					OutputType: ElementTypes.CapCeramic,
-					IsINAPSChecked: false,
-					UseHotRdsonToCalcCurrent: false,
-					IsMinInputVoltageSpecified: false,
-					KdroopSpecified: false,
-					Kdroop: 0.006,
-					VinRippleSpecified: false,
-					VinRippleVpp: 25,
-					Fs: 1000.0E3,
-					ApplicationType: ControllerApplicationTypes.Simple,
-					KagrSpec: 3.5
+					1,
+					DesignPriorities.Efficiency,
+					ElementTypes.CapCeramic,
+					false,
+					false,
+					false,
+					false,
+					0.006,
+					false,
+					25,
+					1000.0E3,
+					ControllerApplicationTypes.Simple,
+					3.5
 				);
 
 			//channel 1 settings
 			DesignInputChannel dsic1	= new DesignInputChannel
 				(
-					Vin: 1.8,
-					VinMax: 3.3,
-					Vout: 5.0,
-					Ioutmax: 6.0,
-					IoutMinSpecified: 0.1,
-					IoutCurrentLimit:7,
-					Efficiency: 0.7560,
-					EfficiencyEstimated: 0.35,
-					IoutTransStep:  TRANSIENT_SWIFT_CURRENT_STEP,
-					dVoutPercentIoutTransStep: TRANSIENT_SWIFT_VOLTAGE_STEP,
-					HighPowerECOSpread:10,
-					PrimaryInductorMinSlider:70,
-					IFreqSS: 0.0
+					1.8,
+					3.3,
+					5.0,
+					6.0,
+					0.1,
+					7,
+					0.7560,
+					0.35,
+					TRANSIENT_SWIFT_CURRENT_STEP,
+					TRANSIENT_SWIFT_VOLTAGE_STEP,
+					10,
+					70,
+					0.0
 				);
 			// Only channel 0 gets defaults because this part has a single channel.
 			_DesignSpecDefaults.SetChannel(0, dsic1);

@@ -4,7 +4,6 @@ using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.CustomExceptions;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.BlockAnalysis;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 

@@ -39,35 +39,35 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             PopulatePowerStageControllerProperties();
 
             _DesignSpecDefaults = new DesignInput(
-                numberOfChannels: 1,
-                priority: DesignPriorities.Efficiency,
-                technology: ElementTypes.CapCeramic,
-                bootResistorNeeded: false,
-                bootCapacitorNeeded: true,
-                uvloResistorsNeeded: true,
-                startupControlNeeded: false,
-                inputVoltageRipple: 0.004,
-                limitCapacitorDissipation: true,
-                limitCapacitorDissipationTemperature: 25,
-                frequencySwitching: 500000, //500 kHz
-                controllerApplicationType: ControllerApplicationTypes.Simple,
-                phaseMargin: 2.6
+                1,
+                DesignPriorities.Efficiency,
+                ElementTypes.CapCeramic,
+                false,
+                true,
+                true,
+                false,
+                0.004,
+                true,
+                25,
+                500000, //500 kHz
+                ControllerApplicationTypes.Simple,
+                2.6
             );
 
             DesignInputChannel channel = new DesignInputChannel(
-                    inputVoltageNomMax: 1.8,
-                    inputVoltageNomMin: 3.0,
-                    outputVoltageNom: 6, //6 volts
-                    outputCurrentOperatingMax: 4, //4 amps
-                    outputVoltageRipple: 0.001,
-                    outputCurrentMax: 4, //4 amps
-                    outputCurrentOperatingMin: 0,
-                    outputPowerMax: 0,
-                    frequencyBandwidthStandard: 50,
-                    capacitorCompC6Min: 3,
-                    capacitorCompC6Max: 10,
-                    capacitorSeriesInductanceMax: 50,
-                    temperatureAmbientMax: 0
+                    1.8,
+                    3.0,
+                    6, //6 volts
+                    4, //4 amps
+                    0.001,
+                    4, //4 amps
+                    0,
+                    0,
+                    50,
+                    3,
+                    10,
+                    50,
+                    0
             );
             // The design is single-channel (numberOfChannels: 1), so the only channel spec goes in
             // slot zero.
@@ -87,19 +87,19 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             double sf_do_L = 0.5;
 
             _powerStageControllerProperties = new PowerStageControllerProperties(
-                fcf: 1,
-                fop: fop,
-                gma_zpwmd: gma_zpwmd,
-                cff1: cff1,
-                zff1: 0,
-                ff1Multiplier: 0.1,
-                reg75Overshoot: 9,
-                isTypeICurrentMode: true,
-                rb: rb,
-                ca: ca,
-                fz_lc: 1E+007,
-                rlx: rlx,
-                sf_do_L: sf_do_L);
+                1,
+                fop,
+                gma_zpwmd,
+                cff1,
+                0,
+                0.1,
+                9,
+                true,
+                1E+007,
+                rlx,
+                rb,
+                ca,
+                sf_do_L);
         }
         #endregion
         #region Initiailzation

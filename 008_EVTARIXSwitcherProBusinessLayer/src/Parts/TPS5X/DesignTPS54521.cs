@@ -7,13 +7,9 @@ using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltag
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine.ChartData;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignEngine;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignEngine.SimulationResult;
+using static EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignEngine;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.LoopResponseSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Utility.GPinstrumentation;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 {
@@ -256,7 +252,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
         public override OperationResult SetDesignCompensationComponentsFromFrequenciesTable(int channelNumber, DesignEngine.FrequencyTable frequencyTable)
         {
             OperationResult ret = new OperationResult(true, "Frequency values loaded into design.");
-            GainPhaseCalculators.GainPhaseCalculator gpCalc = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, channelNumber);
+            Calculation.GainPhaseCalculators.GainPhaseCalculator gpCalc = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, channelNumber);
             double peakOutputVoltage = CalculatePeakOutputVoltage(channelNumber);
             double idealVoltageRatingForCaps = Capacitor.FindReasonableVoltageRatingForVoltage(peakOutputVoltage);
 
@@ -269,7 +265,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                     // with a period as the decimal separator.
                     double freq = Double.Parse(frequencyTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
-                    if ((type == DesignEngine.FrequencyTypes.None))
+                    if ((type == DesignEngine.FrequencyTypes.NotSet))
                     {
                         // don't do anything if these unknown frequency values are entered
                     }
@@ -345,7 +341,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             // are set read-only below.
             frequencyTable.Rows.Clear();
 
-            GainPhaseCalculators.GainPhaseCalculator gpCalc = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, channelNumber);
+            Calculation.GainPhaseCalculators.GainPhaseCalculator gpCalc = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, channelNumber);
 
             // Only parts already placed overwrite the calculator; missing sockets keep its
             // populated values.
@@ -650,7 +646,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
             double compCapMaxVoltageRatingTarget = 12;
 
-            GainPhaseCalculators.GainPhaseCalculator gpCalc = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, channelNumber);
+            Calculation.GainPhaseCalculators.GainPhaseCalculator gpCalc = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, channelNumber);
             if (gpCalc == null)
             {
                 ret = new OperationResult(false, DesignMessageResource.CompensationInitializationFailure);

@@ -1,25 +1,13 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using System.Diagnostics.CodeAnalysis;
 using System.Security;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.LabelSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.InductorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.MosFETSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.PartSpecificationCalculations;
-using EVTARIX.SwitcherPro.DataSet.Wrapper;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.FrequencyTransferFunctions;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Gc;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Gi;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.GcGiProduct;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.SchematicLayouts.SchematicLayout;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using MelviDor.Assemblies;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.NoSpec;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 {
@@ -33,8 +21,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             : base()
         {
             // Both gate drives share the same 0 to 6 V clamp with a -0.5 V shift.
-            GateVoltageBehaviorHighSide = new GateVoltageClamped(minV: 0.0, maxV: 6.0, shift: -0.5, scale: 1.0);
-            GateVoltageBehaviorLowSide = new GateVoltageClamped(minV: 0.0, maxV: 6.0, shift: -0.5, scale: 1.0);
+            GateVoltageBehaviorHighSide = new GateVoltageClamped(0.0, 6.0, -0.5, 1.0);
+            GateVoltageBehaviorLowSide = new GateVoltageClamped(0.0, 6.0, -0.5, 1.0);
 
             SchematicName = "TPS54527";
 
@@ -53,34 +41,34 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             ((PartSpecificationOutputCapacitorByPartNumber)PartSpecificationCapacitorOutputBulk).Quantity = 2;
 
             _DesignSpecDefaults = new DesignInput(
-                numOfChannels: 1,
-                designPriority: DesignPriorities.Efficiency,
-                outputCapacitorTargetType: ElementTypes.CapCeramic,
-                useSmartSpecs: false,
-                useSafetySpecs: true,
-                activeMode: false,
-                considerVinOnForLoopCalc: true,
-                lowSideVoltageLevel: 0.00115,
-                useSpecifiedVo: true,
-                ambientTemperature: 25,
-                fswitch: 650000,
-                applicationType: ControllerApplicationTypes.Simple,
-                lineDrop: 0.0);
+                1,
+                DesignPriorities.Efficiency,
+                ElementTypes.CapCeramic,
+                false,
+                true,
+                false,
+                true,
+                0.00115,
+                true,
+                25,
+                650000,
+                ControllerApplicationTypes.Simple,
+                0.0);
 
             DesignInputChannel ch = new DesignInputChannel(
-                vout: 3.0,
-                vinMin: 4.5,
-                vinMax: 18.0,
-                iout: 5.0,
-                pourCoudMax: 0.001,
-                pourCinMax: 10.0,
-                outputRDSONHigh: 1.755,
-                outputRDSONLow: 0.35,
-                inputCeramicCapMaxQty: 10,
-                inputBulkCapMaxQty: 4,
-                outputCeramicCapMaxQty: 10,
-                outputBulkCapMaxQty: 30,
-                vdrop: 0.0);
+                3.0,
+                4.5,
+                18.0,
+                5.0,
+                0.001,
+                10.0,
+                1.755,
+                0.35,
+                10,
+                4,
+                10,
+                30,
+                0.0);
 
             // The defaults declare a single channel, so only index 0 is set.
             _DesignSpecDefaults.SetChannel(0, ch);

@@ -3,22 +3,11 @@ using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using System.Diagnostics.CodeAnalysis;
 using System.Security;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.LabelSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.InductorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.MosFETSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.PartSpecificationCalculations;
-using EVTARIX.SwitcherPro.DataSet.Wrapper;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.FrequencyTransferFunctions;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Gc;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Gi;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.GcGiProduct;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.StartUp.SoftStart.PartCalculations;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.StartUp.SoftStart.PartPreferences;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 {

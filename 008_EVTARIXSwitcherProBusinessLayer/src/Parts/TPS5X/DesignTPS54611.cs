@@ -5,6 +5,7 @@ using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using static EVTARIX.SwitcherPro.BusinessLayer.Engine.ElementRoles;
 using static EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignEngine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
+using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using static EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X.DesignTPS54611.DefaultRefDes;
 using static EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X.DesignTPS54611.ElementPositions;
 

@@ -430,7 +430,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 theFreqType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[j]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 FreqValue = double.Parse(FreqTable.Rows[j]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
-                if (theFreqType != DesignEngine.FrequencyTypes.None)
+                if (theFreqType != DesignEngine.FrequencyTypes.NotSet)
                 {
                     if (theFreqType == DesignEngine.FrequencyTypes.FirstPole)
                     {

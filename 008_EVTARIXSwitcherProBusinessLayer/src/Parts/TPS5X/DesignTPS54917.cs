@@ -1,16 +1,12 @@
 using System;
 
-using EVTARIX.SwitcherPro.Enumerations;
 using EVTARIX.SwitcherPro.DataSets;
 using SWIFT = EVTARIX.SwitcherPro.BusinessLayer.Parts.Base.DesignSWIFT;
-using EVTARIX.SwitcherPro.BusinessLayer.Hydra;
-using EVTARIX.SwitcherPro.BusinessLayer.Xaml;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using MelviDor.DesignReport;
 using SPR = global::EVTARIX.SwitcherPro.BusinessLayer.Properties.Resources;
-using EVTARIX.SwitcherPro.BusinessLayer.Analysis;
 
 
 
@@ -22,7 +18,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
         public DesignTPS54917()
         {
 
-            var Adapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            var Adapter = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? schematicID = 0;
             Adapter.GetDataByBasePartReference("TPS54917", ref schematicID);
             this._SchematicID = schematicID.Value;

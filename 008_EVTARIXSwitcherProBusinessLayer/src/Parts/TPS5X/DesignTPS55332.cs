@@ -3,10 +3,8 @@ using System.Data;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using System.Globalization;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.SignalCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.DutyCycleCalculators;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GenericRMSCurrentHelper;
@@ -63,7 +61,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             GateVoltageBehaviorHighSide = new GateVoltageClamped(0, 6, 0, 1);
             GateVoltageBehaviorLowSide = new GateVoltageClamped(0, 6, 0, 1);
 
-            DesignDataSetTableAdapters.SchematicsTableAdapter schematicsAdapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicsAdapter = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             // The adapter fills this through the ref parameter. If it comes back null, reading
             // .Value throws InvalidOperationException and the constructor fails.
             int? schematicId = 0;

@@ -1,4 +1,3 @@
-using EVTARIX.SwitcherPro.BusinessLayer.Resources;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 {

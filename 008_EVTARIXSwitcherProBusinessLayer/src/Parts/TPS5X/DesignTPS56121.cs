@@ -4,18 +4,10 @@ using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.BasicElements;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateCharge;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.MosFET;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.IndCurrentIndicators;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Ge;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Targets;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Targets.Net60dBContinuous;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModels.ModelFactories;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModels;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Ratings;
 
 
 

@@ -110,13 +110,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
             //Set Channel Values
             this._DesignSpecDefaults.SetChannel(
-                Channel: 0,
-                DesignInputChannelSetup: new DesignInputChannel(
-                    Vin: 38.0, VinMin: 9.0, VinMax: 18.0,
-                    Vout: 1.2, IoutMin: 1 / 1000.0, IoutMax: 1.2,
-                    IInductorPeak: 1.353, IInductorRMS: 1.57,
-                    TemperatureRiseMax: 10, TemperatureAMB: 4, TemperatureAMBMax: 10,
-                    ElecEfficiencyMin: 60, ControllerPowerConsumption: 0.0
+                0,
+                new DesignInputChannel(
+                    38.0, 9.0, 18.0,
+                    1.2, 1 / 1000.0, 1.2,
+                    1.353, 1.57,
+                    10, 4, 10,
+                    60, 0.0
                 )
             );
 

@@ -6,9 +6,7 @@ using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.WQuery;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCurrentInductor;
-using MelviDor.ModelLibrary.DesignReport;
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 {
     public class DesignTPS61175 : DesignBoost
@@ -64,7 +62,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             this.RMSCurrentInductorCalculation = new RMSCurrentInductorCalculation40210();
 
             // Find Schematic ID, load schematics
-            DesignDataSetTableAdapters.SchematicsTableAdapter adapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter adapter = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? schematicIDVariable = 0;
             adapter.GetDataByBasePartReference("TPS61175", ref schematicIDVariable);
             // Casting the nullable ID with (int) throws InvalidOperationException if the lookup

@@ -260,7 +260,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
             EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter _ElementAdapter = 
                 new EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
-            ElementDataSet.ElementsDataTable queryResult = new ElementDataSet.ElementsDataTable();
+            DataSets.ElementDataSet.ElementsDataTable queryResult = new DataSets.ElementDataSet.ElementsDataTable();
             queryResult = _ElementAdapter.GetDataByPartNumber(partNumber);
 
             // The fixed part must exist in the element database, or selection fails.
@@ -292,7 +292,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
             EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter _ElementAdapter =
                 new EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();            
-            ElementDataSet.ElementsDataTable queryResult = new ElementDataSet.ElementsDataTable();
+            DataSets.ElementDataSet.ElementsDataTable queryResult = new DataSets.ElementDataSet.ElementsDataTable();
             queryResult = _ElementAdapter.GetDataByPartNumber(partNumber);
 
             if (queryResult.Rows.Count <= 0)

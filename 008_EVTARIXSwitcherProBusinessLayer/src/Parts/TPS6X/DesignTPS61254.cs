@@ -1,7 +1,6 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Design;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.XamlMap;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Helper;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
@@ -29,13 +28,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             this.LoadSchematicFromDb();
             
             this._DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false,
-                true, true, true, 0.25e-3, checkMaxEfficiencyFreq: true, 25, 3e6, ControllerApplicationTypes.Simple);
+                true, true, true, 0.25e-3, true, 25, 3e6, ControllerApplicationTypes.Simple);
 
             DesignInputChannel dsc = new DesignInputChannel(
-                inputVoltage: 3.4, outputVoltageMin: 3, outputVoltageMax: 6,
-                outputVoltage: 2, outputCurrentMin: 0.001, outputCurrentMax: 4,
-                Kir: .12, Kvr: .12, outputCurrentSlewRate: 10, outputVoltageSlewRate: 4,
-                outputTransientResponseTime: 10, outputHoldupTime: 60);
+                3.4, 3, 6,
+                2, 0.001, 4,
+                .12, .12, 10, 4,
+                10, 60);
 
             this._DesignSpecDefaults.SetChannel(0, dsc);
 
@@ -53,7 +52,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schematicTableAdapter =
                     new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             System.Nullable<int> schematicID = 0;
-            schematicTableAdapter.GetDataByBasePartReference("TPS62065", out schematicID);
+            schematicTableAdapter.GetDataByBasePartReference("TPS62065", ref schematicID);
             // Throws if no "TPS62065" schematic row exists.
             _SchematicID = (int)schematicID;
 

@@ -1,10 +1,7 @@
 using System;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.BusinessLayer.Elements;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Misc;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CalculationsSimple;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using MelviDor.PartsLibrary.Elements;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
@@ -81,8 +78,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
             CustomMessagesBehavior = new EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages.CustomMessagesPfmModeBase();
 
-            DesignDataSetTableAdapters.SchematicsTableAdapter adapterSchematics;
-            adapterSchematics = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter adapterSchematics;
+            adapterSchematics = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? schematicID = 0; // Avoid warnings.
             // Schematic is looked up by the "TPS62110" reference for every part in this family.
             adapterSchematics.GetDataByBasePartReference("TPS62110", ref schematicID);
@@ -290,7 +287,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         /// </summary>
         protected override OperationResult CalculateSpecForCompensationSelection(DesignInput theInputsSpec,int ChannelNum, DesignPreference thePrefs)
         {
-            DesignInputChannel theChannel = theInputsSpec.GetChannel(ChannelNum); ChannelDesignInputsAndCalcs theChannelCalcs = Channels.getCalculation(ChannelNum);
+            DesignInputChannel theChannel = theInputsSpec.GetChannel(ChannelNum); DesignChannelCalculation theChannelCalcs = Channels.getCalculation(ChannelNum);
 
             // If Adjustable Mode.
             if ((_Controller.ControllerType == ControllerTypes.TPS62110) &&
@@ -404,7 +401,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             OperationResult CompRes;
 
             DesignInputChannel theChannel = theInputSpec.GetChannel(ChannelNum);
-            ChannelDesignInputsAndCalcs theChannelCalcs = Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation theChannelCalcs = Channels.getCalculation(ChannelNum);
 
             // Must use the same adjustable-mode test as CalculateSpecForCompensationSelection, so
             // the ValueMax targets set there are present here.
@@ -445,7 +442,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                 this.UpdateElementByRole(ChannelNum, ElementRoles.ResistorCompBotDivider, emptyResistor);
 
                 // for the Capacitor
-                Capacitor capcitorEmpty = new Capacitor();
+                Engine.Capacitor capcitorEmpty = new Engine.Capacitor();
                 capcitorEmpty.PopulateFromElementID(EmptyElementGUIDs.EmptyCapacitor);
                 this.UpdateElementByRole(ChannelNum,ElementRoles.CapacitorDividerFeedbackTop, capcitorEmpty);
                 this.UpdateElementByRole(ChannelNum, ElementRoles.CapacitorDividerFeedbackBot, capcitorEmpty);

@@ -4,12 +4,9 @@ using MelviDor.ModelLibrary;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.FocusMaterialCalculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.OperatingPoint;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.EnumerationExtensions;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.DataSets;
 
@@ -48,7 +45,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
             // Ties the design to measured data from the named evaluation module, with Bode plot
             // results enabled.
-            CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS62122EVM-586", Enable.Yes/*Bode plot measured results*/);
+            CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS62122EVM-586", true/*Bode plot measured results*/);
             // Must run before the defaults are built so the schematic ID is set for this part.
             LoadSchematicFromDb();
             _DesignSpecDefaults = new DesignInput(1,
@@ -77,7 +74,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         /// </summary>
         protected void LoadSchematicFromDb()
         {
-            var adaptor = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            var adaptor = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             int? iCount = 0;
             adaptor.GetDataByBasePartReference("TPS62122", ref iCount);
             _SchematicID = iCount.Value;

@@ -18,15 +18,15 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS62239EVM-574", false);
             _DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, false, true, 0.0001, true, 25, 2000000, ControllerApplicationTypes.Simple, 0);
             // Same channel defaults as the TPS62233 variant except for the 1.1 input voltage.
-            var channel1 = new DesignInputChannel(Vin: 1.1,
-                                                  Iout: 2.05,
-                                                  Vout: 6,
-                                                  fRipple: 0.5,
-                                                  ioutRipple: 0.06,
-                                                  efficiency: 0.48,
-                                                  specDelta: 0.05,
-                                                  absMaxDelta: 0.12,
-                                                  inputCap: 10, outputCap: 4,qualifyCapInput: 10, qualifyCapOutput: 30, 0);
+            var channel1 = new DesignInputChannel(1.1,
+                                                  2.05,
+                                                  6,
+                                                  0.5,
+                                                  0.06,
+                                                  0.48,
+                                                  0.05,
+                                                  0.12,
+                                                  10, 4,10, 30, 0);
             _DesignSpecDefaults.SetChannel(0, channel1);
         }    
     }

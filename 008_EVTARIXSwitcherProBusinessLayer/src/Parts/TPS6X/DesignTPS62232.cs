@@ -1,11 +1,7 @@
 using System.Xml.Xsl;
 
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.InductorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CompensationSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Helper;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
@@ -30,16 +26,16 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             this.SchematicName = "TPS62232";
             // Measured-data messages come from the TPS62230EVM-370 board data, which this part
             // shares.
-            this.CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS62230EVM-370");
+            this.CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS62230EVM-370", false);
             // Replaces the defaults built by the base constructor, which has already run; 3e6 is 3
             // MHz.
             this._DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, false, true,
-                0.1e-3, checkMaxEfficiencyFreq: true, 25, 3e6, ControllerApplicationTypes.Simple);
+                0.1e-3, true, 25, 3e6, ControllerApplicationTypes.Simple);
             DesignInputChannel dsc = new DesignInputChannel(
-                inputVoltage: 1.2, outputVoltageMin: 2.05, outputVoltageMax: 6,
-                outputVoltage: 0.5, outputCurrentMin: 0.06, outputCurrentMax: 0.48,
-                Kir: .05, Kvr: .12, outputCurrentSlewRate: 10, outputVoltageSlewRate: 4,
-                outputTransientResponseTime: 10, outputHoldupTime: 30);
+                1.2, 2.05, 6,
+                0.5, 0.06, 0.48,
+                .05, .12, 10, 4,
+                10, 30);
 
             // Channel 0 is the only channel set, matching the first argument of 1 passed to
             // DesignInput.

@@ -19,15 +19,15 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             // passes 2000000.
             _DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, false, true, 0.0001, true, 25, 3000000, ControllerApplicationTypes.Simple, 0);
 
-            var channel1 = new DesignInputChannel(Vin: 3,
-                                                  Iout: 2.05,
-                                                  Vout: 6,
-                                                  fRipple: 0.5,
-                                                  ioutRipple: 0.06,
-                                                  efficiency: 0.48,
-                                                  specDelta: 0.05,
-                                                  absMaxDelta: 0.12,
-                                                  inputCap: 10, outputCap: 4, qualifyCapInput: 10, qualifyCapOutput: 30, 0);           
+            var channel1 = new DesignInputChannel(3,
+                                                  2.05,
+                                                  6,
+                                                  0.5,
+                                                  0.06,
+                                                  0.48,
+                                                  0.05,
+                                                  0.12,
+                                                  10, 4, 10, 30, 0);           
         
             // Channel 0 is the only channel set, so the defaults describe a single-output design.
             _DesignSpecDefaults.SetChannel(0, channel1);

@@ -19,6 +19,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
     /// </summary>
     public class DesignTPS6224x : DesignLoPwrDC
     {
+        private enum ChannelsNames { Ch1 = 0 }
+
         public DesignTPS6224x()
             : base()
         {

@@ -1,14 +1,9 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using System.Globalization;
-using EVTARIX.SwitcherPro.Resources;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.CapacitorDescriptors;
-using EVTARIX.SwitcherPro.BusinessLayer.Reporting.Elements;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.Core;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.ResistorDescriptors;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
@@ -316,7 +311,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             
             // Per Reference Designs:
             string partNumber = "XFL4020-152ME";
-            ElementDataSet.ElementsDataTable theResults = new ElementDataSet.ElementsDataTable();
+            DataSets.ElementDataSet.ElementsDataTable theResults = new DataSets.ElementDataSet.ElementsDataTable();
             DataSets.ElementDataSetTableAdapters.ElementsTableAdapter elementsFromDatabase = new DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
 
             // The fixed inductor must exist in the parts database. If no row matches, the method
@@ -347,7 +342,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         protected override OperationResult SelectCapacitorOutputHighFreq(DesignInput theInputSpec, int ChannelNum, DesignCalculations CalculationsForSelection)
         {
             string partNumber = "GRM155R60J225ME15D";
-            ElementDataSet.ElementsDataTable theResults = new ElementDataSet.ElementsDataTable();
+            DataSets.ElementDataSet.ElementsDataTable theResults = new DataSets.ElementDataSet.ElementsDataTable();
             // Selection routine is a bit more complicated, you could for example select using the getDataByCapacitance, or Voltage, as well 
             // as species. Here we replicate the functionality of the old wizard.
             DataSets.ElementDataSetTableAdapters.ElementsTableAdapter elementsFromDatabase = new DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
@@ -371,7 +366,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         protected override OperationResult SelectCapacitorInputHighFreq(DesignInput theInputSpec, int ChannelNum, DesignCalculations CalculationsForSelection)
         {
             string partNumber = "GRM155R60J225ME15D";
-            ElementDataSet.ElementsDataTable theResults = new ElementDataSet.ElementsDataTable();
+            DataSets.ElementDataSet.ElementsDataTable theResults = new DataSets.ElementDataSet.ElementsDataTable();
             // Selection routine is a bit more complicated, you could for example select using the getDataByCapacitance, or Voltage, as well 
             // as species. Here we replicate the functionality of the old wizard.
             DataSets.ElementDataSetTableAdapters.ElementsTableAdapter elementsFromDatabase = new DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();
@@ -395,7 +390,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         protected override OperationResult SelectCapacitorInputBulk(DesignInput theInputSpec, DesignCalculations CalculationsForSelection)
         {
             string partNumber = "GRM188R60J226MEA0L";
-            ElementDataSet.ElementsDataTable theResults = new ElementDataSet.ElementsDataTable();
+            DataSets.ElementDataSet.ElementsDataTable theResults = new DataSets.ElementDataSet.ElementsDataTable();
             // Selection routine is a bit more complicated, you could for example select using the getDataByCapacitance, or Voltage, as well 
             // as species. Here we replicate the functionality of the old wizard.
             DataSets.ElementDataSetTableAdapters.ElementsTableAdapter elementsFromDatabase = new DataSets.ElementDataSetTableAdapters.ElementsTableAdapter();

@@ -9,7 +9,6 @@ using MelviDor.PartsLibrary.Elements;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.EngineeringSheet;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 {
@@ -59,7 +58,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
             // The schematic is always looked up by the one base part reference, so every
             // controller variant built by this class shares that schematic.
-            DesignDataSetTableAdapters.SchematicsTableAdapter schemaAdapter = new DesignDataSetTableAdapters.SchematicsTableAdapter();
+            DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter schemaAdapter = new DataSets.DesignDataSetTableAdapters.SchematicsTableAdapter();
             
             int? schemaIDMatch = 0;
 
@@ -254,7 +253,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                                                                               DesignPreference thePrefs)
         {
             DesignInputChannel dic = theInputsSpec.GetChannel(ChannelNum);
-            DesignCalculations Calcs = Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation Calcs = Channels.getCalculation(ChannelNum);
             // Only the adjustable TPS63030 needs divider values; other controller types report a
             // fixed output and leave the divider targets untouched.
             if (_Controller.ControllerType== Enumerations.ControllerTypes.TPS63030)
@@ -291,7 +290,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         {
             OperationResult or = new OperationResult(true, "Compensation Components Selection Started.");
             DesignInputChannel dic = theInputSpec.GetChannel(ChannelNum);
-            DesignCalculations dc = Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation dc = Channels.getCalculation(ChannelNum);
             if (this._Controller.ControllerType== Enumerations.ControllerTypes.TPS63030)
             {
                 // The top resistor is selected first; if it fails, the bottom one is not tried and

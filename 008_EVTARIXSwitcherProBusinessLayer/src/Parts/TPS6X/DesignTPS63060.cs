@@ -3,18 +3,10 @@ using MelviDor.PartsLibrary;
 using MelviDor.DesignReport;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Util.ModelLibraryInterface;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using MelviDor.DesignReport.PariticiaLayout;
-using EVTARIX.SwitcherPro.BusinessLayer.SwitchModes;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.ProtectionAndDiagnostics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.XamlMap;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine.BlockDiagram;
-using EVTARIX.SwitcherPro.BusinessLayer.LoopDynamics.SwitchingSimulation;
-using EVTARIX.SwitcherPro.BusinessLayer.SpecialFeatures;
-using EVTARIX.SwitcherPro.BusinessLayer.LoopDynamics;
 using System.Diagnostics.CodeAnalysis;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 

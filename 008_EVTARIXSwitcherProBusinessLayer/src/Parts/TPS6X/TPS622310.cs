@@ -1,19 +1,13 @@
 using MelviDor.ModelLibrary;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.EnumerationExtensions;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.FocusMaterialCalculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Cscs;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using System.Web;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.OperatingPoint;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.IpkSens;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 {
@@ -28,7 +22,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         {
             SchematicName = "TPS622310";     
             // Uses measured data from the named EVM with Bode results turned off.
-            CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS62233EVM-574", Enable.No/*Bode plot measured results*/);
+            CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS62233EVM-574", false/*Bode plot measured results*/);
             // Argument order must match the DesignInput constructor; this overload omits the
             // application type that TPS62122 passes.
             _DesignSpecDefaults = new DesignInput(1,

@@ -1,13 +1,11 @@
 using System;
 using MelviDor.ModelLibrary;
 using MelviDor.PartsLibrary.Elements;
-using MelviDor.PartsLibrary.Schematic.Matrices;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Reports;
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 {
 	#region Design class for TPS62234 (WaferCSP package)

@@ -8,29 +8,17 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 
 using MelviDor;
-using EVTARIX.SwitcherPro.PartsLibrary;
-using EVTARIX.SwitcherPro.PartsLibrary.Calculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine.Reporting;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DutyCycle;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.CurrentRipple;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Efficiency;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Ceramic;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.Controller;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.InputApplication;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.OperatingCondition;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
-using EVTARIX.SwitcherPro.BusinessLayer.CalculationParameters;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
-using EVTARIX.SwitcherPro.BusinessLayer.Extensions;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.ElementDataSetTableAdapters;
 using EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
-using EVTARIX.SwitcherPro.PartsLibrary.ElementSpecification;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 {
@@ -236,7 +224,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         {
 
             DesignInputChannel spec = theInputsSpec.GetChannel(ChannelNum);
-            DesignCalculationsChannel calc = this.Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation calc = this.Channels.getCalculation(ChannelNum);
           
 
             // Only the adjustable TPS63000 variant gets an external divider; any other controller
@@ -284,7 +272,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             OperationResult progressResult = new OperationResult(true, "Compensation Components Selection Started.");
             
             DesignInputChannel Spec = theInputSpec.GetChannel(ChannelNum);
-            DesignCalculationsChannel calculations = Channels.getCalculation(ChannelNum);
+            DesignChannelCalculation calculations = Channels.getCalculation(ChannelNum);
 
             if (_Controller.ControllerType == ControllerTypes.TPS63000)
             {

@@ -4,10 +4,6 @@ using System.Reflection;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.StandardClasses.DynamicLists;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.StandardClasses.WavePortControls;
-using EVTARIX.SwitcherPro.BusinessLayer.Resources.Culture;
-using EVTARIX.SwitcherPro.BusinessLayer.Resources.Culture.TPS8X;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 {

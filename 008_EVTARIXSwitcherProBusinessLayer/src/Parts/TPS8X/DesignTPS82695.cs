@@ -1,19 +1,13 @@
 using MelviDor.ModelLibrary;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.EnumerationExtensions;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.FocusMaterialCalculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Cscs;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
 using System.Web;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.OperatingPoint;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.IpkSens;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 {
@@ -28,7 +22,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
         {
             SchematicName = "TPS82695";
             // Measured data is taken from the named EVM with Bode plot results disabled.
-            CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS82690EVM-646", Enable.No/*Bode plot measured results*/);
+            CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS82690EVM-646", false/*Bode plot measured results*/);
             // Same positional layout as the other TPS6X/TPS8X defaults, with a 4 MHz last
             // argument.
             _DesignSpecDefaults = new DesignInput(1,

@@ -1,16 +1,10 @@
 using System;
 using System.Linq;
-using EVTARIX.SwitcherPro.BusinessLayer.BaseClasses;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.OperatingPointCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.TransferFunctionCalculators;
-using EVTARIX.SwitcherPro.BusinessLayer.DConverter;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.ExceptionBase;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
-using EVTARIX.SwitcherPro.BusinessLayer.Support;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 {
@@ -51,10 +45,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 
             XamlMapClear();
             XamlMapAdd(0, "U1", ElementRoles.Controller, SocketTypes.Normal, true);
-            XamlMapAdd(1, "C1", ElementRoles.CapacitorInHighFreq);
-            XamlMapAdd(2, "C2", ElementRoles.CapacitorInBulk);
-            XamlMapAdd(3, "C9", ElementRoles.CapacitorOutHighFreq);
-            XamlMapAdd(4, "C10", ElementRoles.CapacitorOutBulk);
+            XamlMapAdd(1, "C1", ElementRoles.CapacitorInHighFreq, SocketTypes.Normal);
+            XamlMapAdd(2, "C2", ElementRoles.CapacitorInBulk, SocketTypes.Normal);
+            XamlMapAdd(3, "C9", ElementRoles.CapacitorOutHighFreq, SocketTypes.Normal);
+            XamlMapAdd(4, "C10", ElementRoles.CapacitorOutBulk, SocketTypes.Normal);
             XamlMapAdd(5, "R1", ElementRoles.ResistorTiming, SocketTypes.OnlyLabelCanBeChanged);
             XamlMapAdd(6, "R2", ElementRoles.ResistorCompExtraR, SocketTypes.OnlyLabelCanBeChanged);
             XamlMapAdd(7, "C8", ElementRoles.CapacitorSlowStart, SocketTypes.OnlyLabelCanBeChanged);

@@ -2,9 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Compensation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.OptimumTransient;
-using EVTARIX.SwitcherPro.BusinessLayer.Resources;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 

@@ -2,7 +2,6 @@ using System;
 using MelviDor.DesignReport;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
-using EVTARIX.SwitcherPro.BusinessLayer.Interfaces;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec;
 

@@ -7,7 +7,6 @@ using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVoltage;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopCalculator;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
@@ -201,7 +200,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 
             // The wattage limit is set before the value so the virtual part selected below uses
             // the same rating.
-            Rset.Target.WattageMax = ResistorWattage_PT0_0625;
+            Rset.Target.WattageMax = Resistor.SixteenthWatt;
 
             const double CONST_RSETREF_MAX = 715;
             // Despite the name, this holds the channel's output voltage. It drives the set-point
@@ -218,7 +217,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
                 // snapped to the closest standard value.
                 RSETREF_max = 1430 / ((VCC_max / 0.6) - 1);
                 Rset.Target.ValueMax = DesignCalculations.FindStandardValueResistor(RSETREF_max, StandardValueOptions.FindClosest);
-                operationResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompExtraR, Rset.Target.ValueMax, ResistorWattage_PT0_0625, ToleranceSpecifications.OnePercent);
+                operationResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorCompExtraR, Rset.Target.ValueMax, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
             }
            else
             {
@@ -233,7 +232,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
         {
             OperationResult operationResult = new OperationResult(true, "\nCalculateResistorSpecForTimingResistor routine started.");
             Socket Rt = Channels.getSocket(ChannelNum, ElementRoles.ResistorTiming);
-            Rt.Target.WattageMax = ResistorWattage_PT0_0625;
+            Rt.Target.WattageMax = Resistor.SixteenthWatt;
             Rt.Target.IsNeeded = true;
             double _Vout = _DesignSpecToUse.GetChannel(ChannelNum).Vout;
             double _Rt = 200e3;
@@ -263,7 +262,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
             // The table entries are snapped to the nearest standard value before use as the
             // virtual part value.
             Rt.Target.ValueMax = DesignCalculations.FindStandardValueResistor(_Rt, StandardValueOptions.FindClosest);
-            operationResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorTiming, Rt.Target.ValueMax, ResistorWattage_PT0_0625, ToleranceSpecifications.OnePercent);
+            operationResult = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorTiming, Rt.Target.ValueMax, Resistor.SixteenthWatt, ToleranceSpecifications.OnePercent);
 
             operationResult.AddToUserMessage ("RT resistor selected");
             return operationResult;
@@ -419,10 +418,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
             bottomResistance *= 1000;
 
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.ValueMax = DesignCalculations.FindStandardValueResistor(topResistance, StandardValueOptions.FindClosest);
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = ResistorWattage_PT0_0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOTopDivider).Target.WattageMax = Resistor.SixteenthWatt;
 
             Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.ValueMax = DesignCalculations.FindStandardValueResistor(bottomResistance, StandardValueOptions.FindClosest);
-            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = ResistorWattage_PT0_0625;
+            Channels.getSocket(ChannelNum, ElementRoles.ResistorUVLOBotDivider).Target.WattageMax = Resistor.SixteenthWatt;
 
             operationResult.AddToUserMessage ("UVLO component values calculated.");
             return operationResult;

@@ -1,10 +1,6 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.SingleCalculations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.FactoryDesignConstruction;
-using EVTARIX.SwitcherPro.BusinessLayer.PartCatalog.PartEntities;
-using EVTARIX.SwitcherPro.BusinessLayer.Permissions;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 {

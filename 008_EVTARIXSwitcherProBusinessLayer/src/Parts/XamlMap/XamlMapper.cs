@@ -4,7 +4,6 @@ using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Base;
 using EVTARIX.SwitcherPro.BusinessLayer.CustomExceptions;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.ValidationUtilities;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 
 

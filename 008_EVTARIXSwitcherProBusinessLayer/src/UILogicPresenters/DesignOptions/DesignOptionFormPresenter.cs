@@ -1,9 +1,7 @@
 using System;
-using MelviDor.BusinessEntities;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
-using EVTARIX.SwitcherPro.BusinessLayer.Events;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.UILogicPresenters.DesignOptions
 {

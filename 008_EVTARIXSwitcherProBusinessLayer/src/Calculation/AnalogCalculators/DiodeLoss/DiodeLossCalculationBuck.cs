@@ -13,7 +13,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
           DesignInputChannel inputsChannel = inputs.GetChannel(NumChannels);
                    
           Diode tmpDiode = (Diode)elChannels.getSocketComponent(NumChannels, ElementRoles.DiodeRectifier);
-          ElementCalculations tmpCals = elChannels.getCalculation(NumChannels);
+          DesignChannelCalculation tmpCals = elChannels.getCalculation(NumChannels);
           
           //freewheeling (low-side) rectifier diode loss
           double powerLoss;

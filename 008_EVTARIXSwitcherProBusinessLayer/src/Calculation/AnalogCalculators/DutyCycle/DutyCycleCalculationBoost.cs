@@ -406,6 +406,46 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DutyCy
                 return -1;
             return (1 - vIn / vOut);
         }
+
+        /// <summary>
+        /// Worst-case minimum: VinMax at the minimum load current of the channel calculation.
+        /// </summary>
+        public double CalculateDutyCycleMinWorst(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceCurrentSense)
+        {
+            DesignInputChannel input = inputs.GetChannel(channelNum);
+            return CalculateDutyCycleAt(inputs, elChannels, channelNum, input.VinMax, elChannels.getCalculation(channelNum).IoMinVinMax, ResistanceHighSide, ResitanceCurrentSense);
+        }
+
+        /// <summary>
+        /// Minimum at a caller-supplied worst-case input voltage and full load current IoutMax.
+        /// </summary>
+        public double CalculateDutyCycleMinWorst(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceCurrentSense, double Voltage_WorstCase)
+        {
+            DesignInputChannel input = inputs.GetChannel(channelNum);
+            return CalculateDutyCycleAt(inputs, elChannels, channelNum, Voltage_WorstCase, input.IoutMax, ResistanceHighSide, ResitanceCurrentSense);
+        }
+
+        // Duty cycle at one operating point, by the discontinuous or continuous formula as the load
+        // current falls below or above the DCM boundary; rectifier drop as in CalculateDutyCycleMin.
+        private double CalculateDutyCycleAt(DesignInput inputs, ElementChannels elChannels, int channelNum, double Vin, double Iout, double ResistanceHighSide, double ResitanceCurrentSense)
+        {
+            DesignInputChannel input = inputs.GetChannel(channelNum);
+            Inductor L = (Inductor)elChannels.getSocketComponent(channelNum, ElementRoles.Inductor);
+            Socket DiodeRectifier = elChannels.getSocket(channelNum, ElementRoles.DiodeRectifier);
+            Socket MosFETLowSide = elChannels.getSocket(channelNum, ElementRoles.MosFETLowSide);
+
+            double VoltageDrop;
+            if (DiodeRectifier != null)
+                VoltageDrop = DiodeRectifier.ActualCalulatedWithVinMax.Voltage;
+            else
+                VoltageDrop = MosFETLowSide.ActualCalulatedWithVinMax.Resistance * Iout;
+            if (VoltageDrop <= 0)
+                VoltageDrop = 0.2;
+
+            if (IsDiscontinuous(Iout, Vin, input.Vout, VoltageDrop, L.Value, L.DCR, ResistanceHighSide, ResitanceCurrentSense, inputs.FrequencySwitching))
+                return CalculateDiscontinuousCurrentMode(Vin, input.Vout, VoltageDrop, Iout, L.Value, L.DCR, ResistanceHighSide, ResitanceCurrentSense, inputs.FrequencySwitching);
+            return CalculateContinousCurrentMode(Vin, input.Vout, VoltageDrop, Iout, L.DCR, ResistanceHighSide, ResitanceCurrentSense, inputs.FrequencySwitching);
+        }
         #endregion IDutyCycleInterface Members
 
         }

@@ -1,5 +1,4 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Lookups;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DutyCycle
@@ -66,6 +65,49 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DutyCy
             DesignInputChannel _channelOptions = inputs.GetChannel(channelNum);
             Inductor _inductor = (Inductor)elChannels.getSocketComponent(channelNum, ElementRoles.Inductor);
             return CalculateDutyCycle(_channelOptions.Vout, _channelOptions.IoutMax, ResitanceLowSide, _inductor.DCR, Voltage_WorstCase, ResistanceHighSide);
+        }
+
+        /// <summary>
+        /// The buck duty cycle above is the continuous-conduction one.
+        /// </summary>
+        public double CalculateDutyCycleContinuousCurrentModeMin(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceLowSide)
+        {
+            return CalculateDutyCycleMin(inputs, elChannels, channelNum, ResistanceHighSide, ResitanceLowSide);
+        }
+
+        public double CalculateDutyCycleContinuousCurrentModeMax(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceLowSide)
+        {
+            return CalculateDutyCycleMax(inputs, elChannels, channelNum, ResistanceHighSide, ResitanceLowSide);
+        }
+
+        /// <summary>
+        /// Discontinuous conduction at VinMax and IoutMax: D = sqrt(2*L*Fsw*Iout*Vout / (Vin*(Vin - Vout))).
+        /// </summary>
+        public double CalculateDutyCycleDiscontinuousCurrentModeMin(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceLowSide)
+        {
+            DesignInputChannel _channelOptions = inputs.GetChannel(channelNum);
+            return CalculateDutyCycleDiscontinuous(inputs, elChannels, channelNum, _channelOptions.VinMax);
+        }
+
+        /// <summary>
+        /// Discontinuous conduction at VinMin and IoutMax.
+        /// </summary>
+        public double CalculateDutyCycleDiscontinuousCurrentModeMax(DesignInput inputs, ElementChannels elChannels, int channelNum, double ResistanceHighSide, double ResitanceLowSide)
+        {
+            DesignInputChannel _channelOptions = inputs.GetChannel(channelNum);
+            return CalculateDutyCycleDiscontinuous(inputs, elChannels, channelNum, _channelOptions.VinMin);
+        }
+
+        // -1 when an input is not positive or Vin is not above Vout; clamped to 1.
+        private double CalculateDutyCycleDiscontinuous(DesignInput inputs, ElementChannels elChannels, int channelNum, double Vin)
+        {
+            DesignInputChannel _channelOptions = inputs.GetChannel(channelNum);
+            Inductor _inductor = (Inductor)elChannels.getSocketComponent(channelNum, ElementRoles.Inductor);
+            double Vout = _channelOptions.Vout;
+            if (Vout <= 0 || Vin <= Vout || _channelOptions.IoutMax <= 0 || _inductor.Value <= 0 || inputs.FrequencySwitching <= 0)
+                return -1;
+            double D = System.Math.Sqrt(2 * _inductor.Value * inputs.FrequencySwitching * _channelOptions.IoutMax * Vout / (Vin * (Vin - Vout)));
+            return D > 1.0 ? 1 : D;
         }
 
         // if the duty cycle is outside the range 0 to 1  then the function has returned -1 else the value is returned

@@ -32,6 +32,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.GateVo
         }
 
 
+
+        /// <summary>
+        /// No clamp: the gate voltage follows the input voltage.
+        /// </summary>
+        public GateVoltageClamped()
+            : this(0.0, double.MaxValue, 0.0, 1.0)
+        {
+        }
         #endregion
 
         #region Public Methods

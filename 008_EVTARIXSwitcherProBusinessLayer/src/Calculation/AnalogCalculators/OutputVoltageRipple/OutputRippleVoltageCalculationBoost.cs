@@ -1,6 +1,5 @@
 using MelviDor.DesignReport;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.utilities;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.OutputVoltageRipple
 {

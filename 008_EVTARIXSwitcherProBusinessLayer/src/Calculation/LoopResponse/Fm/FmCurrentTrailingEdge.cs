@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse;
 using EVTARIX.SwitcherPro.BusinessLayer.CustomExceptions;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.ValidationUtilities;
+using static EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.ValidationUtilities;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Fm
@@ -44,7 +44,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Fm
         {
             IsDenominatorZero = false;
 
-            double Se = FmCurrent.Se(DutyCycle, FreqSwitching, DutySlopeCompStart, SlopeCompFactor, CurrentSenseResistor);
+            double Se = this.Se(DutyCycle, FreqSwitching, DutySlopeCompStart, SlopeCompFactor, CurrentSenseResistor);
             double Sn = this.Sn(Vin, Vout, Inductor, CurrentSenseResistor);
 
             // Exact comparison, so only a sum of exactly zero is flagged; for example Vin equal to
@@ -83,7 +83,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Fm
         public override Complex CalculateResponse(Complex s)
         {
             double Sn = this.Sn(Vin, Vout, Inductor, CurrentSenseResistor);// current rate of change in coil for the trailing edge
-            double Se = FmCurrent.Se(DutyCycle, FreqSwitching, DutySlopeCompStart, SlopeCompFactor,
+            double Se = this.Se(DutyCycle, FreqSwitching, DutySlopeCompStart, SlopeCompFactor,
                                                 CurrentSenseResistor);// slope comp rate of change
             // No guard here; if IsDenominatorZero is set this divides by zero and yields infinity
             // or NaN rather than throwing.

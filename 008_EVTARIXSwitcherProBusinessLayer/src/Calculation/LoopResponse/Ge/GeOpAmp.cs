@@ -1,9 +1,8 @@
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using ValidationUtilities;
+using static EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.ValidationUtilities;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Databases;
 
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Ge

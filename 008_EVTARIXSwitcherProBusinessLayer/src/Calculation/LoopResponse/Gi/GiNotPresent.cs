@@ -1,5 +1,4 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainCalculators;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.Gi

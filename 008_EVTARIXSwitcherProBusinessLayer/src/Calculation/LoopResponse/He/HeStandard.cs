@@ -1,7 +1,6 @@
 using System;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.LoopModelingDataObjects;
-using MelviDor.BusinessLayer;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.He
 {

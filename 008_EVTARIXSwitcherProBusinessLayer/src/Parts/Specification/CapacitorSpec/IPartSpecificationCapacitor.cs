@@ -1,5 +1,4 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Common;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
 {

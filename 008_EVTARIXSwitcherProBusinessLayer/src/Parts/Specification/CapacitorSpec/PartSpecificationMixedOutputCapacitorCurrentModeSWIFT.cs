@@ -83,7 +83,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
             DesignInputChannel theChannel = theInputs.GetChannel(ChannelNum);
 
             //current mode, determine ripple current from Vin max and Vin min
-            double inductor = ((Inductor)elChannels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).Value;
+            double inductor = ((Engine.Inductor)elChannels.getSocketComponent(ChannelNum, ElementRoles.Inductor)).Value;
 
             // These values are divisors in the ripple formulas below, so a zero would give
             // infinity or NaN.

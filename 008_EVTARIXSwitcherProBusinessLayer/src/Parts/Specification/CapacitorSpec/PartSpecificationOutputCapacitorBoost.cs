@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Parts.CapacitorDescriptors;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
 {

@@ -1,7 +1,5 @@
 using System;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.CycleSkip;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Core;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 
 namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
@@ -139,7 +137,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
                 {
                     elType = ElementTypes.CapPolymerAluminum;
                 }
-                else if ((calcCapacitanceSlewRate > 100.0e-6) & (id.DesignPriority == DesignPriorities.Density))
+                else if ((calcCapacitanceSlewRate > 100.0e-6) & (id.DesignPriority == DesignPriorities.Size))
                 {
                     elType = ElementTypes.CapPolymerAluminum;
                 }

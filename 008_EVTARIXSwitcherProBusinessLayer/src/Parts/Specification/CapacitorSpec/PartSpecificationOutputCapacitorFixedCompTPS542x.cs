@@ -2,10 +2,8 @@
 
 using System;
 using System.Collections;
-using EVTARIX.SwitcherPro.BusinessLayer.PartsManagement;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Utilities;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts;
 using EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.ResistorVoltageDivider;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;

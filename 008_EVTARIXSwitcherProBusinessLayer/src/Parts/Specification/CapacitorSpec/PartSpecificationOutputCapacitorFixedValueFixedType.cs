@@ -1,5 +1,4 @@
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation;
-using EVTARIX.SwitcherPro.BusinessLayer.Calculation.DReport;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 

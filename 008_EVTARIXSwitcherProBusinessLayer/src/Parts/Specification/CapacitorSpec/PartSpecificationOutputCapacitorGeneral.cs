@@ -103,8 +103,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
 
             if (Transient_Check)
             {
-                double VTargetMin = iChannel.TransientStepVoltageMax.Value / 100 * iChannel.Vout;  // minimum (Vout*x%)                                                                            
-                double IOutStepMax = iChannel.WorstCaseTransientStep.Value / 100 * iChannel.IoutMax;  // max output  current change (Worse Case Output Current Transient)
+                double VTargetMin = iChannel.TransientStepVoltageMax / 100.0 * iChannel.Vout;  // minimum (Vout*x%)                                                                            
+                double IOutStepMax = iChannel.WorstCaseTransientStep / 100.0 * iChannel.IoutMax;  // max output  current change (Worse Case Output Current Transient)
 
 
 
