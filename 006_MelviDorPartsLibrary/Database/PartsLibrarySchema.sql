@@ -77,7 +77,8 @@ create table ControllerProperties (GUID uniqueidentifier primary key, NumberOfOu
 
 -- Measured evaluation-board data read through MeasuredDbProvider.
 create table BoardSpecifications (BoardSpecID uniqueidentifier primary key, ControllerGUID uniqueidentifier not null, VinMax float not null,
-  VoutMax float not null, IoutMax float not null, HasEfficiencyData bit not null, HasLoopData bit not null, IsDefaultDisplay bit not null);
+  VoutMax float not null, IoutMax float not null, HasEfficiencyData bit not null, HasLoopData bit not null, IsDefaultDisplay bit not null,
+  BoardName nvarchar(100), SwitchingFrequency int);
 create table SpinCoreRef (SpinControllerGUID uniqueidentifier not null, CoreControllerGUID uniqueidentifier not null);
 create table MeasuredEfficiency (BoardSpecID uniqueidentifier not null, Iout float not null, Efficiency float not null);
 create table MeasuredLoop (BoardSpecID uniqueidentifier not null, Frequency float not null, Gain float not null, Phase float not null);

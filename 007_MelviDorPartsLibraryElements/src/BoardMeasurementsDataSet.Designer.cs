@@ -70,6 +70,8 @@ namespace MelviDor.PartsLibrary.Elements {
                 base.Columns.Add(new global::System.Data.DataColumn("HasEfficiencyData", typeof(bool), null, global::System.Data.MappingType.Element));
                 base.Columns.Add(new global::System.Data.DataColumn("HasLoopData", typeof(bool), null, global::System.Data.MappingType.Element));
                 base.Columns.Add(new global::System.Data.DataColumn("IsDefaultDisplay", typeof(bool), null, global::System.Data.MappingType.Element));
+                base.Columns.Add(new global::System.Data.DataColumn("BoardName", typeof(string), null, global::System.Data.MappingType.Element));
+                base.Columns.Add(new global::System.Data.DataColumn("SwitchingFrequency", typeof(int), null, global::System.Data.MappingType.Element));
                 this.EndInit();
             }
             
@@ -184,6 +186,24 @@ namespace MelviDor.PartsLibrary.Elements {
                 }
                 set {
                     this["IsDefaultDisplay"] = value;
+                }
+            }
+            
+            public string BoardName {
+                get {
+                    return ((string)(this["BoardName"]));
+                }
+                set {
+                    this["BoardName"] = value;
+                }
+            }
+            
+            public int SwitchingFrequency {
+                get {
+                    return ((int)(this["SwitchingFrequency"]));
+                }
+                set {
+                    this["SwitchingFrequency"] = value;
                 }
             }
         }

@@ -31,11 +31,31 @@ namespace Telerik.Charting.Styles
         public int RoundSize { get; set; }
     }
 
+    [TypeConverter(typeof(UnitConverter))]
     public class Unit
     {
         public Unit(double value, UnitType type) { Value = value; Type = type; }
         public double Value { get; private set; }
         public UnitType Type { get; private set; }
+    }
+
+    /// <summary>Reads a unit from form resources: "10%" or "10px" (a bare number is pixels).</summary>
+    public class UnitConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            string text = value as string;
+            if (text == null) return base.ConvertFrom(context, culture, value);
+            text = text.Trim();
+            bool percent = text.EndsWith("%");
+            string number = percent ? text.TrimEnd('%') : (text.EndsWith("px") ? text.Substring(0, text.Length - 2) : text);
+            return new Unit(double.Parse(number, CultureInfo.InvariantCulture), percent ? UnitType.Percentage : UnitType.Pixel);
+        }
     }
 
     public class ChartMargins
@@ -496,7 +516,7 @@ namespace Telerik.WinControls.UI
 
         public RadChart()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             BackColor = System.Drawing.Color.White;
         }
 

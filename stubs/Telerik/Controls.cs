@@ -49,6 +49,8 @@ namespace Telerik.WinControls.UI
 
     public class RadTextBox : TextBox, ISupportInitialize
     {
+        /// <summary>This control cannot draw through to its parent; a see-through colour shows the window colour.</summary>
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value.A == 255 ? value : SystemColors.Window; } }
         private RootRadElement root;
 
         public string ThemeName { get; set; }
@@ -126,6 +128,8 @@ namespace Telerik.WinControls.UI
     /// <summary>A drop-down list whose entries are the texts of its items.</summary>
     public class RadComboBox : ComboBox, ISupportInitialize
     {
+        /// <summary>This control cannot draw through to its parent; a see-through colour shows the window colour.</summary>
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value.A == 255 ? value : SystemColors.Window; } }
         private readonly RadItemCollection items = new RadItemCollection();
         private RootRadElement root;
         private string wantedText;

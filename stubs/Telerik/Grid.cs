@@ -698,6 +698,7 @@ namespace Telerik.WinControls.UI
 
         public RadGridView()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             template = new GridViewTemplate(this);
             columns = new GridViewColumnCollection(this);
             rows = new GridViewRowCollection(this);

@@ -61,6 +61,8 @@ namespace Telerik.WinControls.UI
     /// <summary>Shows the visible tabs of Items as pages of a TabControl.</summary>
     public class RadTabStrip : TabControl, ISupportInitialize
     {
+        /// <summary>This control cannot draw through to its parent; a see-through colour shows the control colour.</summary>
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value.A == 255 ? value : SystemColors.Control; } }
         private readonly RadItemCollection items = new RadItemCollection();
         private bool syncing;
 

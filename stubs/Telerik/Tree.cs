@@ -181,6 +181,8 @@ namespace Telerik.WinControls.UI
             ImageList.Images.Add("", new Bitmap(16, 16));
         }
 
+        /// <summary>A tree view cannot draw through to its parent; a see-through colour shows the window colour.</summary>
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value.A == 255 ? value : SystemColors.Window; } }
         public new RadTreeNodeCollection Nodes { get { return nodes ?? (nodes = new RadTreeNodeCollection(base.Nodes)); } }
         public new RadTreeNode SelectedNode { get { return base.SelectedNode as RadTreeNode; } set { base.SelectedNode = value; } }
         public TreeScrollProperties HorizontalScroll { get { return horizontalScroll; } }

@@ -284,7 +284,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             // Uses the same key format as Node.Name. Only nodes that are already loaded are found,
             // and there is no confirmation. For a design in a folder that was never expanded,
             // nothing happens, not even the database mark.
-            string i = ((int)DesignManagerObjectCategories.Document).ToString(CultureInfo.InvariantCulture) + "_" + DesignId.ToString(CultureInfo.InvariantCulture);
+            string i = ((int)DesignManagerObjectCategories.Design).ToString(CultureInfo.InvariantCulture) + "_" + DesignId.ToString(CultureInfo.InvariantCulture);
 
             RadTreeNode[] foundNodes = tvDesignManager.Nodes.Find(i, true);
 
@@ -298,7 +298,7 @@ namespace EVTARIX.SwitcherPro.Desktop
         {
             // Changes only the node text: there is no database write and no re-sort. A design that
             // is not loaded is left alone.
-            string i = ((int)DesignManagerObjectCategories.Document).ToString(CultureInfo.InvariantCulture) + "_" + DesignId.ToString(CultureInfo.InvariantCulture);
+            string i = ((int)DesignManagerObjectCategories.Design).ToString(CultureInfo.InvariantCulture) + "_" + DesignId.ToString(CultureInfo.InvariantCulture);
 
             RadTreeNode[] foundNodes = tvDesignManager.Nodes.Find(i, true);
 
@@ -379,9 +379,9 @@ namespace EVTARIX.SwitcherPro.Desktop
                                     return;
                                 }
                                 break;
-                            case DesignManagerObjectCategories.Document:
+                            case DesignManagerObjectCategories.Design:
 
-                                if (Convert.ToByte(temp[0]) == (byte) DesignManagerObjectCategories.Document)
+                                if (Convert.ToByte(temp[0]) == (byte) DesignManagerObjectCategories.Design)
                                 {
                                     designID = nodeProperties.ID;
                                     NodeProperties parentProperties = e.Node.Parent.Tag as NodeProperties;
@@ -420,14 +420,14 @@ namespace EVTARIX.SwitcherPro.Desktop
             NodeProperties nodeProperties = (NodeProperties)Node.Tag;
     
             //Designs
-            if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Document)
+            if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Design)
             {
-                if (nodeProperties.ObjectType == DesignManagerObjectTypes.Document)
+                if (nodeProperties.ObjectType == DesignManagerObjectTypes.Normal)
                 {
                     NodeProperties parentProperties = (NodeProperties)Node.Parent.Tag;
                     Program.MainWindow.UserProfile.SelectedFolderID = parentProperties.ID;
                 }
-                else if (nodeProperties.ObjectType == DesignManagerObjectTypes.Root)
+                else if (nodeProperties.ObjectType == DesignManagerObjectTypes.MyDesignsRoot)
                 {
                     Program.MainWindow.UserProfile.SelectedFolderID = Program.MainWindow.UserProfile.MyDesignRootFolderID;
                 }
@@ -441,11 +441,11 @@ namespace EVTARIX.SwitcherPro.Desktop
             //Folders
             else if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Folder)
             {
-                if (nodeProperties.ObjectType == DesignManagerObjectTypes.GlobalFolder)
+                if (nodeProperties.ObjectType == DesignManagerObjectTypes.EVM)
                 {
                     Program.MainWindow.UserProfile.SelectedFolderID = Program.MainWindow.UserProfile.MyDesignRootFolderID;
                 }
-                else if (nodeProperties.ObjectType == DesignManagerObjectTypes.Folder)
+                else if (nodeProperties.ObjectType == DesignManagerObjectTypes.Normal)
                 {
                     Program.MainWindow.UserProfile.SelectedFolderID = nodeProperties.ID;
                 }
@@ -551,19 +551,19 @@ namespace EVTARIX.SwitcherPro.Desktop
                 this.TreeViewLoadSubNodes(parentNode);
             }
 
-            string i = ((int)DesignManagerObjectCategories.Document).ToString(CultureInfo.InvariantCulture) + "_" + newlyCreatedDesignID.ToString(CultureInfo.InvariantCulture);
+            string i = ((int)DesignManagerObjectCategories.Design).ToString(CultureInfo.InvariantCulture) + "_" + newlyCreatedDesignID.ToString(CultureInfo.InvariantCulture);
             // Checked under the parent so that a design already listed by the load above is not
             // added twice.
             if (parentNode.Nodes.Find(i, true).Length == 0)
             {
                 // Given type Document, so SetSelectedFolder maps a click on this node to its
                 // parent folder.
-                newDesignNode = this.TreeViewCreateNode(newlyCreatedDesignID.ToString(), Program.MainWindow.UserProfile.NewlyCreatedDesignName, DesignManagerObjectCategories.Document, DesignManagerObjectTypes.Document, true, false, true, true);
+                newDesignNode = this.TreeViewCreateNode(newlyCreatedDesignID.ToString(), Program.MainWindow.UserProfile.NewlyCreatedDesignName, DesignManagerObjectCategories.Design, DesignManagerObjectTypes.Normal, true, false, true, true);
                 newDesignNode.ContextMenu = this.DesignContextMenu;
 
                 parentNode.Nodes.Add(newDesignNode);
             }
-            string j = ((int)DesignManagerObjectCategories.Document).ToString(CultureInfo.InvariantCulture) + "_" + newlyCreatedDesignID.ToString(CultureInfo.InvariantCulture);
+            string j = ((int)DesignManagerObjectCategories.Design).ToString(CultureInfo.InvariantCulture) + "_" + newlyCreatedDesignID.ToString(CultureInfo.InvariantCulture);
 
             // Searches the whole tree and takes the first match. The steps above guarantee that
             // one exists.
@@ -590,19 +590,19 @@ namespace EVTARIX.SwitcherPro.Desktop
                 DesignManagerObjectTypes objectType = (DesignManagerObjectTypes)byte.Parse(dataRow["FolderTypeID"].ToString(), CultureInfo.InvariantCulture);
                 switch (objectType)
                 {
-                    case DesignManagerObjectTypes.Root:
+                    case DesignManagerObjectTypes.MyDesignsRoot:
                         dropEnabled = true;
                         editEnabled = false;
                         dragEnabled = false;
                         checkable = false;
                         break;
-                    case DesignManagerObjectTypes.GlobalFolder:
+                    case DesignManagerObjectTypes.EVM:
                         dropEnabled = false;
                         editEnabled = false;
                         dragEnabled = false;
                         checkable = false;
                         break;
-                    case DesignManagerObjectTypes.Inbox:
+                    case DesignManagerObjectTypes.InboxRoot:
                         continue;
                     default:
                         break;
@@ -610,7 +610,7 @@ namespace EVTARIX.SwitcherPro.Desktop
 
                 mdBaseNode = TreeViewCreateNode(dataRow["ID"].ToString(), dataRow["Name"].ToString(), DesignManagerObjectCategories.Folder, objectType, dragEnabled, dropEnabled, editEnabled, checkable);
 
-                if (objectType == DesignManagerObjectTypes.Root)
+                if (objectType == DesignManagerObjectTypes.MyDesignsRoot)
                 {
                     // Only a Root node gets the New Folder menu, and that handler always creates
                     // the folder under Nodes[1].
@@ -625,11 +625,11 @@ namespace EVTARIX.SwitcherPro.Desktop
             // so on later loads the inbox gets no top-level node.
             if (dataTable.Rows.Count <= 1)
             {
-                string mdRootFolder = this.DatabaseCreateFolder("-1", "My Designs", DesignManagerObjectTypes.Root).ToString();
-                tvDesignManager.Nodes.Add(this.TreeViewCreateNode(mdRootFolder, "My Designs", DesignManagerObjectCategories.Folder, DesignManagerObjectTypes.Root, false, true, false, false));
+                string mdRootFolder = this.DatabaseCreateFolder("-1", "My Designs", DesignManagerObjectTypes.MyDesignsRoot).ToString();
+                tvDesignManager.Nodes.Add(this.TreeViewCreateNode(mdRootFolder, "My Designs", DesignManagerObjectCategories.Folder, DesignManagerObjectTypes.MyDesignsRoot, false, true, false, false));
 
-                string inboxFolder = this.DatabaseCreateFolder("-1", "My Inbox", DesignManagerObjectTypes.Inbox).ToString();
-                tvDesignManager.Nodes.Add(this.TreeViewCreateNode(inboxFolder, "My Inbox", DesignManagerObjectCategories.Folder, DesignManagerObjectTypes.Inbox, false, false, false, false));
+                string inboxFolder = this.DatabaseCreateFolder("-1", "My Inbox", DesignManagerObjectTypes.InboxRoot).ToString();
+                tvDesignManager.Nodes.Add(this.TreeViewCreateNode(inboxFolder, "My Inbox", DesignManagerObjectCategories.Folder, DesignManagerObjectTypes.InboxRoot, false, false, false, false));
             }
         }
 
@@ -641,7 +641,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             // added for designs that have warnings or errors.
             string cat = Category.ToString() + Type.ToString();
 
-            if (Category == DesignManagerObjectCategories.Document)
+            if (Category == DesignManagerObjectCategories.Design)
             {
                 DesignMessageDataSetTableAdapters.DesignMessagesTableAdapter dmtAdap = new DesignMessageDataSetTableAdapters.DesignMessagesTableAdapter();
                 int designID = int.Parse(ID, CultureInfo.InvariantCulture);
@@ -654,7 +654,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                     newnode.ToolTipText = "This design contains warnings or errors.";
                 }
 
-                if (Type == DesignManagerObjectTypes.GlobalDocument)
+                if (Type == DesignManagerObjectTypes.EVM)
                 {
                     // Assigned after the warning tooltip, so a global design shows this text even
                     // when it has warnings.
@@ -784,7 +784,7 @@ namespace EVTARIX.SwitcherPro.Desktop
 
         public void UpdateDesignNodeIcon(int DesignId)
         {
-            string i = ((int)DesignManagerObjectCategories.Document).ToString(CultureInfo.InvariantCulture) + "_" + DesignId.ToString(CultureInfo.InvariantCulture);
+            string i = ((int)DesignManagerObjectCategories.Design).ToString(CultureInfo.InvariantCulture) + "_" + DesignId.ToString(CultureInfo.InvariantCulture);
 
             RadTreeNode[] foundNodes = tvDesignManager.Nodes.Find(i, true);
 
@@ -892,8 +892,8 @@ namespace EVTARIX.SwitcherPro.Desktop
                 // Created with type Root, the type a design loaded under a Root folder gets. The
                 // ID and name are read from Properties.Settings.Default, not from UserProfile.
                 selectedNode = this.TreeViewCreateNode(Properties.Settings.Default.DesignIDSelected.ToString(), 
-                    Properties.Settings.Default.DesignName, DesignManagerObjectCategories.Document,
-                    DesignManagerObjectTypes.Root, true, false, true, true);
+                    Properties.Settings.Default.DesignName, DesignManagerObjectCategories.Design,
+                    DesignManagerObjectTypes.MyDesignsRoot, true, false, true, true);
 
                 this.InsertSubNodeInsideParentInAlphaOrder(tvDesignManager.Nodes[1], selectedNode);
 
@@ -910,7 +910,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                 {
                     switch (nodeProps.ObjectCategory)
                     {
-                        case DesignManagerObjectCategories.Document:
+                        case DesignManagerObjectCategories.Design:
                             selectedNode.ContextMenu = this.DesignContextMenu;
                             break;
                         case DesignManagerObjectCategories.Folder:
@@ -977,7 +977,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                 {
                     objectType = (DesignManagerObjectTypes)byte.Parse(dataRow["FolderTypeID"].ToString(), CultureInfo.InvariantCulture);
                     bool drag = true, drop = true, edit = true;
-                    if (objectType == DesignManagerObjectTypes.GlobalFolder)
+                    if (objectType == DesignManagerObjectTypes.EVM)
                     {
                         edit = false;
                         drop = false;
@@ -986,7 +986,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                     
                     RadTreeNode mdBaseNode = TreeViewCreateNode(dataRow.ID.ToString(CultureInfo.InvariantCulture), dataRow.Name.ToString(CultureInfo.InvariantCulture), DesignManagerObjectCategories.Folder, objectType, drag, drop, edit, false);
 
-                    if (objectType != DesignManagerObjectTypes.GlobalFolder)
+                    if (objectType != DesignManagerObjectTypes.EVM)
                     {
                         mdBaseNode.ContextMenu = this.FolderContextMenu;
                     }
@@ -1049,18 +1049,18 @@ namespace EVTARIX.SwitcherPro.Desktop
         /// <summary>
         /// A design node carries its parent folder's type as ObjectType, not a document type. That
         /// type decides editability here and, through TreeViewCreateNode, the icon resource name.
-        /// For example, a design under a Root folder looks up "DocumentRoot", or "DocumentRootW"
-        /// when it has warnings.
+        /// For example, a design under a My Designs root looks up "DesignMyDesignsRoot", or
+        /// "DesignMyDesignsRootW" when it has warnings.
         /// </summary>
         private RadTreeNode CreateRadTreeDesignNode(string DesignID, string DesignName, DesignManagerObjectTypes ParentFolderType)
         {
             bool editEnabled = false;
-            if (ParentFolderType == DesignManagerObjectTypes.Root || ParentFolderType == DesignManagerObjectTypes.Folder || ParentFolderType == DesignManagerObjectTypes.Inbox)
+            if (ParentFolderType == DesignManagerObjectTypes.MyDesignsRoot || ParentFolderType == DesignManagerObjectTypes.Normal || ParentFolderType == DesignManagerObjectTypes.InboxRoot)
             {
                 editEnabled = true;
             }
 
-            RadTreeNode designTreeNode = TreeViewCreateNode(DesignID, DesignName, DesignManagerObjectCategories.Document, ParentFolderType, true, false, editEnabled, true);
+            RadTreeNode designTreeNode = TreeViewCreateNode(DesignID, DesignName, DesignManagerObjectCategories.Design, ParentFolderType, true, false, editEnabled, true);
 
             return designTreeNode;
         }
@@ -1098,8 +1098,8 @@ namespace EVTARIX.SwitcherPro.Desktop
                 if (sourceNode == checkNode) return;//cannot drag object onto itself
                 checkNode = checkNode.Parent;
             }
-            if (sourceNodeProperties.ObjectCategory == DesignManagerObjectCategories.Document &&
-                     sourceNodeProperties.ObjectType == DesignManagerObjectTypes.GlobalDocument
+            if (sourceNodeProperties.ObjectCategory == DesignManagerObjectCategories.Design &&
+                     sourceNodeProperties.ObjectType == DesignManagerObjectTypes.EVM
             )
             {
                 // Loaded before the copy is written, for the same reason as in the design move
@@ -1121,10 +1121,9 @@ namespace EVTARIX.SwitcherPro.Desktop
                 designTreeNode.ContextMenu = this.DesignContextMenu;
                 this.InsertSubNodeInsideParentInAlphaOrder(destNode, designTreeNode);
 
-                // TreeViewMoveDocument takes the dragged global node out of its parent and
-                // re-inserts it, sorted, under the first child of the first top-level node. Only
-                // the copy ends up in destNode.
-                this.TreeViewMoveDocument(sourceNode, tvDesignManager.Nodes[0].Nodes[0]);
+                // TreeViewMoveDocument re-inserts the dragged global node, sorted, under its own
+                // parent. Only the copy ends up in destNode.
+                this.TreeViewMoveDocument(sourceNode, sourceNode.Parent);
                 destNode.Expanded = true;
                 designTreeNode.Selected = true;
                 
@@ -1138,7 +1137,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                 return;
             }
 
-            if (sourceNodeProperties.Category.Split('_')[0] == ((byte)DesignManagerObjectCategories.Document).ToString(CultureInfo.InvariantCulture))
+            if (sourceNodeProperties.Category.Split('_')[0] == ((byte)DesignManagerObjectCategories.Design).ToString(CultureInfo.InvariantCulture))
             {
                 // Children are loaded before the database move. Loading reads the destination's
                 // contents from the database, so loading after the update would already list the
@@ -1340,14 +1339,14 @@ namespace EVTARIX.SwitcherPro.Desktop
             {
                 //Delete folder
                 if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Folder
-                    && (nodeProperties.ObjectType == DesignManagerObjectTypes.Folder))
+                    && (nodeProperties.ObjectType == DesignManagerObjectTypes.Normal))
                 {
                     DeleteFolderNode(node);
                     return;
                 }
                 //Delete Design file
-                if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Document
-                    && (nodeProperties.ObjectType == DesignManagerObjectTypes.Root || nodeProperties.ObjectType == DesignManagerObjectTypes.Document))
+                if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Design
+                    && (nodeProperties.ObjectType == DesignManagerObjectTypes.MyDesignsRoot || nodeProperties.ObjectType == DesignManagerObjectTypes.Normal))
                 {
                     DeleteDesignNode(node, true);
                     return;
@@ -1356,7 +1355,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                 //Up/down arrow pressed
             else if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
             {
-                if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Document)
+                if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Design)
                 {
                     this.Cursor = Cursors.WaitCursor;
                     // Arrow keys on a design set DesignIDSelected from the node that was selected
@@ -1505,7 +1504,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             node.Expand();
             // The folder row, named "New Folder", is stored before its node exists. The parent's
             // ID comes from the part of its Value after the underscore.
-            RadTreeNode newNode = TreeViewCreateNode(this.DatabaseCreateFolder(nodeProperties.Value.Split('_')[1], "New Folder", DesignManagerObjectTypes.Folder).ToString(), "New Folder", DesignManagerObjectCategories.Folder, DesignManagerObjectTypes.Folder, true, true, true, false);
+            RadTreeNode newNode = TreeViewCreateNode(this.DatabaseCreateFolder(nodeProperties.Value.Split('_')[1], "New Folder", DesignManagerObjectTypes.Normal).ToString(), "New Folder", DesignManagerObjectCategories.Folder, DesignManagerObjectTypes.Normal, true, true, true, false);
             newNode.ContextMenu = this.FolderContextMenu;
             newNode.Selected = true;
             InsertSubNodeInsideParentInAlphaOrder(node, newNode);
@@ -1527,7 +1526,7 @@ namespace EVTARIX.SwitcherPro.Desktop
 
             // The tree text is the original name plus "_Clone"; for example, "Panel A" gives
             // "Panel A_Clone". The new node is added beside the original, under the same parent.
-            RadTreeNode copiedDesignTreeNode = this.CreateRadTreeDesignNode(cloneStatus.ToString(), node.Text + "_Clone", DesignManagerObjectTypes.Document);
+            RadTreeNode copiedDesignTreeNode = this.CreateRadTreeDesignNode(cloneStatus.ToString(), node.Text + "_Clone", DesignManagerObjectTypes.Normal);
             copiedDesignTreeNode.ContextMenu = this.DesignContextMenu;
             InsertSubNodeInsideParentInAlphaOrder(node.Parent, copiedDesignTreeNode);
         }
@@ -1549,7 +1548,7 @@ namespace EVTARIX.SwitcherPro.Desktop
 
             switch (nodeProperties.ObjectCategory)
             {
-                case DesignManagerObjectCategories.Document:
+                case DesignManagerObjectCategories.Design:
                     // The name is written for the node's ID. Nodes of any other category revert to
                     // their old text.
                     this.DatabaseUpdateDesignNameField(nodeProperties.ID, node.Text);
@@ -1569,7 +1568,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             this.tvDesignManager.SelectedNode = node;
 
             //If the design renamed was in the current design structure, update profile
-            if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Document)
+            if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Design)
             {
                 // A renamed design also becomes the current design.
                 Program.MainWindow.UserProfile.DesignName = node.Text;
@@ -1696,7 +1695,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             public string ID;
             public int index;
 
-            DesignManagerObjectCategories c = DesignManagerObjectCategories.Document;
+            DesignManagerObjectCategories c = DesignManagerObjectCategories.Design;
             private int this_category;
             private int TNH_Category;
 

@@ -6,22 +6,16 @@ using System.Windows.Forms;
 
 using EVTARIX.SwitcherPro.Desktop.DesignTabs.Schematics;
 using MelviDor.ModelLibrary;
-using EVTARIX.SwitcherPro.Desktop.Printing;
 using EVTARIX.SwitcherPro.Desktop.WebControls.Efficiency;
-using EVTARIX.SwitcherPro.Desktop.Activity;
 using EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse;
 using EVTARIX.SwitcherPro.Desktop.WebControls.InfoControls;
 using Telerik.WinControls.UI;
 using EVTARIX.SwitcherPro.Desktop.WebControls.BillOfMaterials;
-using Telerik.WinControls.RenderOptions;
 using EVTARIX.SwitcherPro.Desktop.WebControls.Messages;
-using EVTARIX.SwitcherPro.Desktop.Reports;
 using EVTARIX.SwitcherPro.Desktop.WebControls.AnalysisControl;
 using EVTARIX.SwitcherPro.Desktop.WebControls.Stress;
 using MelviDor.DesignReport;
-using EVTARIX.SwitcherPro.CVLibrary;
 using EVTARIX.SwitcherPro.Desktop.WebControls.LayoutControl;
-using EVTARIX.SwitcherPro.WebServices.Data;
 using EVTARIX.SwitcherPro.Desktop.Global;
 using EVTARIX.SwitcherPro.BusinessLayer; 
 

@@ -36,7 +36,7 @@ namespace EVTARIX.SwitcherPro.Desktop
 		private const string VistaDBvXXFullFileName = "SwitcherProDBv99Full.vdb3";
 		private const string VistaDBvLatestFullFileName = "SwitcherProDBvFull.vdb3"; // latest full database
 		private const string VistaDBvXXTemplateFileName = "SwitcherProDBv99Template.vdb3"; // template version  (latest - empty - no users, no designs) (used for Install / Update only)
-		private const string VistaDBKeyScriptFile = @"Database\VistaDBMultiVoutScripts\keyScript.SQL";
+		private static readonly string VistaDBKeyScriptFile = Path.Combine("Database", "VistaDBMultiVoutScripts", "keyScript.SQL");
         static ScriptRunner _ScriptRunner = new ScriptRunner();
         public const string ConfigFileName = "SwitcherProDT.exe.config";
         private const string SQLServerDBName = "SwitcherPro2008";
@@ -241,7 +241,7 @@ namespace EVTARIX.SwitcherPro.Desktop
         private static void CreateNewVistaDBTemplateFile()
         {
             System.IO.FileInfo fvdbTemplate = GetFileInfo(VistaDBvXXTemplateFileName);
-            fvdbTemplate.CopyTo(fvdbTemplate.Directory.FullName + @"\" + VistaDBFileName);
+            fvdbTemplate.CopyTo(Path.Combine(fvdbTemplate.Directory.FullName, VistaDBFileName));
         }
 
         public static bool IsDBPathRelativePath(string checkForNodeName)

@@ -70,10 +70,16 @@ namespace EVTARIX.SwitcherPro.Desktop
             AddChoice("Copy an EVM design", 146, Properties.Resources.switcherpro_toolbar_duplicate_evm_design, DesignTabSelection.EVM_DESIGN);
             chkShowAtStartUp = new CheckBox();
             chkShowAtStartUp.Location = new Point(12, 186);
-            chkShowAtStartUp.Size = new Size(296, 20);
+            chkShowAtStartUp.Size = new Size(210, 20);
             chkShowAtStartUp.Text = "Show this wizard at start-up";
             chkShowAtStartUp.CheckedChanged += new EventHandler(chkShowAtStartUp_CheckedChanged);
             Controls.Add(chkShowAtStartUp);
+            Button btnClose = new Button();
+            btnClose.DialogResult = DialogResult.Cancel;
+            btnClose.Location = new Point(233, 184);
+            btnClose.Text = "Close";
+            Controls.Add(btnClose);
+            CancelButton = btnClose;
             ClientSize = new Size(320, 214);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;

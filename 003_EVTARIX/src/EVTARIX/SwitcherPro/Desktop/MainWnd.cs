@@ -22,7 +22,6 @@ using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Netlister;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.DataSets.Core;
 using EVTARIX.SwitcherPro.DataSets.Utilities;
 using EVTARIX.SwitcherPro.Desktop.Global;
 using EVTARIX.SwitcherPro.Desktop.NewDesignWizard;
@@ -544,7 +543,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                         // The report's right view is given its left control at construction, so
                         // both must be created together.
                         Sections[(int) SectionID.PrintView] = ret = new AppSection(designReportLeft,
-                                                                                   new DesignReportRight(designReportLeft));
+                                                                                   NewDesignReportRight(designReportLeft));
 
                         panelBarGroupPrintView.ContentPanel.Controls.Add(ret.Left);
                     }
@@ -587,6 +586,15 @@ namespace EVTARIX.SwitcherPro.Desktop
                     break;
             }
             return ret;
+        }
+
+        /// <summary>
+        /// The design report's right view is built apart from GetSection: it holds WPF controls, and
+        /// a runtime without WPF (Mono) then fails only when the report view is opened.
+        /// </summary>
+        private static UserControl NewDesignReportRight(DesignReportLeft designReportLeft)
+        {
+            return new DesignReportRight(designReportLeft);
         }
 
         /// <summary>
@@ -1287,7 +1295,7 @@ namespace EVTARIX.SwitcherPro.Desktop
             }
             // A missing SPICE model only asks the user. The default button is No, so pressing
             // Enter cancels the export.
-            if (!Model.Exists(partNumber) && MessageBox.Show(Resources.TIPART_SPICEMODEL_UNAVAILABLE_DO_YOU_WANT_TO_CONTINUE,"SwitcherProDT Pspice Netlist Exporter", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+            if (!Model.Exists(partNumber, Model.SimulatorType.PSPICE, Model.ModelType.Pspice) && MessageBox.Show(Resources.TIPART_SPICEMODEL_UNAVAILABLE_DO_YOU_WANT_TO_CONTINUE,"SwitcherProDT Pspice Netlist Exporter", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
             {
                 return;
             }

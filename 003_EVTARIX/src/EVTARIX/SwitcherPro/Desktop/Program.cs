@@ -46,6 +46,9 @@ namespace EVTARIX.SwitcherPro.Desktop
         {
             Process currentProcesses = Process.GetCurrentProcess();
             Process[] processesByName = Process.GetProcessesByName(currentProcesses.ProcessName);
+            // Under Mono the other instances are named "mono": they are the processes whose command line names this program.
+            if (Type.GetType("Mono.Runtime") != null)
+                processesByName = Array.FindAll(Process.GetProcesses(), IsThisProgram);
             // The $(...) tokens are stored literally in this path template.
             Model.ModelLibraryPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "eLabResources", "ModelLibrary", "$(PartNumber)", "$(Simulator)", "$(ModelType)", "$(PartNumber).lib");
 
@@ -182,6 +185,19 @@ namespace EVTARIX.SwitcherPro.Desktop
         }
 
 
+
+        static bool IsThisProgram(Process process)
+        {
+            try
+            {
+                string programName = Path.GetFileName(Assembly.GetExecutingAssembly().Location);
+                return Array.Exists(File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0'), argument => Path.GetFileName(argument) == programName);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
 
         // Gets a FileInfo Object for the specified file. This file must be in the program directory.
         static FileInfo GetFileInfo(string FileName)

@@ -414,7 +414,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 
         /// <summary>
         /// Keeps the grid's data and only resets the filters to three outputs and the
-        /// GeneralPurpose application type. It also forgets the chosen device and names and clears
+        /// Simple application type. It also forgets the chosen device and names and clears
         /// the current row.
         /// </summary>
         private void ClearGrid_AI(RadGridView currentGrid)
@@ -425,7 +425,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             this.DesignName = String.Empty;
             // ApplyFiltersToGrid clears every existing filter first, so only these two defaults
             // remain afterwards.
-            ApplyFiltersToGrid(currentGrid, 3, "", "", "", "", "", "", "", ControllerApplicationTypes.GeneralPurpose.ToString(),
+            ApplyFiltersToGrid(currentGrid, 3, "", "", "", "", "", "", "", ControllerApplicationTypes.Simple.ToString(),
                              false, "", false, "", false, "", "", "");
             currentGrid.CurrentRow = null;
         }

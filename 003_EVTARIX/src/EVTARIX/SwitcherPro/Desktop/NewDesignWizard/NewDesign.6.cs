@@ -146,9 +146,9 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             string raw_filter;
             // The string is passed to DataTable.Select, so it must follow the DataTable expression
             // syntax. Fields this page does not expose are passed as empty or false, and the
-            // application type as NoApplicationSpecified.
+            // application type as Simple.
             raw_filter = ModifyDesignInputFilterExpressionString("1", radTextBox_SI_Vout.Text, radTextBox_SI_VinMin.Text,
-                                            radTextBox_SI_VinMax.Text, radTextBox_SI_IoutMax.Text, "", "", "", ControllerApplicationTypes.NoApplicationSpecified.ToString(), false, 
+                                            radTextBox_SI_VinMax.Text, radTextBox_SI_IoutMax.Text, "", "", "", ControllerApplicationTypes.Simple.ToString(), false, 
                                             "", false, "", false, "", "", "", "2");
 
             // The selected rows are copied into a new table for the grid rather than bound

@@ -64,7 +64,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			designInput = new DesignInputNullable((int)conversionSpace);
 			designInputChannel = new DesignInputChannelNullable();
 
-			designInput.ControllerApplicationType = ControllerApplicationTypes.General;
+			designInput.ControllerApplicationType = ControllerApplicationTypes.Simple;
 			// No priority is chosen on this page, so the zero value of DesignPriorities is used.
 			designInput.DesignPriority = default(DesignPriorities);
 			// The phase count comes from the controller row picked last, which the grid click

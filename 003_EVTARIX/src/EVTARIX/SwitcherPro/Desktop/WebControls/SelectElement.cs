@@ -80,7 +80,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
 
 
             // Get socket info
-            DesignSocketInformationDataSetTableAdapters.DesignSocketInformationTableAdapter DesignSocketInformationAdapter = new DesignSocketInformationDataSetTableAdapters.DesignSocketInformationTableAdapter();
+            EVTARIX.SwitcherPro.DataSets.DesignSocketInformationDataSetTableAdapters.DesignSocketInformationTableAdapter DesignSocketInformationAdapter = new EVTARIX.SwitcherPro.DataSets.DesignSocketInformationDataSetTableAdapters.DesignSocketInformationTableAdapter();
             DesignSocketInformationDataSet.DesignSocketInformationDataTable d = new DesignSocketInformationDataSet.DesignSocketInformationDataTable();
             d = DesignSocketInformationAdapter.GetDataByDesignIDAndElementPosition(DesignID, Position);
 

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using MelviDor.DataAccess.Sql;
-using EVTARIX.SwitcherPro.BusinessLayer.Controller;
 using EVTARIX.SwitcherPro.Desktop.WebControls;
 using System.Globalization;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.Desktop.WebControls.SchematicPanel;
 
 
 namespace EVTARIX.SwitcherPro.Desktop.DesignTabs.Schematics

@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using VistaDB.DDA;
-using EVTARIX.SwitcherPro.BusinessLayer.Models;
-using MelviDor.DataAccess.Sql;
 using EVTARIX.SwitcherPro.Desktop.Global;
 using EVTARIX.SwitcherPro.Desktop.WebControls;
-using EVTARIX.SwitcherPro.DataAccess.Sql;
-using EVTARIX.SwitcherPro.BusinessLayer.Controller;
 
 namespace EVTARIX.SwitcherPro.Desktop.DesignTabs.Schematics
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using MelviDor.DesignReport;
-using EVTARIX.SwitcherPro.BusinessLayer.Classes.Models;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.Desktop.Classes.ZeeInteract;
-using EVTARIX.SwitcherPro.Desktop.FormReport;
+using DesignInputDataSetTableAdapters = EVTARIX.SwitcherPro.DataSets.DesignInputDataSetTableAdapters;
 using EVTARIX.SwitcherPro.Desktop.Global;
 using EVTARIX.SwitcherPro.Desktop.Utilities;
 using System.Data;

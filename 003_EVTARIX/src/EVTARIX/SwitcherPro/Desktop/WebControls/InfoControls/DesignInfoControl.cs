@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Web;
 using System.Web.Caching;
-using CommCenter = EVTARIX.SwitcherPro.BusinessLayer.CommunicationCenter;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.Desktop.Common.Enums;
-using EVTARIX.SwitcherPro.Desktop.Common.NavigationLayer;
+using DesignInformationTableAdapters = EVTARIX.SwitcherPro.DataSets.DesignInformationTableAdapters;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.Desktop.Global;
 

@@ -6,6 +6,9 @@ using System.Windows.Forms;
 using System.Web;
 using System.Globalization;
 using EVTARIX.SwitcherPro.DataSets;
+using DesignInputDataSetTableAdapters = EVTARIX.SwitcherPro.DataSets.DesignInputDataSetTableAdapters;
+using DesignElementDataSetTableAdapters = EVTARIX.SwitcherPro.DataSets.DesignElementDataSetTableAdapters;
+using DesignDataSetTableAdapters = EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
 
 namespace EVTARIX.SwitcherPro.Desktop.WebControls.InputBar
 {

@@ -12,7 +12,6 @@ using EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.DesignInputDataSetTableAdapters;
-using EVTARIX.SwitcherPro.BusinessLayer.DataAccessData.SqlConnection;
 using System.Web.Caching;
 using System.Web;
 using System.Linq;
@@ -438,7 +437,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     // the index left by the previous search (initially 0) is used.
                     for (int i = 0; i < _LoopResponseCurves.Length; i++)
                     {
-                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.PowerStageGain)
+                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.PowerStage)
                         {
                             ResponseCurveIndex = i;
                             break;
@@ -468,7 +467,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     series = radChartObject.Chart.GetSeries("Power Stage Phase");
                     for (int i = 0; i < _LoopResponseCurves.Length; i++)
                     {
-                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.PowerStageGain)
+                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.PowerStage)
                         {
                             ResponseCurveIndex = i;
                             break;
@@ -489,7 +488,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     series = radChartObject.Chart.GetSeries("Error Amp Gain");
                     for (int i = 0; i < _LoopResponseCurves.Length; i++)
                     {
-                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.ErrorAmpGain  )
+                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.ErrorAmp  )
                         {
                             ResponseCurveIndex = i;
                             break;
@@ -512,7 +511,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     series = radChartObject.Chart.GetSeries("Compensation Gain");
                     for (int i = 0; i < _LoopResponseCurves.Length; i++)
                     {
-                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.CompensationGain)
+                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.Compensation)
                         {
                             ResponseCurveIndex = i;
                             break;
@@ -533,7 +532,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     series = radChartObject.Chart.GetSeries("Compensation Phase");
                     for (int i = 0; i < _LoopResponseCurves.Length; i++)
                     {
-                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.CompensationGain)
+                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.Compensation)
                         {
                             ResponseCurveIndex = i;
                             break;
@@ -555,7 +554,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     series = radChartObject.Chart.GetSeries("Total Gain");
                     for (int i = 0; i < _LoopResponseCurves.Length; i++)
                     {
-                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.TotalGain)
+                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.Total)
                         {
                             ResponseCurveIndex = i;
                             break;
@@ -577,7 +576,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     series = radChartObject.Chart.GetSeries("Total Phase");
                     for (int i = 0; i < _LoopResponseCurves.Length; i++)
                     {
-                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.TotalGain)
+                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.Total)
                         {
                             ResponseCurveIndex = i;
                             break;
@@ -600,7 +599,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     for (int i = 0; i < _LoopResponseCurves.Length; i++)
                     {
 
-                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.PowerStageGain)
+                        if (_LoopResponseCurves[i].Type == LoopResponseChartTypes.PowerStage)
                         {
                             ResponseCurveIndex = i;
                             break;

@@ -49,7 +49,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.Messages
 
                 switch (message.Type)
                 {
-                    case DesignMessage.DesignMessageTypes.NotApplicable:
+                    case DesignMessage.DesignMessageTypes.None:
                         messageSeverity = "N/A";
                         break;
                     case DesignMessage.DesignMessageTypes.Info:

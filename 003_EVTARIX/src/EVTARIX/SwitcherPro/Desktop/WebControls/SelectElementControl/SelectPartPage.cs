@@ -99,6 +99,12 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.SelectElementControl
             get { return "GUID"; }
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            SelectCurrentPart();
+        }
+
         private void SelectCurrentPart()
         {
             if (PartsGrid.Columns.Contains(GuidColumn))
@@ -107,7 +113,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.SelectElementControl
             }
             foreach (DataGridViewRow row in PartsGrid.Rows)
             {
-                row.Selected = ElementGUID.Equals(row.Cells[GuidColumn].Value);
+                row.Selected = string.Equals(Convert.ToString(row.Cells[GuidColumn].Value), ElementGUID.ToString(), StringComparison.OrdinalIgnoreCase);
             }
         }
 
@@ -122,7 +128,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.SelectElementControl
                 {
                     return null;
                 }
-                return (Guid)PartsGrid.SelectedRows[0].Cells[GuidColumn].Value;
+                return new Guid(Convert.ToString(PartsGrid.SelectedRows[0].Cells[GuidColumn].Value));
             }
         }
 
