@@ -187,7 +187,16 @@ namespace Telerik.WinControls.UI
                 }
         }
 
-        public void BeginInit() { }
-        public void EndInit() { }
+        private bool initializing;
+
+        public void BeginInit() { initializing = true; }
+        public void EndInit() { initializing = false; }
+
+        /// <summary>No change events while designer code sets the box up between BeginInit and EndInit.</summary>
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            if (!initializing)
+                base.OnSelectedIndexChanged(e);
+        }
     }
 }

@@ -823,7 +823,17 @@ namespace Telerik.WinControls.UI
                     columns.RemoveAt(i);
             cellChildren.Clear();
             view = null;
-            object list = dataSource == null ? null : ListBindingHelper.GetList(dataSource, dataMember);
+            object list;
+            try
+            {
+                list = dataSource == null ? null : ListBindingHelper.GetList(dataSource, dataMember);
+            }
+            catch (ArgumentException)
+            {
+                // A DataMember the source does not list (designer code binding to a data-set type)
+                // leaves the grid on the source itself.
+                list = ListBindingHelper.GetList(dataSource);
+            }
             DataView source = list as DataView;
             if (source != null)
             {

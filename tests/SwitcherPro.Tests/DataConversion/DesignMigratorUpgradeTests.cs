@@ -8,7 +8,7 @@ namespace SwitcherPro.Tests.DataConversion
 {
     public class DesignMigratorUpgradeTests
     {
-        // A design database of version 192: elements still keyed by integer IDs.
+        // With these, the design database before GUIDs (elements keyed by integer IDs) is one of version 192.
         private const string Version192 = @"
 create table DatabaseVersion (ID int primary key not null);
 create table MessageLog (ID int primary key not null, Message nvarchar(1000), SystemMessage bit not null default 0);

@@ -31,9 +31,10 @@ namespace EVTARIX.SwitcherPro.Desktop
 
         private void Choose(DesignTabSelection designTab)
         {
-            // The New Design wizard opens once this dialog has closed.
-            Program.MainWindow.BeginInvoke((MethodInvoker)delegate { Program.MainWindow.NewDesign(designTab); });
+            // This dialog ends once the New Design wizard, opened in its place, is closed.
             DialogResult = DialogResult.OK;
+            Hide();
+            Program.MainWindow.NewDesign(designTab);
         }
 
         private void chkShowAtStartUp_CheckedChanged(object sender, EventArgs e)
