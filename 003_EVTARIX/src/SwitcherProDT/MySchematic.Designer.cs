@@ -28,7 +28,7 @@ namespace SwitcherProDT
         /// </summary>
         private void InitializeComponent()
         {
-            this.schematicControl1 = new SwitcherProDT.DesignTabs.Schematics.SchematicControl();
+            this.schematicControl1 = new EVTARIX.SwitcherPro.Desktop.DesignTabs.Schematics.SchematicControl();
             this.button1 = new System.Windows.Forms.Button();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
@@ -75,7 +75,7 @@ namespace SwitcherProDT
 
         #endregion
 
-        private SwitcherProDT.DesignTabs.Schematics.SchematicControl schematicControl1;
+        private EVTARIX.SwitcherPro.Desktop.DesignTabs.Schematics.SchematicControl schematicControl1;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.TextBox textBox1;
     }

@@ -7,7 +7,7 @@ namespace SwitcherProDT
     {
         public MySchematic()
         {
-            SwitcherPro.Global.InputValidation.SetEnglishOnly();
+            EVTARIX.SwitcherPro.Desktop.Global.InputValidation.SetEnglishOnly();
             InitializeComponent();
         }
 

@@ -2,16 +2,17 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwitcherPro.Global;
-using SwitcherProDT.DesignTabs.Schematics;
-using SwitcherProDT.WebControls.AnalysisControl;
-using SwitcherProDT.WebControls.BillOfMaterials;
-using SwitcherProDT.WebControls.Efficiency;
-using SwitcherProDT.WebControls.InfoControls;
-using SwitcherProDT.WebControls.LoopResponse;
-using SwitcherProDT.WebControls.Messages;
-using SwitcherProDT.WebControls.Stress;
-using SwitcherProDT.WebControls.WhatIfAnalysis;
+using EVTARIX.SwitcherPro.Desktop;
+using EVTARIX.SwitcherPro.Desktop.Global;
+using EVTARIX.SwitcherPro.Desktop.DesignTabs.Schematics;
+using EVTARIX.SwitcherPro.Desktop.WebControls.AnalysisControl;
+using EVTARIX.SwitcherPro.Desktop.WebControls.BillOfMaterials;
+using EVTARIX.SwitcherPro.Desktop.WebControls.Efficiency;
+using EVTARIX.SwitcherPro.Desktop.WebControls.InfoControls;
+using EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse;
+using EVTARIX.SwitcherPro.Desktop.WebControls.Messages;
+using EVTARIX.SwitcherPro.Desktop.WebControls.Stress;
+using EVTARIX.SwitcherPro.Desktop.WebControls.WhatIfAnalysis;
 
 #endregion
 
