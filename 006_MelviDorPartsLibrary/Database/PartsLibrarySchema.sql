@@ -48,7 +48,7 @@ create table MosfetsProperties (GUID uniqueidentifier primary key, MosFETIsNType
   MosFETThresholdVoltage decimal(16,8) not null, MosFETGateResistance decimal(16,8) not null, MosFETCapacitanceOutput decimal(28,14) not null,
   MosFETReverseRecoveryCharge decimal(28,14) not null, MosFETForwardTransconductance decimal(16,8) not null, MosFETFallTime int not null,
   MosFETDeadTime int not null, MosFET125to25Ratio decimal(16,8) not null);
--- Internal switches of converters with integrated FETs (Position 1 = high side, 2 = low side).
+-- Internal switches of converters with integrated FETs (Position 0 = high side, 1 = low side; ChannelNo counts from 0).
 create table InternalMosFETs (ControllerGUID uniqueidentifier not null, MosFETGUID uniqueidentifier not null, Position tinyint not null, ChannelNo int not null);
 
 create table ControllerProperties (GUID uniqueidentifier primary key, NumberOfOutputs tinyint not null,
@@ -96,8 +96,9 @@ end;
 insert into ElementTypes (ID, Name) values (1, 'Controller'), (2, 'Inductor'), (3, 'Empty Resistor'), (4, 'MOSFET'), (5, 'Diode'),
   (8, 'Aluminum Capacitor'), (9, 'Ceramic Capacitor'), (10, 'Polymer Aluminum Capacitor'), (11, 'Internal MOSFET'),
   (12, 'Empty Capacitor'), (13, 'Optional Line'), (16, 'Electrolytic Capacitor'), (18, 'Open Resistor');
-insert into DiodeTypes (ID, TypeName) values (1, 'Schottky'), (2, 'Ultrafast'), (3, 'Standard Recovery');
-insert into CapacitorSubTypes (ID, SubTypeName) values (1, 'General'), (2, 'Ceramic X5R'), (3, 'Ceramic X7R'), (4, 'Electrolytic Aluminum'),
-  (5, 'Electrolytic Tantalum'), (6, 'Polymer');
-insert into MountTypes (ID, Name) values (1, 'Surface Mount'), (2, 'Through Hole');
-insert into Regions (ID, Name) values (1, 'Global'), (2, 'North America'), (3, 'Europe'), (4, 'Asia');
+insert into DiodeTypes (ID, TypeName) values (1, 'Fast'), (2, 'Ultrafast'), (3, 'Schottky'), (4, 'Rectifier'), (5, 'Zener');
+insert into CapacitorSubTypes (ID, SubTypeName) values (1, 'Electrolytic'), (2, 'Organic'), (3, 'Polymer Aluminum'), (4, 'Polymer Tantalum'),
+  (5, 'Tantalum'), (6, 'N/A'), (7, 'Ceramic'), (9, 'Aluminum'), (10, 'Class1 Dielectric'), (11, 'Class2 Dielectric');
+-- Mount type and region IDs are the codes the library manager stores (regions in the order USA, CHINA, JAPAN, OTHER).
+insert into MountTypes (ID, Name) values (0, 'Surface Mount'), (1, 'Through Hole');
+insert into Regions (ID, Name) values (0, 'USA'), (1, 'CHINA'), (2, 'JAPAN'), (3, 'OTHER');

@@ -4,27 +4,27 @@ insert into Manufacturers (ID, Name, Email, WebPage, Phone) values
   (1, 'Generic Semiconductor', null, null, null), (2, 'Generic Passives', null, null, null), (3, 'Generic Magnetics', null, null, null);
 
 insert into Packages (ID, Name, MountTypeID, RegionID, Area, Height, Length, Width, TypicalWorstCaseLoss, PinCount, Cost1K, Cost1M, TemperatureAmbMin, TemperatureAmbMax) values
-  (1, '0402', 1, 1, 0.5, 0.5, 1.0, 0.5, null, 2, 0.01, 0.006, -40, 85),
-  (2, '0603', 1, 1, 1.28, 0.8, 1.6, 0.8, null, 2, 0.02, 0.012, -40, 85),
-  (3, '0805', 1, 1, 2.5, 1.25, 2.0, 1.25, null, 2, 0.04, 0.024, -40, 85),
-  (4, '1206', 1, 1, 5.12, 1.6, 3.2, 1.6, null, 2, 0.08, 0.048, -40, 85),
-  (5, '1210', 1, 1, 8.0, 2.5, 3.2, 2.5, null, 2, 0.15, 0.09, -40, 85),
-  (6, 'SMD 5x5', 1, 1, 25, 3.0, 5, 5, null, 2, 0.2, 0.12, -40, 85),
-  (7, 'SMD 7x7', 1, 1, 49, 3.0, 7, 7, null, 2, 0.3, 0.18, -40, 85),
-  (8, 'SMD 10x10', 1, 1, 100, 4.0, 10, 10, null, 2, 0.45, 0.27, -40, 85),
-  (9, 'SMD 12x12', 1, 1, 144, 6.0, 12, 12, null, 2, 0.6, 0.36, -40, 85),
-  (10, 'SON-8 3.3x3.3', 1, 1, 10.9, 1.0, 3.3, 3.3, null, 8, 0.25, 0.15, -40, 85),
-  (11, 'SON-8 5x6', 1, 1, 30, 1.0, 5, 6, null, 8, 0.35, 0.21, -40, 85),
-  (12, 'SMA', 1, 1, 11.2, 2.3, 4.3, 2.6, null, 2, 0.06, 0.036, -40, 85),
-  (13, 'SMB', 1, 1, 19.5, 2.3, 4.3, 3.6, null, 2, 0.08, 0.048, -40, 85),
-  (14, 'SON-10 3x3', 1, 1, 9, 1.0, 3, 3, null, 10, 0.95, 0.57, -40, 85),
-  (15, 'QFN-14 3.5x3.5', 1, 1, 12.25, 1.0, 3.5, 3.5, null, 14, 1.6, 0.96, -40, 85),
-  (16, 'HTSSOP-14', 1, 1, 32, 1.2, 5, 6.4, null, 14, 1.2, 0.72, -40, 85),
-  (17, 'Can 6.3x7.7', 1, 1, 39.7, 7.7, 6.3, 6.3, null, 2, 0.1, 0.06, -40, 85),
-  (18, 'Can 8x10', 1, 1, 64, 10, 8, 8, null, 2, 0.15, 0.09, -40, 85),
-  (19, 'D-case 7.3x4.3', 1, 1, 31.4, 2.8, 7.3, 4.3, null, 2, 0.3, 0.18, -40, 85),
-  (20, 'Internal', 1, 1, null, null, null, null, null, null, null, null, -40, 85),
-  (21, 'N/A', 1, 1, null, null, null, null, null, null, null, null, -40, 85);
+  (1, '0402', 0, 0, 0.5, 0.5, 1.0, 0.5, null, 2, 0.01, 0.006, -40, 85),
+  (2, '0603', 0, 0, 1.28, 0.8, 1.6, 0.8, null, 2, 0.02, 0.012, -40, 85),
+  (3, '0805', 0, 0, 2.5, 1.25, 2.0, 1.25, null, 2, 0.04, 0.024, -40, 85),
+  (4, '1206', 0, 0, 5.12, 1.6, 3.2, 1.6, null, 2, 0.08, 0.048, -40, 85),
+  (5, '1210', 0, 0, 8.0, 2.5, 3.2, 2.5, null, 2, 0.15, 0.09, -40, 85),
+  (6, 'SMD 5x5', 0, 0, 25, 3.0, 5, 5, null, 2, 0.2, 0.12, -40, 85),
+  (7, 'SMD 7x7', 0, 0, 49, 3.0, 7, 7, null, 2, 0.3, 0.18, -40, 85),
+  (8, 'SMD 10x10', 0, 0, 100, 4.0, 10, 10, null, 2, 0.45, 0.27, -40, 85),
+  (9, 'SMD 12x12', 0, 0, 144, 6.0, 12, 12, null, 2, 0.6, 0.36, -40, 85),
+  (10, 'SON-8 3.3x3.3', 0, 0, 10.9, 1.0, 3.3, 3.3, null, 8, 0.25, 0.15, -40, 85),
+  (11, 'SON-8 5x6', 0, 0, 30, 1.0, 5, 6, null, 8, 0.35, 0.21, -40, 85),
+  (12, 'SMA', 0, 0, 11.2, 2.3, 4.3, 2.6, null, 2, 0.06, 0.036, -40, 85),
+  (13, 'SMB', 0, 0, 19.5, 2.3, 4.3, 3.6, null, 2, 0.08, 0.048, -40, 85),
+  (14, 'SON-10 3x3', 0, 0, 9, 1.0, 3, 3, null, 10, 0.95, 0.57, -40, 85),
+  (15, 'QFN-14 3.5x3.5', 0, 0, 12.25, 1.0, 3.5, 3.5, null, 14, 1.6, 0.96, -40, 85),
+  (16, 'HTSSOP-14', 0, 0, 32, 1.2, 5, 6.4, null, 14, 1.2, 0.72, -40, 85),
+  (17, 'Can 6.3x7.7', 0, 0, 39.7, 7.7, 6.3, 6.3, null, 2, 0.1, 0.06, -40, 85),
+  (18, 'Can 8x10', 0, 0, 64, 10, 8, 8, null, 2, 0.15, 0.09, -40, 85),
+  (19, 'D-case 7.3x4.3', 0, 0, 31.4, 2.8, 7.3, 4.3, null, 2, 0.3, 0.18, -40, 85),
+  (20, 'Internal', 0, 0, null, null, null, null, null, null, null, null, -40, 85),
+  (21, 'N/A', 0, 0, null, null, null, null, null, null, null, null, -40, 85);
 
 -- Package and manufacturer data are copied onto the element rows.
 with v (GUID, ManufacturerID, PartNumber, Description, ElementType, ElementValue, PackageID) as (values
@@ -53,9 +53,9 @@ with v (GUID, ManufacturerID, PartNumber, Description, ElementType, ElementValue
   ('a0000000-0000-4000-8000-000000000016', 2, 'AL-100UF-35V', 'Aluminum electrolytic 100uF 35V', 8, 0.0001, 17),
   ('a0000000-0000-4000-8000-000000000017', 2, 'AL-220UF-50V', 'Aluminum electrolytic 220uF 50V', 8, 0.00022, 18),
   ('a0000000-0000-4000-8000-000000000018', 2, 'AL-470UF-16V', 'Aluminum electrolytic 470uF 16V', 8, 0.00047, 18),
-  ('a0000000-0000-4000-8000-000000000019', 2, 'PA-100UF-16V', 'Polymer aluminum 100uF 16V', 10, 0.0001, 19),
-  ('a0000000-0000-4000-8000-000000000020', 2, 'PA-220UF-6.3V', 'Polymer aluminum 220uF 6.3V', 10, 0.00022, 19),
-  ('a0000000-0000-4000-8000-000000000021', 2, 'PA-330UF-6.3V', 'Polymer aluminum 330uF 6.3V', 10, 0.00033, 19),
+  ('a0000000-0000-4000-8000-000000000019', 3, 'PA-100UF-16V', 'Polymer aluminum 100uF 16V', 10, 0.0001, 19),
+  ('a0000000-0000-4000-8000-000000000020', 3, 'PA-220UF-6.3V', 'Polymer aluminum 220uF 6.3V', 10, 0.00022, 19),
+  ('a0000000-0000-4000-8000-000000000021', 3, 'PA-330UF-6.3V', 'Polymer aluminum 330uF 6.3V', 10, 0.00033, 19),
   ('a0000000-0000-4000-8000-000000000022', 2, 'OS-470UF-6.3V', 'Organic polymer electrolytic 470uF 6.3V', 16, 0.00047, 18),
   ('b0000000-0000-4000-8000-000000000001', 3, 'IND7x7-0.47UH-12A', 'Shielded power inductor 0.47uH 12A', 2, 4.7e-07, 7),
   ('b0000000-0000-4000-8000-000000000002', 3, 'IND7x7-1UH-10A', 'Shielded power inductor 1uH 10A', 2, 1e-06, 7),
@@ -100,28 +100,29 @@ from v inner join Manufacturers M on M.ID = v.ManufacturerID inner join Packages
   inner join Regions R on R.ID = P.RegionID inner join MountTypes MT on MT.ID = P.MountTypeID;
 
 insert into CapacitorProperties (GUID, CapacitorSubTypeID, CapacitorIsStandard, CapacitorVoltageRating, CapacitorESL, CapacitorACCurrentRating, CapacitorMinESR, CapacitorMaxESR, CapacitorTolerance, CapacitorTanP) values
-  ('a0000000-0000-4000-8000-000000000001', 3, 1, 50, 4e-10, 2.0, 0.01, 0.02, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000002', 2, 1, 25, 5e-10, 2.0, 0.005, 0.01, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000003', 3, 1, 50, 5e-10, 2.0, 0.004, 0.008, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000004', 2, 1, 25, 6e-10, 2.0, 0.0025, 0.005, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000005', 3, 1, 50, 8e-10, 3.0, 0.0025, 0.005, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000006', 3, 1, 100, 8e-10, 3.0, 0.005, 0.01, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000007', 2, 1, 16, 6e-10, 2.0, 0.002, 0.004, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000008', 2, 1, 25, 8e-10, 3.0, 0.002, 0.004, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000009', 3, 1, 50, 1e-09, 3.0, 0.002, 0.004, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000010', 2, 1, 6.3, 6e-10, 2.0, 0.0015, 0.003, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000011', 2, 1, 16, 8e-10, 3.0, 0.0015, 0.003, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000012', 2, 1, 25, 1e-09, 3.0, 0.0015, 0.003, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000013', 2, 1, 6.3, 8e-10, 3.0, 0.001, 0.002, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000014', 2, 1, 10, 1e-09, 3.0, 0.001, 0.002, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000015', 2, 1, 6.3, 1e-09, 3.0, 0.001, 0.002, 10, 0.05),
-  ('a0000000-0000-4000-8000-000000000016', 4, 1, 35, 3e-09, 0.3, 0.18, 0.3, 20, 0.12),
-  ('a0000000-0000-4000-8000-000000000017', 4, 1, 50, 3e-09, 0.6, 0.09, 0.15, 20, 0.12),
-  ('a0000000-0000-4000-8000-000000000018', 4, 1, 16, 3e-09, 1.0, 0.048, 0.08, 20, 0.12),
-  ('a0000000-0000-4000-8000-000000000019', 6, 1, 16, 3e-09, 2.5, 0.015, 0.025, 20, 0.12),
-  ('a0000000-0000-4000-8000-000000000020', 6, 1, 6.3, 3e-09, 3.0, 0.009, 0.015, 20, 0.12),
-  ('a0000000-0000-4000-8000-000000000021', 6, 1, 6.3, 3e-09, 4.0, 0.005399999999999999, 0.009, 20, 0.12),
-  ('a0000000-0000-4000-8000-000000000022', 6, 1, 6.3, 3e-09, 4.0, 0.006, 0.01, 20, 0.12);
+  ('a0000000-0000-4000-8000-000000000001', 11, 1, 50, 4e-10, 2.0, 0.01, 0.02, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000002', 11, 1, 25, 5e-10, 2.0, 0.005, 0.01, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000003', 11, 1, 50, 5e-10, 2.0, 0.004, 0.008, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000004', 11, 1, 25, 6e-10, 2.0, 0.0025, 0.005, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000005', 11, 1, 50, 8e-10, 3.0, 0.0025, 0.005, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000006', 11, 1, 100, 8e-10, 3.0, 0.005, 0.01, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000007', 11, 1, 16, 6e-10, 2.0, 0.002, 0.004, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000008', 11, 1, 25, 8e-10, 3.0, 0.002, 0.004, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000009', 11, 1, 50, 1e-09, 3.0, 0.002, 0.004, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000010', 11, 1, 6.3, 6e-10, 2.0, 0.0015, 0.003, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000011', 11, 1, 16, 8e-10, 3.0, 0.0015, 0.003, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000012', 11, 1, 25, 1e-09, 3.0, 0.0015, 0.003, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000013', 11, 1, 6.3, 8e-10, 3.0, 0.001, 0.002, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000014', 11, 1, 10, 1e-09, 3.0, 0.001, 0.002, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000015', 11, 1, 6.3, 1e-09, 3.0, 0.001, 0.002, 10, 0.05),
+  ('a0000000-0000-4000-8000-000000000016', 9, 1, 35, 3e-09, 0.3, 0.18, 0.3, 20, 0.12),
+  ('a0000000-0000-4000-8000-000000000017', 9, 1, 50, 3e-09, 0.6, 0.09, 0.15, 20, 0.12),
+  ('a0000000-0000-4000-8000-000000000018', 9, 1, 16, 3e-09, 1.0, 0.048, 0.08, 20, 0.12),
+  ('a0000000-0000-4000-8000-000000000019', 3, 1, 16, 3e-09, 2.5, 0.015, 0.025, 20, 0.12),
+  ('a0000000-0000-4000-8000-000000000020', 3, 1, 6.3, 3e-09, 3.0, 0.009, 0.015, 20, 0.12),
+  ('a0000000-0000-4000-8000-000000000021', 3, 1, 6.3, 3e-09, 4.0, 0.005399999999999999, 0.009, 20, 0.12),
+  ('a0000000-0000-4000-8000-000000000022', 2, 1, 6.3, 3e-09, 4.0, 0.006, 0.01, 20, 0.12),
+  ('f0000000-0000-4000-8000-000000000002', 6, 0, 0, 0, 0, 0, 0, 0, 0);
 
 insert into InductorProperties (GUID, InductorDCR, InductorSATCurrentRating, InductorRMSCurrentRating) values
   ('b0000000-0000-4000-8000-000000000001', 0.004, 16, 12),
@@ -155,21 +156,21 @@ insert into MosfetsProperties (GUID, MosFETIsNType, MosFETNumChannels, MosFETBre
   ('d0000000-0000-4000-8000-000000000008', 1, 1, 40, 3, 0.2, 0.13, 0.13, 40, 2.0, 2.0, 1e-09, 3e-10, 3e-10, 6e-10, 1.0, 1.0, 1e-10, 0, 10, 2, 10, 1.5);
 
 insert into DiodeProperties (GUID, DiodeTypeID, DiodeNumChannels, DiodeVoltageForward0, DiodeVoltageForward, DiodeCurrentForward, DiodeLeakageCurrent, DiodeBreakdownVoltage, DiodeTimeSwitching, DiodeReverseRecoveryCharge, DiodeRJunctionAmbient, DiodeRJunctionCase, DiodePowerDissipationMax, DiodeJunctionCapacitance) values
-  ('e0000000-0000-4000-8000-000000000001', 1, 1, 0.2, 0.38, 1, 0.0005, 20, null, null, 100, 30, 1.0, 1e-10),
-  ('e0000000-0000-4000-8000-000000000002', 1, 1, 0.25, 0.45, 1, 0.0002, 40, null, null, 100, 30, 1.0, 8e-11),
-  ('e0000000-0000-4000-8000-000000000003', 1, 1, 0.25, 0.5, 2, 0.0005, 40, null, null, 100, 30, 1.0, 1.5e-10),
-  ('e0000000-0000-4000-8000-000000000004', 1, 1, 0.25, 0.5, 3, 0.0005, 40, null, null, 75, 20, 1.5, 2e-10),
-  ('e0000000-0000-4000-8000-000000000005', 1, 1, 0.3, 0.6, 2, 0.0003, 60, null, null, 75, 20, 1.5, 1.2e-10),
-  ('e0000000-0000-4000-8000-000000000006', 1, 1, 0.35, 0.75, 3, 0.0002, 100, null, null, 75, 20, 1.5, 1.5e-10);
+  ('e0000000-0000-4000-8000-000000000001', 3, 1, 0.2, 0.38, 1, 0.0005, 20, null, null, 100, 30, 1.0, 1e-10),
+  ('e0000000-0000-4000-8000-000000000002', 3, 1, 0.25, 0.45, 1, 0.0002, 40, null, null, 100, 30, 1.0, 8e-11),
+  ('e0000000-0000-4000-8000-000000000003', 3, 1, 0.25, 0.5, 2, 0.0005, 40, null, null, 100, 30, 1.0, 1.5e-10),
+  ('e0000000-0000-4000-8000-000000000004', 3, 1, 0.25, 0.5, 3, 0.0005, 40, null, null, 75, 20, 1.5, 2e-10),
+  ('e0000000-0000-4000-8000-000000000005', 3, 1, 0.3, 0.6, 2, 0.0003, 60, null, null, 75, 20, 1.5, 1.2e-10),
+  ('e0000000-0000-4000-8000-000000000006', 3, 1, 0.35, 0.75, 3, 0.0002, 100, null, null, 75, 20, 1.5, 1.5e-10);
 
--- Internal switches: Position 1 = high side, 2 = low side.
+-- Internal switches: Position 0 = high side, 1 = low side; channels count from 0. The boost switch stands in the high-side place.
 insert into InternalMosFETs (ControllerGUID, MosFETGUID, Position, ChannelNo) values
-  ('c0000000-0000-4000-8000-000000054620', 'd0000000-0000-4000-8000-000000000006', 1, 1),
-  ('c0000000-0000-4000-8000-000000054620', 'd0000000-0000-4000-8000-000000000007', 2, 1),
-  ('c0000000-0000-4000-8000-000000061175', 'd0000000-0000-4000-8000-000000000008', 2, 1);
+  ('c0000000-0000-4000-8000-000000054620', 'd0000000-0000-4000-8000-000000000006', 0, 0),
+  ('c0000000-0000-4000-8000-000000054620', 'd0000000-0000-4000-8000-000000000007', 1, 0),
+  ('c0000000-0000-4000-8000-000000061175', 'd0000000-0000-4000-8000-000000000008', 0, 0);
 
 -- Controllers: TPS40040 buck controller (external FETs), TPS54620 buck converter (integrated FETs), TPS61175 boost converter.
 insert into ControllerProperties (GUID, NumberOfOutputs, VoutMax, VoutMin, IoutMax, IoutMin, VinMin, VinMax, Vref, DefaultSwitchingFreq, MinSwitchingFreq, MaxSwitchingFreq, ControllerApplicationTypeName, SupportExternalSoftStart, SupportInternalSoftStart, InternalSoftStartTimeMin, InternalSoftStartTimeMax, ExternalSoftStartTimeMax, ExternalSoftStartTimeMin, SupportSynchronous, SupportNonSynchronous, SupportInternalUVLO, SupportExternalUVLO, MinGainMargin, MaxGainMargin, MinPhaseMargin, MaxPhaseMargin, MinCrossOverFreq, MaxCrossOverFreq, MaxOutRippleVoltage, MinOutRippleVoltage, MaxInRippleVoltage, MinInRippleVoltage, PackageArea, PackageHeight, ControllerFamilyTypeName, ControllerControlMethodTypeName, VrefTolerance, FamilyTypeID, CurrentDirection, ControlMethodTypeID, FreqTol, InternalHighSideMosFET, InternalLowSideMosFET, TopologyID, Name, MinimumOutputCapacitance, MaximumOutputCapacitance, MinimumInputCapacitance, MaximumInputCapacitance, MinimumInductance, MaximumInductance, MaximumLCFrequency, MinimumLCFrequency, MaximumDutyCycle, MinimumDutyCycle, SoftStartChargeCurrentMin, SoftStartChargeCurrentMax, SoftStartChargeCurrentNominal, ErrorAmplifierTypeID, InternalBoostRegulator, InternalBoostRegulatorVoltage, InternalBoostDropOutVoltage, OscillatorVoltageRampMin, OscillatorVoltageRampMax, OscillatorPulseWidthDelay, BiasVoltage, ErrorAmpGainBandwidthFrequency, ErrorAmpOpenLoopGain, BiasCurrent, AmplifierTypeName, LineRegulation, LoadRegulation, MinimumControllableOnTime, ExternalUVLOMaxStop, ExternalUVLONomStop, ExternalUVLOMinStop, ExternalUVLOMaxStart, ExternalUVLONomStart, ExternalUVLOMinStart, InternalUVLOMaxStop, InternalUVLONomStop, InternalUVLOMinStop, InternalUVLOMaxStart, InternalUVLONomStart, InternalUVLOMinStart, CurrentLimitThresholdMin, CurrentLimitThresholdNom, CurrentLimitThresholdMax, NumberOfPhases) values
   ('c0000000-0000-4000-8000-000000040040', 1, 4.5, 0.6, 15, 0, 2.25, 5.5, 0.6, 300000, 255000, 345000, 'Simple', 0, 1, 2000, 3000, 0, 0, 1, 0, 1, 0, 10, 20, 45, 60, 15000, 60000, 0.05, 0.005, 0.25, 0.05, 9, 1, 'TPS40K', 'Voltage Mode', 0.01, 1, 0, 0, 0.15, 0, 0, 1, 'TPS40040', 2.2e-05, 0.002, 1e-05, 0.001, 3e-07, 1e-05, 30000, 1000, 85, 0, 0, 0, 0, 1, 0, 0, 0, 0.75, 0.75, 0, 3.3, 10000000, 90, 1e-05, 'Operational', 0.005, 0.005, 100, 0, 0, 0, 0, 0, 0, 1.85, 1.8, 1.75, 2.15, 2.05, 1.95, 0.08, 0.1, 0.12, 1),
   ('c0000000-0000-4000-8000-000000054620', 1, 15, 0.8, 6, 0, 4.5, 17, 0.8, 480000, 200000, 1600000, 'Simple', 1, 0, 0, 0, 100000, 1000, 1, 0, 1, 1, 10, 20, 45, 60, 20000, 100000, 0.05, 0.005, 0.3, 0.05, 12, 1, 'SWIFT', 'Current Mode', 0.01, 0, 0, 1, 0.1, 1, 1, 1, 'TPS54620', 2.2e-05, 0.001, 1e-05, 0.001, 4.7e-07, 1.5e-05, 40000, 1000, 98, 0, 1.7e-06, 2.9e-06, 2.3e-06, 2, 1, 6.4, 0.1, 0, 0, 0, 0.8, 5000000, 80, 0.0006, 'Transconductance', 0.005, 0.005, 135, 1.15, 1.18, 1.21, 1.26, 1.21, 1.16, 3.7, 3.5, 3.3, 4.3, 4.0, 3.7, 7.5, 9.5, 11, 1),
-  ('c0000000-0000-4000-8000-000000061175', 1, 38, 3, 1.5, 0, 2.9, 18, 1.229, 1200000, 200000, 2200000, 'Simple', 1, 0, 0, 0, 50000, 500, 0, 1, 1, 0, 10, 20, 45, 60, 5000, 40000, 0.1, 0.01, 0.3, 0.05, 32, 1, 'LoPwrDC', 'Current Mode', 0.015, 2, 0, 1, 0.15, 0, 1, 2, 'TPS61175', 1e-06, 0.0005, 4.7e-06, 0.0005, 2.2e-06, 4.7e-05, 20000, 500, 93, 0, 4e-06, 8e-06, 6e-06, 2, 0, 0, 0, 0, 0, 0, 1.229, 3000000, 80, 0.0035, 'Transconductance', 0.005, 0.005, 120, 0, 0, 0, 0, 0, 0, 2.5, 2.4, 2.3, 2.9, 2.7, 2.5, 3.0, 3.8, 4.6, 1);
+  ('c0000000-0000-4000-8000-000000061175', 1, 38, 3, 1.5, 0, 2.9, 18, 1.229, 1200000, 200000, 2200000, 'Simple', 1, 0, 0, 0, 50000, 500, 0, 1, 1, 0, 10, 20, 45, 60, 5000, 40000, 0.1, 0.01, 0.3, 0.05, 32, 1, 'LoPwrDC', 'Current Mode', 0.015, 2, 0, 1, 0.15, 1, 0, 2, 'TPS61175', 1e-06, 0.0005, 4.7e-06, 0.0005, 2.2e-06, 4.7e-05, 20000, 500, 93, 0, 4e-06, 8e-06, 6e-06, 2, 0, 0, 0, 0, 0, 0, 1.229, 3000000, 80, 0.0035, 'Transconductance', 0.005, 0.005, 120, 0, 0, 0, 0, 0, 0, 2.5, 2.4, 2.3, 2.9, 2.7, 2.5, 3.0, 3.8, 4.6, 1);

@@ -33,6 +33,10 @@ namespace SwitcherPro.Tests.DataSets
             Directory.CreateDirectory(folder);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SwitcherProDBvFull.vdb3"), Path.Combine(folder, "SwitcherProDB.vdb3"));
             AppDomain.CurrentDomain.SetData("DataDirectory", folder);
+            // The adapters cache parts and virtual elements in the application cache; rows cached from
+            // another test's copy must not be used with this one.
+            foreach (System.Collections.DictionaryEntry entry in System.Web.HttpRuntime.Cache)
+                System.Web.HttpRuntime.Cache.Remove((string)entry.Key);
         }
     }
 

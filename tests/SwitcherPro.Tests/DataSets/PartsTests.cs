@@ -80,7 +80,7 @@ namespace SwitcherPro.Tests.DataSets
         {
             DiodeViewTableAdapter diodes = new DiodeViewTableAdapter();
 
-            DiodeDataSet.DiodeViewDataTable selected = diodes.GetDataByVinCurrentMountAndPriority(50m, 2.5m, 1, 1, 1);
+            DiodeDataSet.DiodeViewDataTable selected = diodes.GetDataByVinCurrentMountAndPriority(50m, 2.5m, 3, 0, 1);
 
             Assert.Equal(6, diodes.GetData().Count);
             Assert.Equal(new[] { "SCH-100V-3A" }, selected.Select().Select(r => (string)r["ElementPartNumber"]));

@@ -71,7 +71,8 @@ namespace SwitcherPro.Tests.PartsLibrary
         {
             LibraryManager manager = NewManager();
 
-            AssertSortedByPartNumber(manager.CapacitorRepository.GetData(), manager.Libraries.Sum(l => l.GetCapacitorCount()));
+            // The system library's EMPTY-CAPACITOR is in the capacitor view but not in the count.
+            AssertSortedByPartNumber(manager.CapacitorRepository.GetData(), manager.Libraries.Sum(l => l.GetCapacitorCount()) + 1);
             AssertSortedByPartNumber(manager.InductorRepository.GetData(), manager.Libraries.Sum(l => l.GetInductorCount()));
             AssertSortedByPartNumber(manager.MosFETRepository.GetDataMosFETview(), manager.Libraries.Sum(l => l.GetMosfetCount()));
             AssertSortedByPartNumber(manager.DiodeRepository.GetData(), manager.Libraries.Sum(l => l.GetDiodeCount()));

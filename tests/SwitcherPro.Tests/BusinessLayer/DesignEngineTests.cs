@@ -1,0 +1,213 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using EVTARIX.SwitcherPro.BusinessLayer.Engine;
+using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
+using EVTARIX.SwitcherPro.BusinessLayer.Netlister;
+using EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
+using EVTARIX.SwitcherPro.DataSets.DesignElementDataSetTableAdapters;
+using EVTARIX.SwitcherPro.DataSets.DesignInputDataSetTableAdapters;
+using EVTARIX.SwitcherPro.DataSets.DesignMessageDataSetTableAdapters;
+using SwitcherPro.Tests.DataSets;
+using Xunit;
+
+namespace SwitcherPro.Tests.BusinessLayer
+{
+    /// <summary>
+    /// The design engine's jobs as the desktop calls them, on the seeded parts library and a fresh
+    /// copy of the design database.
+    /// </summary>
+    [Collection("Design database")]
+    public class DesignEngineTests : DesignDatabase
+    {
+        private static readonly Guid TPS40040 = new Guid("c0000000-0000-4000-8000-000000040040");
+        private static readonly Guid TPS54620 = new Guid("c0000000-0000-4000-8000-000000054620");
+        private static readonly Guid TPS61175 = new Guid("c0000000-0000-4000-8000-000000061175");
+
+        private readonly DesignEngine engine = new DesignEngine();
+
+        public DesignEngineTests()
+        {
+            // The engine and the adapters cache designs and parts in the application cache; each
+            // test starts on its own database copy, so nothing cached by another may be used.
+            foreach (System.Collections.DictionaryEntry entry in System.Web.HttpRuntime.Cache)
+                System.Web.HttpRuntime.Cache.Remove((string)entry.Key);
+        }
+
+        // What the new-design page hands over: one channel with Vin range, Vout and Iout.
+        private static DesignInputNullable Input(double vinMin, double vinMax, double vout, double ioutMax)
+        {
+            DesignInputNullable input = new DesignInputNullable(1);
+            input.ControllerApplicationType = ControllerApplicationTypes.Simple;
+            input.NumberOfPhases = 1;
+            input.SurfaceMountOnly = true;
+            input.SynchronousSwitchingOnly = false;
+            input.UseSheildedInductorOnly = false;
+            input.InternalSoftStart = false;
+            input.InternalUVLO = false;
+            DesignInputChannelNullable channel = new DesignInputChannelNullable();
+            channel.VinMin = vinMin;
+            channel.VinMax = vinMax;
+            channel.Vout = vout;
+            channel.IoutMax = ioutMax;
+            input.SetChannel(0, channel);
+            return input;
+        }
+
+        private DesignOutput Create(Guid controller, DesignInputNullable input)
+        {
+            DesignPreference preference = new DesignPreference();
+            int folder = MyDesignsFolder;
+            return engine.CreateNewDesign("Test design", controller, ref folder, DesktopUser, ref input, ref preference);
+        }
+
+        private int CreateDesign(Guid controller, double vinMin, double vinMax, double vout, double ioutMax)
+        {
+            DesignOutput output = Create(controller, Input(vinMin, vinMax, vout, ioutMax));
+            Assert.True(output.DesignId > 0, output.AllMessagesWithPrimaryOnTop);
+            return output.DesignId;
+        }
+
+        // The design row, its parts, its inputs and its messages are in the database.
+        private static void AssertDesignWritten(int designID, Guid controller, double vout)
+        {
+            Assert.Equal("Test design", new DesignsTableAdapter().GetDataByID(designID)[0].Name);
+            Guid? stored = null;
+            new DesignsTableAdapter().SelectDesignControllerIDbyDesignID(designID, ref stored);
+            Assert.Equal(controller, stored);
+            Assert.True(new DesignElementsTableAdapter().GetData(designID).Rows.Count > 5);
+            Assert.Equal(vout, new DesignInputsTableAdapter().GetData(designID)[0].Vout);
+
+            ControllerTypes type;
+            Design design;
+            Assert.True(new DesignEngine().LoadDesignObjectFromDatabase(designID, out type, out design).Success);
+            int errorsAndWarnings = design.GetDesignMessages().Count(m => m.Type == DesignMessage.DesignMessageTypes.Error || m.Type == DesignMessage.DesignMessageTypes.Warning);
+            Assert.Equal(errorsAndWarnings, (int)new DesignMessagesTableAdapter().SelectDesignMessagesErrorWarningCount(designID));
+        }
+
+        [Fact]
+        public void CreateNewDesign_ExternalFetBuck_WritesTheDesign()
+        {
+            AssertDesignWritten(CreateDesign(TPS40040, 4.5, 5.5, 1.8, 3), TPS40040, 1.8);
+        }
+
+        [Fact]
+        public void CreateNewDesign_IntegratedFetBuck_WritesTheDesign()
+        {
+            AssertDesignWritten(CreateDesign(TPS54620, 8, 17, 3.3, 3), TPS54620, 3.3);
+        }
+
+        [Fact]
+        public void CreateNewDesign_Boost_WritesTheDesign()
+        {
+            AssertDesignWritten(CreateDesign(TPS61175, 3.3, 6, 15, 0.5), TPS61175, 15);
+        }
+
+        [Fact]
+        public void CreatedDesign_GivesAnalysisStressEfficiencyLoopAndSchematic()
+        {
+            int id = CreateDesign(TPS54620, 8, 17, 3.3, 3);
+
+            DataTable analysis, stress;
+            Assert.True(engine.GetAnalysisInformation(id, out analysis).Success);
+            Assert.True(analysis.Rows.Count > 0);
+            Assert.True(engine.GetStressInformation(id, out stress).Success);
+            Assert.True(stress.Rows.Count > 0);
+
+            EfficiencyCurve efficiency = engine.GetDesignEfficiencyCurve(id, 0);
+            Assert.True(efficiency.NumberOfPoints > 0);
+            Assert.All(efficiency.GetEfficiencyData(), p => Assert.InRange(p.PercentageForVinMax, 1, 100));
+
+            LoopResponseCurve[] curves;
+            LoopDetails details;
+            Assert.True(engine.GetDesignLoopResponseCurves(id, 0, out curves, out details).Success);
+            Assert.Contains(curves, c => c.Type == LoopResponseChartTypes.Total && c.NumberOfPoints > 0);
+            Assert.True(details.CrossOverFreq > 0);
+
+            using (System.Drawing.Bitmap schematic = engine.GetDesignSchematicImage(id))
+                Assert.True(schematic.Width > 0);
+        }
+
+        private static double Value(DataRow row)
+        {
+            return double.Parse(row["Value"].ToString(), CultureInfo.InvariantCulture);
+        }
+
+        [Fact]
+        public void WhatIf_NewCompensationComponent_ChangesTheLoopAndIsSaved()
+        {
+            int id = CreateDesign(TPS40040, 4.5, 5.5, 1.8, 3);
+            DesignEngine.WhatIfTestCase testCase = new DesignEngine.WhatIfTestCase();
+            DesignEngine.ComponentTable components = new DesignEngine.ComponentTable();
+            DesignEngine.FrequencyTable frequencies = new DesignEngine.FrequencyTable();
+            bool locked = false;
+            LoopResponseCurve[] curves;
+            LoopDetails before, after;
+            double ilpp, duty, minL;
+            Assert.True(engine.GetDesignWhatIfAnalysis(id, DesignEngine.WhatIfMode.GetDataFromRealDesign, ref testCase, ref components, ref frequencies,
+                ref locked, out curves, out ilpp, out duty, out minL, out before, 0).Success);
+            Assert.True(components.Rows.Count > 0);
+
+            // Twice the compensation gain resistor moves the crossover.
+            DataRow r3 = components.Select("Name = 'R3'")[0];
+            r3["Value"] = (Value(r3) * 2).ToString(CultureInfo.InvariantCulture);
+            Assert.True(engine.GetDesignWhatIfAnalysis(id, DesignEngine.WhatIfMode.GetDataBasedOnNewComponents, ref testCase, ref components, ref frequencies,
+                ref locked, out curves, out ilpp, out duty, out minL, out after, 0).Success);
+            Assert.NotEqual(before.CrossOverFreq, after.CrossOverFreq, 0);
+
+            Assert.True(engine.SaveChangesToCompensationComponents(0, id, components, locked).Success);
+            DesignEngine.ComponentTable saved = new DesignEngine.ComponentTable();
+            Assert.True(engine.GetDesignWhatIfAnalysis(id, DesignEngine.WhatIfMode.GetDataFromRealDesign, ref testCase, ref saved, ref frequencies,
+                ref locked, out curves, out ilpp, out duty, out minL, out before, 0).Success);
+            foreach (DataRow row in components.Rows)
+                Assert.Equal(Value(row), Value(saved.Select("SocketID = " + row["SocketID"])[0]), 6);
+        }
+
+        [Fact]
+        public void ReDesignWithNewInput_SavesTheRedesign()
+        {
+            int id = CreateDesign(TPS54620, 8, 17, 3.3, 3);
+            DesignPreference preference = new DesignPreference();
+            int folder = MyDesignsFolder;
+            DesignOutput output = engine.ReDesignWithNewInput(id, "Test design", ref folder, DesktopUser, Input(8, 17, 1.8, 3), ref preference);
+            // The redesign is saved as a new design.
+            Assert.True(output.DesignId > id, output.AllMessagesWithPrimaryOnTop);
+            Assert.Equal(1.8, new DesignInputsTableAdapter().GetData(output.DesignId)[0].Vout);
+        }
+
+        [Fact]
+        public void Netlister_BuildsTheNetlistOfASeededPart()
+        {
+            int id = CreateDesign(TPS40040, 4.5, 5.5, 1.8, 3);
+            string templates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Netlister", "NetlistTemplates");
+            Assert.True(Netlister.IsNetlistable("TPS40040", templates));
+
+            bool missingModel = false;
+            string[] files = new Netlister(new PspiceNetlistAdapter(), templates).BuildNetlistFiles(id, ref missingModel);
+            string netlist = File.ReadAllText(files.Last());
+            Assert.Contains("XU1 VDD BOOT HDRV SW LDRV 0 FB COMP TPS40040", netlist);
+            Assert.Contains(".subckt DCRIND_L1", netlist);
+            Assert.Contains("R_Load VOUT 0 0.6", netlist);
+            Assert.True(missingModel); // no simulation models are installed here
+        }
+
+        [Fact]
+        public void CreateNewDesign_UnknownPartNumber_IsUnsupported()
+        {
+            Assert.Equal(ControllerTypes.UnsupportedDevice, DesignEngine.GetControllerTypeByControllerID(Guid.NewGuid()));
+            DesignOutput output = Create(Guid.NewGuid(), Input(8, 17, 3.3, 3));
+            Assert.Equal(-1, output.DesignId);
+            Assert.Contains("isn't supported", output.AllMessagesWithPrimaryOnTop);
+        }
+
+        [Fact]
+        public void CreateNewDesign_InputOutsideTheControllerRange_GivesAMessage()
+        {
+            DesignOutput output = Create(TPS40040, Input(5.5, 15, 1.8, 3));
+            Assert.Equal(-1, output.DesignId);
+            Assert.Contains("VinMax = 15 Volt(s) does not fit the range for TPS40040", output.AllMessagesWithPrimaryOnTop);
+        }
+    }
+}
