@@ -1,6 +1,9 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Xml;
+using EVTARIX.SwitcherPro.BusinessLayer.Engine;
+using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.Core;
 using EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
@@ -31,6 +34,26 @@ namespace SwitcherPro.Tests.DataSets
             Assert.Equal(new Guid("c0000000-0000-4000-8000-000000054620"), controller);
             Assert.Equal((byte)3, designs.SelectDesignFolderType(TPS54620EVMDesign));
             Assert.Equal((byte)0, designs.SelectDesignFolderType(copy[0].ID));
+            ControllerTypes type;
+            Design design;
+            Assert.True(new DesignEngine().LoadDesignObjectFromDatabase(copy[0].ID, out type, out design).Success);
+        }
+
+        // What the Design List's analysis, stress and efficiency tabs ask the engine for a seeded EVM design.
+        [Theory]
+        [InlineData(1)]
+        [InlineData(TPS54620EVMDesign)]
+        [InlineData(3)]
+        public void EVMDesign_GivesItsAnalysisStressAndEfficiency(int evmDesign)
+        {
+            DesignEngine engine = new DesignEngine();
+            DataTable analysis, stress;
+
+            Assert.True(engine.GetAnalysisInformation(evmDesign, out analysis).Success);
+            Assert.True(engine.GetStressInformation(evmDesign, out stress).Success);
+
+            Assert.True(analysis.Rows.Count > 0 && stress.Rows.Count > 0);
+            Assert.True(engine.GetDesignEfficiencyCurve(evmDesign, 0).NumberOfPoints > 0);
         }
 
         [Fact]

@@ -47,9 +47,13 @@ namespace SwitcherPro.Tests.DataSets
         public void GetDataBySelectCapacitorVirtualByValueAndVoltageAndTolerance_NoPackageHoldsIt_GivesNoCapacitor()
         {
             CapacitorViewTableAdapter capacitors = new CapacitorViewTableAdapter();
+            // The seeded EVM designs' virtual capacitors are in the design database's region (USA) and mount type codes.
+            int virtualCapacitors = capacitors.GetData().Select("TypeID = 7").Length;
+            Assert.NotEqual(0, virtualCapacitors);
 
             Assert.Equal(0, capacitors.GetDataBySelectCapacitorVirtualByValueAndVoltageAndTolerance(0.001m, 6.3m, 10).Count);
-            Assert.DoesNotContain(capacitors.GetData().Select(), r => (byte)r["TypeID"] == 7);
+            CapacitorViewTableAdapter.ClearCache();
+            Assert.Equal(virtualCapacitors, capacitors.GetData().Select("TypeID = 7").Length);
         }
 
         [Fact]

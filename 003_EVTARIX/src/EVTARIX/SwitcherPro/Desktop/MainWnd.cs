@@ -467,8 +467,7 @@ namespace EVTARIX.SwitcherPro.Desktop
                         break;
                     case "panelBarGroupPrintView":
                         sectionInstance = GetSection(SectionID.PrintView);
-                        ((DesignReportRight) sectionInstance.Right).DesignId = Profile.DesignIDSelected;
-                        ((DesignReportRight) sectionInstance.Right).Update();
+                        UpdateDesignReport(sectionInstance.Right);
                         currentSection = SectionID.PrintView;
                         radMenuItem_File_SaveDesignReport.Visibility = ElementVisibility.Visible;
                         radMenuSeparatorItem5.Visibility = ElementVisibility.Visible;
@@ -595,6 +594,15 @@ namespace EVTARIX.SwitcherPro.Desktop
         private static UserControl NewDesignReportRight(DesignReportLeft designReportLeft)
         {
             return new DesignReportRight(designReportLeft);
+        }
+
+        /// <summary>
+        /// Kept apart from panelBar_PanelBarGroupSelected for the same reason as NewDesignReportRight.
+        /// </summary>
+        private void UpdateDesignReport(UserControl right)
+        {
+            ((DesignReportRight) right).DesignId = Profile.DesignIDSelected;
+            ((DesignReportRight) right).Update();
         }
 
         /// <summary>
@@ -938,14 +946,14 @@ namespace EVTARIX.SwitcherPro.Desktop
         }
 
         /// <summary>
-        /// Acts only when the focused right view is IPrintable, and it assumes that view is a
-        /// DesignReportRight. FilterIndex is 1-based: 1 saves PDF and 2 saves XPS.
+        /// Acts only when the focused right view is the design report (DesignListRight is IPrintable
+        /// too, and saves no report). FilterIndex is 1-based: 1 saves PDF and 2 saves XPS.
         /// </summary>
         private void Print()
         {
             AppSection section = FocusedSection();
             UserControl cntl = section.Right;
-            if (cntl is IPrintable)
+            if (cntl is IPrintable && section == Sections[(int) SectionID.PrintView])
             {
                 SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                 saveFileDialog1.AddExtension = true;
@@ -958,18 +966,26 @@ namespace EVTARIX.SwitcherPro.Desktop
                 saveFileDialog1.Title = "Save Design Report";
                 if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
                 {
-                    if (saveFileDialog1.FilterIndex == 1)
-                    {
-                        ((DesignReportRight)cntl).DesignReport.SaveDesignReportAsPdf(saveFileDialog1.FileName);
-                    }
-                    else if (saveFileDialog1.FilterIndex == 2)
-                    {
-                        ((DesignReportRight)cntl).DesignReport.SaveDesignReportAsXps(saveFileDialog1.FileName);
-                    }
+                    SaveDesignReport(cntl, saveFileDialog1);
 
                     MessageBox.Show("Design report saved to " + saveFileDialog1.FileName, "SwitcherPro Design Report",
                                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Kept apart from Print for the same reason as NewDesignReportRight.
+        /// </summary>
+        private static void SaveDesignReport(UserControl cntl, SaveFileDialog saveFileDialog1)
+        {
+            if (saveFileDialog1.FilterIndex == 1)
+            {
+                ((DesignReportRight)cntl).DesignReport.SaveDesignReportAsPdf(saveFileDialog1.FileName);
+            }
+            else if (saveFileDialog1.FilterIndex == 2)
+            {
+                ((DesignReportRight)cntl).DesignReport.SaveDesignReportAsXps(saveFileDialog1.FileName);
             }
         }
 

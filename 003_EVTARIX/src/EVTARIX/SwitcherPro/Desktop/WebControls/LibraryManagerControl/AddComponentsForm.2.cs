@@ -106,8 +106,6 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
         /// </summary>
         private void GetAllMountTypesForDisplay()
         {
-            // Item order is significant because SavePackage saves SelectedIndex as a byte code.
-            // Reordering these lines changes the value stored for existing choices.
             cboBoxSelectPackage_MountType.Items.Add(MountTypes.ThroughHole);
             cboBoxSelectPackage_MountType.Items.Add(MountTypes.SurfaceMount);
             cboBoxSelectPackage_MountType.SelectedIndex = 0;
@@ -681,10 +679,9 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
             byte? pinCount = (string.IsNullOrEmpty(txtBoxAddPackage_PinCount.Text)) ? null : (byte?)Convert.ToByte(txtBoxAddPackage_PinCount.Text);
             short? max_temp = (string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMax.Text)) ? null : (short?)Convert.ToInt16(txtBoxAddPackage_TemperatureMax.Text);
             short? min_temp = (string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMin.Text)) ? null : (short?)Convert.ToInt16(txtBoxAddPackage_TemperatureMin.Text);
-            // SelectedIndex is stored as the mount type code, so the code depends on the order in
-            // which GetAllMountTypesForDisplay adds items (0 through-hole, 1 surface mount). The
-            // region code works the same way with GetAllRegionsForDisplay.
-            byte MountType_ = (byte)cboBoxSelectPackage_MountType.SelectedIndex;
+            // The mount type is stored as its MountTypes code. The region code is the
+            // SelectedIndex, so it depends on the order GetAllRegionsForDisplay adds items in.
+            byte MountType_ = (byte)(MountTypes)cboBoxSelectPackage_MountType.SelectedItem;
             byte mountRegion = (byte)cboBoxSelectPackage_Region.SelectedIndex;
             decimal? emissivity = null; // This field is not available in the current form.
 
