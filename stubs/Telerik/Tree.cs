@@ -224,8 +224,9 @@ namespace Telerik.WinControls.UI
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
+            // The sender is the selected node, as the handlers take it.
             if (Selected != null)
-                Selected(this, EventArgs.Empty);
+                Selected(e.Node, EventArgs.Empty);
         }
 
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
