@@ -12,7 +12,7 @@ namespace EVTARIX.SwitcherPro.DataSets.BillOfMaterialsDataSetTableAdapters {
         
         public virtual BillOfMaterialsDataSet.BillOfMaterialsViewDataTable GetData(global::System.Nullable<int> DesignID) {
             BillOfMaterialsDataSet.BillOfMaterialsViewDataTable dataTable = new BillOfMaterialsDataSet.BillOfMaterialsViewDataTable();
-            this.FillTable(dataTable, "select I.GUID, X.ElementName as RefDes, X.Quantity, I.ElementPartNumber as PartNumber, I.ElementSimpleDescription, I.ElementManufacturerName as Manufacturer, I.ElementPackageName as PackageName, I.ElementPackageArea as Area, I.ElementPackageHeight as Height from DesignElementXRef X inner join DesignElementInformation I on I.GUID = X.ElementGuid where X.DesignID = @DesignID order by X.ElementPosition", CommandType.Text, "@DesignID", DesignID);
+            this.FillTable(dataTable, "select I.GUID, X.ElementName as RefDes, X.Quantity, I.ElementPartNumber as PartNumber, I.ElementSimpleDescription, I.ElementManufacturerName as Manufacturer, I.ElementPackageName as PackageName, coalesce(I.ElementPackageArea, 0) as Area, coalesce(I.ElementPackageHeight, 0) as Height from DesignElementXRef X inner join DesignElementInformation I on I.GUID = X.ElementGuid where X.DesignID = @DesignID order by X.ElementPosition", CommandType.Text, "@DesignID", DesignID);
             return dataTable;
         }
     }

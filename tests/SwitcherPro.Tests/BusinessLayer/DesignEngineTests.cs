@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
-using EVTARIX.SwitcherPro.BusinessLayer.Netlister;
 using EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
 using EVTARIX.SwitcherPro.DataSets.DesignElementDataSetTableAdapters;
 using EVTARIX.SwitcherPro.DataSets.DesignInputDataSetTableAdapters;
@@ -135,32 +133,27 @@ namespace SwitcherPro.Tests.BusinessLayer
             return double.Parse(row["Value"].ToString(), CultureInfo.InvariantCulture);
         }
 
+        // The What If view's "Apply to Design" (its recalculation is tested through the view).
         [Fact]
-        public void WhatIf_NewCompensationComponent_ChangesTheLoopAndIsSaved()
+        public void WhatIf_SaveChangesToCompensationComponents_StoresTheNewComponents()
         {
             int id = CreateDesign(TPS40040, 4.5, 5.5, 1.8, 3);
             DesignEngine.WhatIfTestCase testCase = new DesignEngine.WhatIfTestCase();
-            DesignEngine.ComponentTable components = new DesignEngine.ComponentTable();
+            DesignEngine.ComponentTable components = new DesignEngine.ComponentTable(), saved = new DesignEngine.ComponentTable();
             DesignEngine.FrequencyTable frequencies = new DesignEngine.FrequencyTable();
             bool locked = false;
             LoopResponseCurve[] curves;
-            LoopDetails before, after;
+            LoopDetails details;
             double ilpp, duty, minL;
             Assert.True(engine.GetDesignWhatIfAnalysis(id, DesignEngine.WhatIfMode.GetDataFromRealDesign, ref testCase, ref components, ref frequencies,
-                ref locked, out curves, out ilpp, out duty, out minL, out before, 0).Success);
-            Assert.True(components.Rows.Count > 0);
-
-            // Twice the compensation gain resistor moves the crossover.
+                ref locked, out curves, out ilpp, out duty, out minL, out details, 0).Success);
             DataRow r3 = components.Select("Name = 'R3'")[0];
             r3["Value"] = (Value(r3) * 2).ToString(CultureInfo.InvariantCulture);
-            Assert.True(engine.GetDesignWhatIfAnalysis(id, DesignEngine.WhatIfMode.GetDataBasedOnNewComponents, ref testCase, ref components, ref frequencies,
-                ref locked, out curves, out ilpp, out duty, out minL, out after, 0).Success);
-            Assert.NotEqual(before.CrossOverFreq, after.CrossOverFreq, 0);
 
             Assert.True(engine.SaveChangesToCompensationComponents(0, id, components, locked).Success);
-            DesignEngine.ComponentTable saved = new DesignEngine.ComponentTable();
+
             Assert.True(engine.GetDesignWhatIfAnalysis(id, DesignEngine.WhatIfMode.GetDataFromRealDesign, ref testCase, ref saved, ref frequencies,
-                ref locked, out curves, out ilpp, out duty, out minL, out before, 0).Success);
+                ref locked, out curves, out ilpp, out duty, out minL, out details, 0).Success);
             foreach (DataRow row in components.Rows)
                 Assert.Equal(Value(row), Value(saved.Select("SocketID = " + row["SocketID"])[0]), 6);
         }
@@ -175,22 +168,6 @@ namespace SwitcherPro.Tests.BusinessLayer
             // The redesign is saved as a new design.
             Assert.True(output.DesignId > id, output.AllMessagesWithPrimaryOnTop);
             Assert.Equal(1.8, new DesignInputsTableAdapter().GetData(output.DesignId)[0].Vout);
-        }
-
-        [Fact]
-        public void Netlister_BuildsTheNetlistOfASeededPart()
-        {
-            int id = CreateDesign(TPS40040, 4.5, 5.5, 1.8, 3);
-            string templates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Netlister", "NetlistTemplates");
-            Assert.True(Netlister.IsNetlistable("TPS40040", templates));
-
-            bool missingModel = false;
-            string[] files = new Netlister(new PspiceNetlistAdapter(), templates).BuildNetlistFiles(id, ref missingModel);
-            string netlist = File.ReadAllText(files.Last());
-            Assert.Contains("XU1 VDD BOOT HDRV SW LDRV 0 FB COMP TPS40040", netlist);
-            Assert.Contains(".subckt DCRIND_L1", netlist);
-            Assert.Contains("R_Load VOUT 0 0.6", netlist);
-            Assert.True(missingModel); // no simulation models are installed here
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Xml;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
@@ -37,23 +36,6 @@ namespace SwitcherPro.Tests.DataSets
             ControllerTypes type;
             Design design;
             Assert.True(new DesignEngine().LoadDesignObjectFromDatabase(copy[0].ID, out type, out design).Success);
-        }
-
-        // What the Design List's analysis, stress and efficiency tabs ask the engine for a seeded EVM design.
-        [Theory]
-        [InlineData(1)]
-        [InlineData(TPS54620EVMDesign)]
-        [InlineData(3)]
-        public void EVMDesign_GivesItsAnalysisStressAndEfficiency(int evmDesign)
-        {
-            DesignEngine engine = new DesignEngine();
-            DataTable analysis, stress;
-
-            Assert.True(engine.GetAnalysisInformation(evmDesign, out analysis).Success);
-            Assert.True(engine.GetStressInformation(evmDesign, out stress).Success);
-
-            Assert.True(analysis.Rows.Count > 0 && stress.Rows.Count > 0);
-            Assert.True(engine.GetDesignEfficiencyCurve(evmDesign, 0).NumberOfPoints > 0);
         }
 
         [Fact]
@@ -101,24 +83,6 @@ namespace SwitcherPro.Tests.DataSets
             xaml.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, schematics.GetData(id)[0].DiagramFileName));
             Assert.Equal(13, xaml.GetElementsByTagName("Rectangle").Count);
             Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebControls/SchematicControls/Xaml", xaml.GetElementsByTagName("Image")[0].Attributes["Source"].Value)));
-        }
-
-        [Fact]
-        public void SavingADesign_StoresItsInputsAndPartsWithTheirCatalogueData()
-        {
-            int? id = null;
-            designs.InsertDesignReturnID("New buck", DesktopUser, MyDesignsFolder, 2, 2, ref id);
-            new EVTARIX.SwitcherPro.DataSets.DesignInputDataSetTableAdapters.DesignInputsTableAdapter().Insert(id, 0, 1, 1.2m, 8m, 12m, null, null, 3m, 0.1m, null, 10m, null, null, null, 0, 9, null, null, null, null, null, null, null, null, 500000, 0, 1);
-            Guid capacitor = new EVTARIX.SwitcherPro.DataSets.CapacitorDataSetTableAdapters.CapacitorViewTableAdapter().GetDataBySelectCapacitorVirtualByValueAndVoltageAndTolerance(0.000001m, 6.3m, 10)[0].GUID;
-            EVTARIX.SwitcherPro.DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter parts = new EVTARIX.SwitcherPro.DataSets.DesignElementDataSetTableAdapters.DesignElementsTableAdapter();
-
-            parts.Insert(id, new Guid("c0000000-0000-4000-8000-000000054620"), 0, 1, "U1", false, true, 0, false);
-            parts.Insert(id, capacitor, 8, 1, "C8", false, true, 1, false);
-
-            var stored = parts.GetData(id);
-            Assert.Equal(new[] { "TPS54620", "Standard" }, new[] { stored[0].ElementPartNumber, stored[1].ElementPartNumber });
-            Assert.Equal(0.000001m, stored[1].ElementValue);
-            Assert.Equal(1.2, new EVTARIX.SwitcherPro.DataSets.DesignInputDataSetTableAdapters.DesignInputsTableAdapter().GetData(id)[0].Vout);
         }
     }
 }

@@ -2,14 +2,12 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
-using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
 using EVTARIX.SwitcherPro.DataSets.FolderDataSetTableAdapters;
 using EVTARIX.SwitcherPro.Desktop;
 using EVTARIX.SwitcherPro.Desktop.WebControls.InputBar;
-using SwitcherPro.Tests.DataSets;
+using SwitcherPro.Tests.NewDesignAndLibrary;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -19,22 +17,9 @@ namespace SwitcherPro.Tests.DesignList
     /// The Design List view on a fresh copy of the seed design database, headless: the main window is only the
     /// holder of the desktop profile, and the tree's handlers are called as its events call them.
     /// </summary>
-    public abstract class DesignListView : DesignDatabase, IDisposable
+    public abstract class DesignListView : DesktopWindow, IDisposable
     {
-        protected readonly IProfile Profile;
         private readonly System.Collections.Generic.List<Control> views = new System.Collections.Generic.List<Control>();
-
-        protected DesignListView()
-        {
-            ClearCache();
-            MainWnd window = (MainWnd)FormatterServices.GetUninitializedObject(typeof(MainWnd));
-            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
-            typeof(MainWnd).GetField("Profile", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, new DesktopProfile().GetProfileInstace());
-            typeof(MainWnd).GetField("appSections", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, new MainWnd.AppSection[5]);
-            typeof(MainWnd).Assembly.GetType("EVTARIX.SwitcherPro.Desktop.Program").GetProperty("MainWindow", BindingFlags.Public | BindingFlags.Static).SetValue(null, window);
-            Profile = window.UserProfile;
-            Profile.DesignIDSelected = 0;
-        }
 
         /// <summary>A view listens to the settings until the test ends, so later tests' selections do not reach it.</summary>
         protected T View<T>(T view) where T : Control
@@ -43,16 +28,11 @@ namespace SwitcherPro.Tests.DesignList
             return view;
         }
 
-        // The views cache design data per design ID in the application cache; another database copy may reuse the IDs.
-        private static void ClearCache()
-        {
-            foreach (System.Collections.DictionaryEntry entry in System.Web.HttpRuntime.Cache)
-                System.Web.HttpRuntime.Cache.Remove((string)entry.Key);
-        }
-
         public void Dispose()
         {
-            ClearCache();
+            // The views cache design data per design ID in the application cache; another database copy may reuse the IDs.
+            foreach (System.Collections.DictionaryEntry entry in System.Web.HttpRuntime.Cache)
+                System.Web.HttpRuntime.Cache.Remove((string)entry.Key);
             object settings = typeof(MainWnd).Assembly.GetType("EVTARIX.SwitcherPro.Desktop.Properties.Settings").GetProperty("Default").GetValue(null);
             foreach (Control view in views)
                 settings.GetType().GetEvent("PropertyChanged").RemoveEventHandler(settings, Delegate.CreateDelegate(typeof(System.ComponentModel.PropertyChangedEventHandler), view, "Default_PropertyChanged"));

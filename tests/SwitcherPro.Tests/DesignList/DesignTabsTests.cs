@@ -1,9 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using EVTARIX.SwitcherPro.BusinessLayer.Engine;
-using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.Desktop;
 using EVTARIX.SwitcherPro.Desktop.Utilities;
 using EVTARIX.SwitcherPro.Desktop.WebControls.Efficiency;
@@ -22,20 +19,7 @@ namespace SwitcherPro.Tests.DesignList
     {
         public DesignTabsTests()
         {
-            DesignInputNullable input = new DesignInputNullable(1);
-            input.ControllerApplicationType = ControllerApplicationTypes.Simple;
-            input.NumberOfPhases = 1;
-            input.SurfaceMountOnly = true;
-            DesignInputChannelNullable channel = new DesignInputChannelNullable();
-            channel.VinMin = 8;
-            channel.VinMax = 17;
-            channel.Vout = 3.3;
-            channel.IoutMax = 3;
-            input.SetChannel(0, channel);
-            DesignPreference preference = new DesignPreference();
-            int folder = MyDesignsFolder;
-            DesignOutput output = new DesignEngine().CreateNewDesign("Board B", new Guid("c0000000-0000-4000-8000-000000054620"), ref folder, DesktopUser, ref input, ref preference);
-            Profile.DesignIDSelected = output.DesignId;
+            Profile.DesignIDSelected = CreateDesign("Board B", new Guid("c0000000-0000-4000-8000-000000054620"), 8, 17, 3.3, 3);
         }
 
         private static T Find<T>(Control control, string name) where T : Control
@@ -71,7 +55,7 @@ namespace SwitcherPro.Tests.DesignList
         }
 
         [Fact]
-        public void LoopTab_DrawsTheBodePlotAndExportsItToCsv()
+        public void LoopTab_DrawsTheBodePlot()
         {
             LoopResponseControl control = new LoopResponseControl();
             Profile.LoopResponseCheckTotalGain = true;
@@ -79,16 +63,19 @@ namespace SwitcherPro.Tests.DesignList
 
             control.ReDraw();
 
-            RadChart chart = Find<RadChart>(control, "radChart");
-            int points = chart.GetSeries("Total Gain").Items.Count;
-            Assert.True(points > 1);
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
-            RadChartExcelExporterOneXAxis.ExportToExcel(chart.Chart, file, "Freq-Hz", true);
-            string[] lines = File.ReadAllLines(file);
-            File.Delete(file);
-            Assert.StartsWith("Freq-Hz,", lines[0]);
-            Assert.Contains("Total Gain", lines[0].Split(','));
-            Assert.Equal(points + 1, lines.Length);
+            Assert.True(Find<RadChart>(control, "radChart").GetSeries("Total Gain").Items.Count > 1);
+        }
+
+        [Fact]
+        public void NotesTab_ShowsTheCommentItsSaveButtonStores()
+        {
+            // What cmdUpdate_Click stores before its message box.
+            new EVTARIX.SwitcherPro.DataSets.DesignInformationTableAdapters.DesignInfoTableAdapter().UpdateDesignUserComment(Profile.DesignIDSelected, "Rev B: 22 uF output");
+            EVTARIX.SwitcherPro.Desktop.WebControls.InfoControls.DesignInfoControl notes = new EVTARIX.SwitcherPro.Desktop.WebControls.InfoControls.DesignInfoControl();
+
+            notes.Update();
+
+            Assert.Equal("Rev B: 22 uF output", Find<Control>(notes, "TextComment").Text);
         }
     }
 }

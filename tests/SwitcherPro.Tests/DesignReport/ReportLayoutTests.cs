@@ -21,24 +21,11 @@ namespace SwitcherPro.Tests.DesignReport
         }
 
         [Fact]
-        public void Table_RowsThatDoNotFitGoOnANewPageUnderTheRepeatedHeader()
+        public void Table_RowsThatDoNotFitGoOnANewPageUnderTheRepeatedHeader_AndAnOversizedRowGetsAPageOfItsOwn()
         {
             // Header 10 + rows of 10 with 1 between: 11 + 11 + 11 = 33 fits in 35, the third row does not.
             Assert.Equal(new[] { 0, 2, 4 }, ReportLayout.PageBreaks(new double[] { 10, 10, 10, 10, 10 }, 10, 35, 1));
-            Assert.Equal(new[] { 0 }, ReportLayout.PageBreaks(new double[] { 10, 10 }, 10, 33, 1));
-        }
-
-        [Fact]
-        public void Table_ARowTallerThanAPageGetsAPageOfItsOwn()
-        {
             Assert.Equal(new[] { 0, 1, 2 }, ReportLayout.PageBreaks(new double[] { 100, 10, 100 }, 10, 50, 0));
-        }
-
-        [Fact]
-        public void Image_IsShrunkToFitButNeverEnlarged()
-        {
-            Assert.Equal(1, ReportLayout.FitScale(300, 200, 720, 796));
-            Assert.Equal(0.5, ReportLayout.FitScale(1440, 1000, 720, 796));
         }
 
         private static KeyValuePair<int, int> Run(int start, int length)

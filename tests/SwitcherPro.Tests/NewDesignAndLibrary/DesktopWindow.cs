@@ -3,6 +3,8 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using EVTARIX.SwitcherPro.BusinessLayer;
+using EVTARIX.SwitcherPro.BusinessLayer.Engine;
+using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.Desktop;
 using SwitcherPro.Tests.DataSets;
 
@@ -27,6 +29,24 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
             typeof(MainWnd).Assembly.GetType("EVTARIX.SwitcherPro.Desktop.Program").GetProperty("MainWindow", BindingFlags.Public | BindingFlags.Static).SetValue(null, window, null);
             Profile = window.UserProfile;
             Profile.DesignIDSelected = 0;
+        }
+
+        /// <summary>A design made as the new-design wizard's simple inputs make it, in My Designs.</summary>
+        protected static int CreateDesign(string name, Guid controller, double vinMin, double vinMax, double vout, double ioutMax)
+        {
+            DesignInputNullable input = new DesignInputNullable(1);
+            input.ControllerApplicationType = ControllerApplicationTypes.Simple;
+            input.NumberOfPhases = 1;
+            input.SurfaceMountOnly = true;
+            DesignInputChannelNullable channel = new DesignInputChannelNullable();
+            channel.VinMin = vinMin;
+            channel.VinMax = vinMax;
+            channel.Vout = vout;
+            channel.IoutMax = ioutMax;
+            input.SetChannel(0, channel);
+            DesignPreference preference = new DesignPreference();
+            int folder = MyDesignsFolder;
+            return new DesignEngine().CreateNewDesign(name, controller, ref folder, DesktopUser, ref input, ref preference).DesignId;
         }
     }
 }

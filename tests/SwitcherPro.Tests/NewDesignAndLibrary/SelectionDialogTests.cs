@@ -23,19 +23,7 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
 
         public SelectionDialogTests()
         {
-            DesignInputNullable input = new DesignInputNullable(1);
-            input.ControllerApplicationType = ControllerApplicationTypes.Simple;
-            input.NumberOfPhases = 1;
-            input.SurfaceMountOnly = true;
-            DesignInputChannelNullable channel = new DesignInputChannelNullable();
-            channel.VinMin = 8;
-            channel.VinMax = 17;
-            channel.Vout = 3.3;
-            channel.IoutMax = 3;
-            input.SetChannel(0, channel);
-            DesignPreference preference = new DesignPreference();
-            int folder = MyDesignsFolder;
-            design = new DesignEngine().CreateNewDesign("Board S", new Guid("c0000000-0000-4000-8000-000000054620"), ref folder, DesktopUser, ref input, ref preference).DesignId;
+            design = CreateDesign("Board S", new Guid("c0000000-0000-4000-8000-000000054620"), 8, 17, 3.3, 3);
             Profile.DesignIDSelected = design;
         }
 

@@ -57,7 +57,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LayoutControl
             // becomes "img/a.png" ("img\a.png" on Windows).
             layoutPath = layoutPath.Replace("~/", "");
             layoutPath = layoutPath.Replace('/', System.IO.Path.DirectorySeparatorChar);
-            string imagePath = AppDomain.CurrentDomain.BaseDirectory + layoutPath;
+            string imagePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, layoutPath);
             Bitmap bitmap = null;
 
             if (System.IO.File.Exists(imagePath))
