@@ -435,7 +435,8 @@ namespace Telerik.Charting
             if (model.Appearance.MajorGridLines.PenStyle == DashStyle.Solid)
                 axis.MajorGrid.DashOff = 0;
             axis.MinorGrid.IsVisible = model.Appearance.MinorGridLines.Visible;
-            if (!model.AutoScale)
+            // A fixed scale needs a range; an axis left at 0..0 (an unused secondary axis) scales itself.
+            if (!model.AutoScale && model.MaxValue > model.MinValue)
             {
                 axis.Scale.Min = model.MinValue;
                 axis.Scale.Max = model.MaxValue;

@@ -125,6 +125,10 @@ namespace Telerik.WinControls.UI
                 }
                 while (TabPages.Count > index)
                     TabPages.RemoveAt(index);
+                // With every tab hidden the strip still shows the first tab's content.
+                TabItem first = items.Count > 0 ? items[0] as TabItem : null;
+                if (index == 0 && first != null)
+                    TabPages.Add(selected = first.ContentPanel);
                 if (selected != null && TabPages.Contains(selected))
                     base.SelectedTab = selected;
             }

@@ -31,9 +31,9 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.Wizard
             _btnNext.Click += delegate { Next(); };
             _btnCancel.Click += delegate { Cancel(); };
             _buttonPanel.Height = 48;
+            _buttonPanel.Width = 725;
             _buttonPanel.Dock = DockStyle.Bottom;
             _buttonPanel.Controls.AddRange(new Control[] { _btnBack, _btnNext, _btnCancel });
-            _buttonPanel.Width = 725;
             Controls.Add(_buttonPanel);
         }
 
