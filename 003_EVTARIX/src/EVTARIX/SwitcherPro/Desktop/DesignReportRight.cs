@@ -513,6 +513,10 @@ namespace EVTARIX.SwitcherPro.Desktop
                     PrintableControlsNames.Add(e.ViewOrderKey, e.ViewID);
                 }
             }
+            // The report is built from the print list only when marked stale, so it is rebuilt
+            // here: the report viewed and saved holds the ticked sections.
+            _isDirty = true;
+            Update();
         }
         /// <summary>
         /// Gets the design report.
@@ -640,11 +644,13 @@ namespace EVTARIX.SwitcherPro.Desktop
             List<SwitcherProSchematicDesignReport.DesignMessage> msgs = new List<SwitcherProSchematicDesignReport.DesignMessage>();
             for (int i = 0; i < messages.Length; i++)
             {
-                // For None and unlisted types m stays null, and the null is still added, so msgs
-                // holds one entry per message.
+                // None has no report type: m stays null and the message is left out of msgs.
                 SwitcherProSchematicDesignReport.DesignMessage m = null;
                 switch (messages[i].Type)
                 {
+                    case DesignMessage.DesignMessageTypes.Info:
+                        m = new SwitcherProSchematicDesignReport.DesignMessage(SwitcherProSchematicDesignReport.MessageType.Info, messages[i].Text);
+                        break;
                     case DesignMessage.DesignMessageTypes.HtmlAlert:
                         m = new SwitcherProSchematicDesignReport.DesignMessage(SwitcherProSchematicDesignReport.MessageType.HTMLAlert, messages[i].Text);
                         break;
@@ -663,7 +669,8 @@ namespace EVTARIX.SwitcherPro.Desktop
                     default:
                         break;
                 }
-                msgs.Add(m);
+                if (m != null)
+                    msgs.Add(m);
             }
 
             // The visuals are fitted to the work area of the page, so the page must exist before

@@ -436,6 +436,15 @@ namespace EVTARIX.SwitcherPro.Desktop
             // during Load, so selections raised earlier are ignored.
             if (Sections[0] == null)
                 return;
+            // The report view is WPF, which Mono does not run: the message is shown and the panel bar
+            // goes back to the group of the view the user was in (the check Program makes for DPAPI).
+            if (args.Group.Name == "panelBarGroupPrintView" && Type.GetType("Mono.Runtime") != null)
+            {
+                MessageBox.Show("The design report needs Windows.", "SwitcherPro Design Report", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                foreach (RadPanelBarGroupElement group in panelBar.Items)
+                    group.Selected = group.ContentPanel.Contains(FocusedSection().Left);
+                return;
+            }
 
             try
             {
@@ -538,7 +547,6 @@ namespace EVTARIX.SwitcherPro.Desktop
                     {
                         // No previous design report created. New one require
                         DesignReportLeft designReportLeft = new DesignReportLeft();
-                        designReportLeft.Visible = false;
                         // The report's right view is given its left control at construction, so
                         // both must be created together.
                         Sections[(int) SectionID.PrintView] = ret = new AppSection(designReportLeft,
@@ -753,6 +761,12 @@ namespace EVTARIX.SwitcherPro.Desktop
         /// </summary>
         public void LaunchHelp(string topicFile)
         {
+            // hh.exe and the .chm help file are Windows-only (the check Program makes for DPAPI).
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                MessageBox.Show("The help needs Windows.", "SwitcherPro Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             // Only one help viewer is kept. The previous one is killed and awaited before a new
             // one starts. Kill fails harmlessly if it already exited.
             if (HelpProcess != null)
