@@ -1,5 +1,5 @@
 -- System parts library seed (NewSystemPartsMaster.plib), run after PartsLibrarySchema.sql.
--- Values are SI units (F, H, Ohm, A, V, C, s); soft-start times in microseconds, on-time in nanoseconds.
+-- Values are SI units (F, H, Ohm, A, V, C, s); soft-start times in microseconds, on-time in nanoseconds; MOSFET charges in nC, output capacitance in pF, fall and dead times in ps.
 insert into Manufacturers (ID, Name, Email, WebPage, Phone) values
   (1, 'Generic Semiconductor', null, null, null), (2, 'Generic Passives', null, null, null), (3, 'Generic Magnetics', null, null, null);
 
@@ -146,14 +146,14 @@ insert into InductorProperties (GUID, InductorDCR, InductorSATCurrentRating, Ind
   ('b0000000-0000-4000-8000-000000000019', 0.22, 2.5, 2);
 
 insert into MosfetsProperties (GUID, MosFETIsNType, MosFETNumChannels, MosFETBreakDownVoltage, MosFETForwardCurrentRating, MosFETRDSon2_5, MosFETRDson4_5, MosFETRDson10, MosFETRJunctionAmbient, MosFETRJunctionCase, MosFETPowerDissipationMax, MosFETGateCharge, MosFETGateDrainCharge, MosFETGateSourceCharge, MosFETSwitchCharge, MosFETThresholdVoltage, MosFETGateResistance, MosFETCapacitanceOutput, MosFETReverseRecoveryCharge, MosFETForwardTransconductance, MosFETFallTime, MosFETDeadTime, MosFET125to25Ratio) values
-  ('d0000000-0000-4000-8000-000000000001', 1, 1, 25, 80, 0.0045, 0.0032, 0.0025, 40, 1.2, 3.0, 2.6e-08, 5e-09, 7e-09, 8e-09, 1.2, 1.0, 9e-10, 3e-08, 90, 6, 20, 1.5),
-  ('d0000000-0000-4000-8000-000000000002', 1, 1, 30, 60, 0.008, 0.006, 0.0045, 40, 1.5, 2.5, 1.4e-08, 3e-09, 4e-09, 5e-09, 1.5, 1.0, 5e-10, 2e-08, 60, 5, 20, 1.5),
-  ('d0000000-0000-4000-8000-000000000003', 1, 1, 30, 30, 0.016, 0.011, 0.008, 50, 2.5, 2.1, 7e-09, 1.5e-09, 2e-09, 2.5e-09, 1.6, 1.2, 2.5e-10, 1e-08, 35, 4, 20, 1.5),
-  ('d0000000-0000-4000-8000-000000000004', 1, 1, 60, 35, 0.03, 0.016, 0.012, 45, 2.0, 2.5, 1.8e-08, 4e-09, 5e-09, 6e-09, 2.0, 1.5, 3.5e-10, 4e-08, 40, 8, 30, 1.7),
-  ('d0000000-0000-4000-8000-000000000005', 1, 1, 100, 25, 0.08, 0.032, 0.025, 45, 2.0, 2.5, 2.2e-08, 5e-09, 6e-09, 7e-09, 2.5, 1.5, 3e-10, 8e-08, 30, 10, 40, 1.8),
-  ('d0000000-0000-4000-8000-000000000006', 1, 1, 17, 9, 0.035, 0.026, 0.026, 40, 2.0, 2.0, 1e-09, 3e-10, 3e-10, 6e-10, 1.0, 1.0, 3e-10, 0, 20, 2, 10, 1.4),
-  ('d0000000-0000-4000-8000-000000000007', 1, 1, 17, 9, 0.025, 0.019, 0.019, 40, 2.0, 2.0, 1e-09, 3e-10, 3e-10, 6e-10, 1.0, 1.0, 3e-10, 0, 20, 2, 10, 1.4),
-  ('d0000000-0000-4000-8000-000000000008', 1, 1, 40, 3, 0.2, 0.13, 0.13, 40, 2.0, 2.0, 1e-09, 3e-10, 3e-10, 6e-10, 1.0, 1.0, 1e-10, 0, 10, 2, 10, 1.5);
+  ('d0000000-0000-4000-8000-000000000001', 1, 1, 25, 80, 0.0045, 0.0032, 0.0025, 40, 1.2, 3.0, 26, 5, 7, 8, 1.2, 1.0, 900, 30, 90, 6000, 20000, 1.5),
+  ('d0000000-0000-4000-8000-000000000002', 1, 1, 30, 60, 0.008, 0.006, 0.0045, 40, 1.5, 2.5, 14, 3, 4, 5, 1.5, 1.0, 500, 20, 60, 5000, 20000, 1.5),
+  ('d0000000-0000-4000-8000-000000000003', 1, 1, 30, 30, 0.016, 0.011, 0.008, 50, 2.5, 2.1, 7, 1.5, 2, 2.5, 1.6, 1.2, 250, 10, 35, 4000, 20000, 1.5),
+  ('d0000000-0000-4000-8000-000000000004', 1, 1, 60, 35, 0.03, 0.016, 0.012, 45, 2.0, 2.5, 18, 4, 5, 6, 2.0, 1.5, 350, 40, 40, 8000, 30000, 1.7),
+  ('d0000000-0000-4000-8000-000000000005', 1, 1, 100, 25, 0.08, 0.032, 0.025, 45, 2.0, 2.5, 22, 5, 6, 7, 2.5, 1.5, 300, 80, 30, 10000, 40000, 1.8),
+  ('d0000000-0000-4000-8000-000000000006', 1, 1, 17, 9, 0.035, 0.026, 0.026, 40, 2.0, 2.0, 1, 0.3, 0.3, 0.6, 1.0, 1.0, 300, 0, 20, 2000, 10000, 1.4),
+  ('d0000000-0000-4000-8000-000000000007', 1, 1, 17, 9, 0.025, 0.019, 0.019, 40, 2.0, 2.0, 1, 0.3, 0.3, 0.6, 1.0, 1.0, 300, 0, 20, 2000, 10000, 1.4),
+  ('d0000000-0000-4000-8000-000000000008', 1, 1, 40, 3, 0.2, 0.13, 0.13, 40, 2.0, 2.0, 1, 0.3, 0.3, 0.6, 1.0, 1.0, 100, 0, 10, 2000, 10000, 1.5);
 
 insert into DiodeProperties (GUID, DiodeTypeID, DiodeNumChannels, DiodeVoltageForward0, DiodeVoltageForward, DiodeCurrentForward, DiodeLeakageCurrent, DiodeBreakdownVoltage, DiodeTimeSwitching, DiodeReverseRecoveryCharge, DiodeRJunctionAmbient, DiodeRJunctionCase, DiodePowerDissipationMax, DiodeJunctionCapacitance) values
   ('e0000000-0000-4000-8000-000000000001', 3, 1, 0.2, 0.38, 1, 0.0005, 20, null, null, 100, 30, 1.0, 1e-10),

@@ -76,6 +76,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             return true;
         }
 
+        public override Boolean isEmpty()
+        {
+            return false;
+        }
+
         protected override void BuildTooltip()
         {
             this.ToolTip_HTML = "<table><tr><td nowrap><b>Inductor</b><br/>" + (isLocked ? "Locked" : "Unlocked")

@@ -117,6 +117,12 @@ namespace SwitcherPro.Tests.BusinessLayer
             EfficiencyCurve efficiency = engine.GetDesignEfficiencyCurve(id, 0);
             Assert.True(efficiency.NumberOfPoints > 0);
             Assert.All(efficiency.GetEfficiencyData(), p => Assert.InRange(p.PercentageForVinMax, 1, 100));
+            // At full load the losses include at least the inductor's Iout²·DCR.
+            ControllerTypes type;
+            Design design;
+            Assert.True(engine.LoadDesignObjectFromDatabase(id, out type, out design).Success);
+            double pout = 3.3 * 3, inductorLoss = 3 * 3 * ((Inductor)design.Channels.getSocketComponent(0, ElementRoles.Inductor)).DCR;
+            Assert.True(efficiency.GetEfficiencyData().Last().PercentageForVinMax < 100 * pout / (pout + inductorLoss));
 
             LoopResponseCurve[] curves;
             LoopDetails details;
