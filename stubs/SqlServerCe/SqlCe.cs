@@ -90,5 +90,23 @@ namespace System.Data.SqlServerCe
         {
             SelectCommand = selectCommand;
         }
+
+        /// <summary>
+        /// SQL Server Compact computes on numeric columns in numeric, SQLite in REAL: a computed column (no declared
+        /// type) that SQLite types as REAL, or not at all (no row, or null first), is filled as decimal. The columns
+        /// are added in the reader's order.
+        /// </summary>
+        protected override int Fill(DataTable[] dataTables, IDataReader dataReader, int startRecord, int maxRecords)
+        {
+            for (int i = 0; i < dataReader.FieldCount; i++)
+            {
+                Type type = dataReader.GetFieldType(i);
+                if (dataReader.GetDataTypeName(i) == "" && (type == typeof(double) || type == typeof(object)))
+                    type = typeof(decimal);
+                if (!dataTables[0].Columns.Contains(dataReader.GetName(i)))
+                    dataTables[0].Columns.Add(dataReader.GetName(i), type);
+            }
+            return base.Fill(dataTables, dataReader, startRecord, maxRecords);
+        }
     }
 }

@@ -67,6 +67,18 @@ namespace SwitcherPro.Tests.DesignList
         }
 
         [Fact]
+        public void SchematicTab_DrawsTheLabelsOfTheChangeablePartsRed()
+        {
+            System.Drawing.Bitmap image = new EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignEngine().GetDesignSchematicImage(Profile.DesignIDSelected);
+
+            // Refdes places of L1 (position 2, a Normal socket) and of the boot capacitor (position 8, label only).
+            Func<int, int, bool> red = (x, y) => Enumerable.Range(x, 60).Any(i => Enumerable.Range(y, 16).Any(j =>
+                image.GetPixel(i, j).R > 200 && image.GetPixel(i, j).G < 80 && image.GetPixel(i, j).B < 80));
+            Assert.True(red(280, 64));
+            Assert.False(red(280, 194));
+        }
+
+        [Fact]
         public void NotesTab_ShowsTheCommentItsSaveButtonStores()
         {
             // What cmdUpdate_Click stores before its message box.

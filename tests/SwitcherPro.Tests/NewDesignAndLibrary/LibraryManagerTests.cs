@@ -57,13 +57,13 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
         }
 
         [Fact]
-        public void AddComponentsForm_AddsACapacitorToTheUserLibrary_AndTheAdapterDeletesIt()
+        public void AddComponentsForm_AddsACapacitorToTheUserLibrary_ShownInMicrofarads_AndTheAdapterDeletesIt()
         {
             string partNumber = "CAP-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Wizard wizard;
             AddComponentsForm form = CapacitorPage(out wizard);
             Enter(form, "txtBoxCap_Name", partNumber);
-            Enter(form, "txtBoxCap_Value", "22");
+            Enter(form, "txtBoxCap_Value", "33");
             Enter(form, "txtBoxCap_VoltRating", "25");
             Enter(form, "txtBoxCap_CurrentRating", "2");
             Enter(form, "txtBoxCap_MaxESR", "5");
@@ -72,11 +72,12 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
             wizard.Next();
             wizard.Next();
             CapacitorViewTableAdapter adapter = new CapacitorViewTableAdapter();
-            Guid added = (Guid)Capacitors(adapter).Single(r => (string)r["ElementPartNumber"] == partNumber)["GUID"];
+            System.Data.DataRow added = Capacitors(adapter).Single(r => (string)r["ElementPartNumber"] == partNumber);
             OperationalResult result = null;
-            adapter.DeleteCapacitor(added, userLibrary, ref result);
+            adapter.DeleteCapacitor((Guid)added["GUID"], userLibrary, ref result);
 
             Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal(33m, added["ElementValue"]);
             Assert.DoesNotContain(Capacitors(adapter), r => (string)r["ElementPartNumber"] == partNumber);
         }
 
