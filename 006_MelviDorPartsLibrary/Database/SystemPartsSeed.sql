@@ -1,5 +1,5 @@
 -- System parts library seed (NewSystemPartsMaster.plib), run after PartsLibrarySchema.sql.
--- Values are SI units (F, H, Ohm, A, V, C, s); soft-start times in microseconds, on-time in nanoseconds; MOSFET charges in nC, output capacitance in pF, fall and dead times in ps.
+-- Values are SI units (F, H, Ohm, A, V, C, s); soft-start times in microseconds, on-time in nanoseconds; MOSFET charges in nC, output capacitance in pF, fall and dead times in ps; diode leakage in uA, junction capacitance in pF.
 insert into Manufacturers (ID, Name, Email, WebPage, Phone) values
   (1, 'Generic Semiconductor', null, null, null), (2, 'Generic Passives', null, null, null), (3, 'Generic Magnetics', null, null, null);
 
@@ -156,12 +156,12 @@ insert into MosfetsProperties (GUID, MosFETIsNType, MosFETNumChannels, MosFETBre
   ('d0000000-0000-4000-8000-000000000008', 1, 1, 40, 3, 0.2, 0.13, 0.13, 40, 2.0, 2.0, 1, 0.3, 0.3, 0.6, 1.0, 1.0, 100, 0, 10, 2000, 10000, 1.5);
 
 insert into DiodeProperties (GUID, DiodeTypeID, DiodeNumChannels, DiodeVoltageForward0, DiodeVoltageForward, DiodeCurrentForward, DiodeLeakageCurrent, DiodeBreakdownVoltage, DiodeTimeSwitching, DiodeReverseRecoveryCharge, DiodeRJunctionAmbient, DiodeRJunctionCase, DiodePowerDissipationMax, DiodeJunctionCapacitance) values
-  ('e0000000-0000-4000-8000-000000000001', 3, 1, 0.2, 0.38, 1, 0.0005, 20, null, null, 100, 30, 1.0, 1e-10),
-  ('e0000000-0000-4000-8000-000000000002', 3, 1, 0.25, 0.45, 1, 0.0002, 40, null, null, 100, 30, 1.0, 8e-11),
-  ('e0000000-0000-4000-8000-000000000003', 3, 1, 0.25, 0.5, 2, 0.0005, 40, null, null, 100, 30, 1.0, 1.5e-10),
-  ('e0000000-0000-4000-8000-000000000004', 3, 1, 0.25, 0.5, 3, 0.0005, 40, null, null, 75, 20, 1.5, 2e-10),
-  ('e0000000-0000-4000-8000-000000000005', 3, 1, 0.3, 0.6, 2, 0.0003, 60, null, null, 75, 20, 1.5, 1.2e-10),
-  ('e0000000-0000-4000-8000-000000000006', 3, 1, 0.35, 0.75, 3, 0.0002, 100, null, null, 75, 20, 1.5, 1.5e-10);
+  ('e0000000-0000-4000-8000-000000000001', 3, 1, 0.2, 0.38, 1, 500, 20, null, null, 100, 30, 1.0, 100),
+  ('e0000000-0000-4000-8000-000000000002', 3, 1, 0.25, 0.45, 1, 200, 40, null, null, 100, 30, 1.0, 80),
+  ('e0000000-0000-4000-8000-000000000003', 3, 1, 0.25, 0.5, 2, 500, 40, null, null, 100, 30, 1.0, 150),
+  ('e0000000-0000-4000-8000-000000000004', 3, 1, 0.25, 0.5, 3, 500, 40, null, null, 75, 20, 1.5, 200),
+  ('e0000000-0000-4000-8000-000000000005', 3, 1, 0.3, 0.6, 2, 300, 60, null, null, 75, 20, 1.5, 120),
+  ('e0000000-0000-4000-8000-000000000006', 3, 1, 0.35, 0.75, 3, 200, 100, null, null, 75, 20, 1.5, 150);
 
 -- Internal switches: Position 0 = high side, 1 = low side; channels count from 0. The boost switch stands in the high-side place.
 insert into InternalMosFETs (ControllerGUID, MosFETGUID, Position, ChannelNo) values
