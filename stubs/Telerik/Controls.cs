@@ -36,13 +36,21 @@ namespace Telerik.WinControls.UI
         public void EndInit() { }
     }
 
-    public class RadButton : Button, ISupportInitialize
+    public class RadButton : Button, ISupportInitialize, IButtonControl
     {
         private RootRadElement root;
 
         public string ThemeName { get; set; }
         public RootRadElement RootElement { get { return root ?? (root = new RootRadElement(this)); } }
         public ContentAlignment TextAlignment { get { return TextAlign; } set { TextAlign = value; } }
+
+        /// <summary>Also as the form's accept button; a button whose root element is hidden still clicks.</summary>
+        public new void PerformClick()
+        {
+            if (RootElement.Visibility == ElementVisibility.Hidden ? Enabled : CanSelect)
+                OnClick(EventArgs.Empty);
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }

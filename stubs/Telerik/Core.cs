@@ -65,7 +65,10 @@ namespace Telerik.WinControls
         }
     }
 
-    /// <summary>The root element of a control: its visibility and colour go to the control itself.</summary>
+    /// <summary>
+    /// The root element of a control: its visibility and colour go to the control itself. A hidden
+    /// control is only not drawn: it keeps its place, and a button still clicks.
+    /// </summary>
     public class RootRadElement : RadElement
     {
         private readonly Control owner;
@@ -77,8 +80,8 @@ namespace Telerik.WinControls
 
         public override ElementVisibility Visibility
         {
-            get { return owner.Visible ? ElementVisibility.Visible : ElementVisibility.Collapsed; }
-            set { owner.Visible = value == ElementVisibility.Visible; }
+            get { return owner.Visible ? ElementVisibility.Visible : base.Visibility == ElementVisibility.Hidden ? ElementVisibility.Hidden : ElementVisibility.Collapsed; }
+            set { base.Visibility = value; owner.Visible = value == ElementVisibility.Visible; }
         }
 
         public override Color ForeColor

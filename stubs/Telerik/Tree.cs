@@ -235,13 +235,11 @@ namespace Telerik.WinControls.UI
             RadTreeNode node = e.Node as RadTreeNode;
             if (node == null || node.Nodes.Count > 0 || e.Node.Nodes.Count == 0)
                 return;
-            // A load-on-demand node: drop the placeholder and let the handler load the children.
+            // A load-on-demand node: drop the placeholder and let the handler load the children
+            // at once, as callers read them right after expanding.
             e.Cancel = true;
             e.Node.Nodes.Clear();
-            if (IsHandleCreated)
-                BeginInvoke(new MethodInvoker(delegate { RaiseAfterExpand(node); }));
-            else
-                RaiseAfterExpand(node);
+            RaiseAfterExpand(node);
         }
 
         protected override void OnAfterExpand(TreeViewEventArgs e)

@@ -92,11 +92,14 @@ namespace SwitcherPro.Tests.DesignList
         }
 
         [Fact]
-        public void NewFolder_IsStoredUnderMyDesigns()
+        public void NewFolder_IsStoredUnderMyDesigns_BesideWhatWasThere()
         {
+            CreateDesign("Board A", new Guid("c0000000-0000-4000-8000-000000054620"), 8, 17, 3.3, 3);
+            left.CreateControl(); // the tree has its window, as in the program
+
             left.MyDesignsContextMenu.Items[0].PerformClick();
 
-            Assert.Equal("New Folder", tree.Nodes[1].Nodes[0].Text);
+            Assert.Equal(new[] { "Board A", "New Folder" }, tree.Nodes[1].Nodes.Select(n => n.Text));
             Assert.Equal(1, new FoldersTableAdapter().GetData(MyDesignsFolder, DesktopUser).Count);
         }
 

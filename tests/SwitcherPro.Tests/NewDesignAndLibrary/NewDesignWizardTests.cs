@@ -100,6 +100,17 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
         }
 
         [Fact]
+        public void AdvancedInputs_EnterFindsTheDevices()
+        {
+            Call("tabItem_AdvancedInputs_Click", null, EventArgs.Empty);
+            Enter("AI", "8", "12", "3.3", "4");
+
+            Call("ProcessDialogKey", Keys.Enter);
+
+            Assert.Equal(new[] { "TPS54620" }, PartNumbers(Field<RadGridView>("radGridView_AI")));
+        }
+
+        [Fact]
         public void PartNumber_ListsEveryDevice_AndChecksTheEntriesAgainstThePickedOne()
         {
             RadGridView grid = Field<RadGridView>("radGridView_PN_ChooseDevice");
