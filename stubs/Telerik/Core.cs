@@ -67,7 +67,9 @@ namespace Telerik.WinControls
 
     /// <summary>
     /// The root element of a control: its visibility and colour go to the control itself. A hidden
-    /// control is only not drawn: it keeps its place, and a button still clicks.
+    /// control is only not drawn: it keeps its place, and a button still clicks. It is drawn again
+    /// when the page or panel holding it is next shown, as the root element follows the control's
+    /// visibility (the designer writes Hidden for controls on a page not shown at design time).
     /// </summary>
     public class RootRadElement : RadElement
     {
@@ -76,12 +78,28 @@ namespace Telerik.WinControls
         internal RootRadElement(Control owner)
         {
             this.owner = owner;
+            owner.ParentChanged += delegate { WatchParent(); };
         }
 
         public override ElementVisibility Visibility
         {
             get { return owner.Visible ? ElementVisibility.Visible : base.Visibility == ElementVisibility.Hidden ? ElementVisibility.Hidden : ElementVisibility.Collapsed; }
-            set { base.Visibility = value; owner.Visible = value == ElementVisibility.Visible; }
+            set { base.Visibility = value; owner.Visible = value == ElementVisibility.Visible; WatchParent(); }
+        }
+
+        private void WatchParent()
+        {
+            if (owner.Parent == null)
+                return;
+            owner.Parent.VisibleChanged -= ParentVisibleChanged;
+            if (base.Visibility == ElementVisibility.Hidden)
+                owner.Parent.VisibleChanged += ParentVisibleChanged;
+        }
+
+        private void ParentVisibleChanged(object sender, EventArgs e)
+        {
+            if (((Control)sender).Visible && sender == owner.Parent)
+                Visibility = ElementVisibility.Visible;
         }
 
         public override Color ForeColor

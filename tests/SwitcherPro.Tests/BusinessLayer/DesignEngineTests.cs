@@ -123,6 +123,12 @@ namespace SwitcherPro.Tests.BusinessLayer
             Assert.True(engine.LoadDesignObjectFromDatabase(id, out type, out design).Success);
             double pout = 3.3 * 3, inductorLoss = 3 * 3 * ((Inductor)design.Channels.getSocketComponent(0, ElementRoles.Inductor)).DCR;
             Assert.True(efficiency.GetEfficiencyData().Last().PercentageForVinMax < 100 * pout / (pout + inductorLoss));
+            // The seeded ESL (nH) is loaded in henries, and the output ripple counts it.
+            Capacitor output = (Capacitor)design.Channels.getSocketComponent(0, ElementRoles.CapacitorOutBulk);
+            Assert.InRange(output.ESL, 1e-10, 1e-8);
+            double ripple = OutputRipple(design, type);
+            output.ESL = 1e-15;
+            Assert.True(ripple > OutputRipple(design, type) + 0.2, ripple + " mV");
 
             LoopResponseCurve[] curves;
             LoopDetails details;
@@ -132,6 +138,14 @@ namespace SwitcherPro.Tests.BusinessLayer
 
             using (System.Drawing.Bitmap schematic = engine.GetDesignSchematicImage(id))
                 Assert.True(schematic.Width > 0);
+        }
+
+        // The analysis table's Output Ripple maximum, in mV.
+        private static double OutputRipple(Design design, ControllerTypes type)
+        {
+            DataTable analysis;
+            Assert.True(design.GetAnalysisInformation(type, out analysis).Success);
+            return double.Parse((string)analysis.Select("Parameter = 'Output Ripple'")[0]["Calculated Maximum"], CultureInfo.InvariantCulture);
         }
 
         private static double Value(DataRow row)

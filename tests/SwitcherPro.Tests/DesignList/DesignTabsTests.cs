@@ -29,15 +29,25 @@ namespace SwitcherPro.Tests.DesignList
 
         [Theory]
         [InlineData(DesignListRightTabs.Analysis, "GridAnalysis")]
+        [InlineData(DesignListRightTabs.Analysis, "GridAnalysis1")]
         [InlineData(DesignListRightTabs.Stress, "GridStress")]
         public void AnalysisAndStressTabs_ShowTheirTables(DesignListRightTabs tab, string grid)
         {
             DesignListRight right = View(new DesignListRight());
+            using (Form form = new Form())
+            {
+                form.Controls.Add(right);
+                form.Show();
+                right.SetActiveTab(tab);
+                right.Update();
 
-            right.SetActiveTab(tab);
-            right.Update();
-
-            Assert.True(Find<RadGridView>(right, grid).RowCount > 0);
+                // The table's own tab is selected, as the user clicks it.
+                RadGridView shown = Find<RadGridView>(right, grid);
+                TabPage page = shown.Parent as TabPage;
+                if (page != null)
+                    ((TabControl)page.Parent).SelectedTab = page;
+                Assert.True(shown.Visible && shown.RowCount > 0);
+            }
         }
 
         [Fact]

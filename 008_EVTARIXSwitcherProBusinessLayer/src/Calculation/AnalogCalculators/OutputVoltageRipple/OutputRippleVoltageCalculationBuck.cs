@@ -58,8 +58,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Output
             double minOutputCapEsr = outputCapBulk.MinESR;
             double CoQty = outputCapBulk.Quantity;
             double VoutDeratedMin = socketCapOutBulk.ValueDerated;
-            // ESL is scaled from nH to H.
-            double outputCapEsl = outputCapBulk.ESL * Math.Pow(10, -9);
+            // ESL is in H (Capacitor.Load scales the database's nH).
+            double outputCapEsl = outputCapBulk.ESL;
             // The worse of the two inductor ripple currents, from VinMin and VinMax, is used for
             // both corners.
             double DeltaIl = DesignCalculations.GetLarger(socketIndctr.ActualCalulatedWithVinMax.PeakToPeakCurrent, socketIndctr.ActualCalulatedWithVinMin.PeakToPeakCurrent);
