@@ -670,10 +670,10 @@ namespace DataConversion
                         }
                         else
                         {
-                            // ToString follows the current culture, as it does in the library
+                            // Values are written with the invariant culture, as in the library
                             // branch below. NULL is written literally so that a missing value is
                             // not turned into an empty string.
-                            sql = sql + virtualsourcerow["ElementValue"].ToString();
+                            sql = sql + Convert.ToString(virtualsourcerow["ElementValue"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + " ,";
                         sql = sql + virtualsourcerow["PackageID"].ToString() + ",";
@@ -684,7 +684,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + virtualsourcerow["Area"].ToString();
+                            sql = sql + Convert.ToString(virtualsourcerow["Area"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                         if (virtualsourcerow["Height"] == System.DBNull.Value)
@@ -693,7 +693,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + virtualsourcerow["Height"].ToString();
+                            sql = sql + Convert.ToString(virtualsourcerow["Height"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                         if (virtualsourcerow["TypicalWorstCaseLoss"] == System.DBNull.Value)
@@ -702,7 +702,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + virtualsourcerow["TypicalWorstCaseLoss"].ToString();
+                            sql = sql + Convert.ToString(virtualsourcerow["TypicalWorstCaseLoss"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                         if (virtualsourcerow["PinCount"] == System.DBNull.Value)
@@ -720,7 +720,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + virtualsourcerow["TemperatureAmbMin"].ToString();
+                            sql = sql + Convert.ToString(virtualsourcerow["TemperatureAmbMin"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                         if (virtualsourcerow["TemperatureAmbMax"] == System.DBNull.Value)
@@ -729,7 +729,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + virtualsourcerow["TemperatureAmbMax"].ToString();
+                            sql = sql + Convert.ToString(virtualsourcerow["TemperatureAmbMax"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                       
@@ -782,10 +782,9 @@ namespace DataConversion
                         }
                         else
                         {
-                            // Numeric values are appended with ToString, which uses the current
-                            // culture. Under a culture with a comma decimal separator, the
-                            // generated SQL gains an extra value and the insert fails.
-                            sql = sql + dt.Rows[0]["ElementValue"].ToString();
+                            // Numeric values are appended with the invariant culture, so a comma
+                            // decimal separator never enters the generated SQL.
+                            sql = sql + Convert.ToString(dt.Rows[0]["ElementValue"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + " ," + dt.Rows[0]["ElementPackageID"].ToString() + ",";
                         sql = sql + " '" + EscapeQuotes(dt.Rows[0]["ElementPackageName"].ToString()) + "' ,";
@@ -795,7 +794,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + dt.Rows[0]["ElementPackageArea"].ToString();
+                            sql = sql + Convert.ToString(dt.Rows[0]["ElementPackageArea"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                         if (dt.Rows[0]["ElementPackageHeight"] == System.DBNull.Value)
@@ -804,7 +803,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + dt.Rows[0]["ElementPackageHeight"].ToString();
+                            sql = sql + Convert.ToString(dt.Rows[0]["ElementPackageHeight"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                         if (dt.Rows[0]["ElementPackageTypicalWorstCaseLoss"] == System.DBNull.Value)
@@ -813,7 +812,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + dt.Rows[0]["ElementPackageTypicalWorstCaseLoss"].ToString();
+                            sql = sql + Convert.ToString(dt.Rows[0]["ElementPackageTypicalWorstCaseLoss"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                         if (dt.Rows[0]["ElementPackagePinCount"] == System.DBNull.Value)
@@ -831,7 +830,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + dt.Rows[0]["ElementPackageTemperatureAmbMin"].ToString();
+                            sql = sql + Convert.ToString(dt.Rows[0]["ElementPackageTemperatureAmbMin"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
                         if (dt.Rows[0]["ElementPackageTemperatureAmbMax"] == System.DBNull.Value)
@@ -840,7 +839,7 @@ namespace DataConversion
                         }
                         else
                         {
-                            sql = sql + dt.Rows[0]["ElementPackageTemperatureAmbMax"].ToString();
+                            sql = sql + Convert.ToString(dt.Rows[0]["ElementPackageTemperatureAmbMax"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         sql = sql + ",";
 
