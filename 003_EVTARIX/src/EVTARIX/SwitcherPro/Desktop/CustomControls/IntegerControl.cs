@@ -10,7 +10,7 @@ namespace EVTARIX.SwitcherPro.Desktop.CustomControls {
 
         private event EventHandler ValidateDecimalControl;
 
-        private System.Text.RegularExpressions.Regex regExToValidate;
+        private System.Text.RegularExpressions.Regex regExToValidate = new System.Text.RegularExpressions.Regex(@"^-[0-9]+$|^[0-9]+$");
 
         /// <summary>
         /// With the default of 100 and a minimum of 0, the accepted range is 0 through 100.
