@@ -105,8 +105,8 @@ namespace EVTARIX.SwitcherPro.Desktop
                 libInfo.LibraryDetails = component;
                 libInfo.IsParent = true;
                 libInfo.NodeType = string.Empty;
-                // The library node takes the counter's current value without advancing it.
-                node.Name = this.nodeCount.ToString();
+                // The first library node takes the counter's current value; later library nodes advance it first.
+                node.Name = (this.treeViewLibManager.Nodes.Count > 0 ? ++this.nodeCount : this.nodeCount).ToString();
                 if (component.IsSystemLibrary)
                 {
                     // Show system Lib name as System Part Library
