@@ -90,6 +90,7 @@ namespace EVTARIX.SwitcherPro.Desktop
         #region Constructor
         public LibraryManagerRightView()
         {
+            components = new System.ComponentModel.Container();
             components.Add(this.capacitorListControl);
             components.Add(this.inductorListControl);
             components.Add(this.mosfetListControl);
