@@ -1151,7 +1151,11 @@ namespace EVTARIX.SwitcherPro.Desktop
 
         private void SpawnSplashThread()
         {
-            SplashScreenStatus = SplashScreenStates.Active;
+            lock (splashStatusLock)
+            {
+                if (_splashScreenActive == SplashScreenStates.None)
+                    _splashScreenActive = SplashScreenStates.Active;
+            }
             Splash designFlowSplash = new Splash();
             designFlowSplash.TopMost = false;
             designFlowSplash.BringToFront();
