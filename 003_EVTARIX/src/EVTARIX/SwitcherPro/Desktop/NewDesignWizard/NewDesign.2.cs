@@ -128,9 +128,9 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             else
             {
                 // Double.Parse throws on text it cannot read. The only guard on these boxes is the
-                // part-number validation at the top of this handler. Parsing uses the invariant
-                // culture, so "." is the decimal separator.
-                designInputChannel.IoutMax = Double.Parse(radTextBox_PN_IoutMax.Text, CultureInfo.InvariantCulture);
+                // part-number validation at the top of this handler. Parsing uses the current
+                // culture, the same one the validation uses.
+                designInputChannel.IoutMax = Double.Parse(radTextBox_PN_IoutMax.Text, CultureInfo.CurrentCulture);
 
 
 
