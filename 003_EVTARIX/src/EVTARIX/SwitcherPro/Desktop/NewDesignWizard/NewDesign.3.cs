@@ -188,7 +188,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             }
             
             //Topology preselection
-            if (Vout != "" && VinMax != "")
+            if (Vout != "" && VinMin != "" && VinMax != "")
             {
                 GridKnownFunction currentFunction;
 
