@@ -42,7 +42,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             // so the expression always uses "." as the decimal point. "F" keeps two decimals, so
             // 3.3 becomes 3.30.
             Vout = decimal.TryParse(Vout, out tempDecimal) ? Vout : ""; if (Vout != "")
-            { fExpressionString.Append(";" + "VoutMax >= " + decimal.Parse(Vout, CultureInfo.InvariantCulture).ToString("F", culture) + ";" + "VoutMin <= " + decimal.Parse(Vout, CultureInfo.InvariantCulture).ToString("F", culture)); }
+            { fExpressionString.Append(";" + "VoutMax >= " + decimal.Parse(Vout, CultureInfo.CurrentCulture).ToString("F", culture) + ";" + "VoutMin <= " + decimal.Parse(Vout, CultureInfo.CurrentCulture).ToString("F", culture)); }
 
             //Vin
             VinMin = decimal.TryParse(VinMin, out tempDecimal) ? VinMin : ""; if (VinMin != "")
@@ -94,10 +94,10 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             //Output Ripple
             VoRipple = decimal.TryParse(VoRipple, out tempDecimal) ? VoRipple : ""; if (VoRipple != "")
             {
-                // Ripple is entered in mV and compared in volts, so 20 becomes 0.02. "F" keeps two
-                // decimals, so an entry of 4 is written as 0.00.
+                // Ripple is entered in mV and compared in volts, so 20 becomes 0.02. Full
+                // precision is kept, so an entry of 4 is written as 0.004.
                 decimal VoRippleInV = (decimal.Parse(VoRipple, CultureInfo.InvariantCulture) / 1000);
-                fExpressionString.Append(";" + "MaxOutRippleVoltage >= " + VoRippleInV.ToString("F", culture) + ";" + "MinOutRippleVoltage <= " + VoRippleInV.ToString("F", culture));
+                fExpressionString.Append(";" + "MaxOutRippleVoltage >= " + VoRippleInV.ToString(culture) + ";" + "MinOutRippleVoltage <= " + VoRippleInV.ToString(culture));
             }
             //Input Ripple
             VinRipple = decimal.TryParse(VinRipple, out tempDecimal) ? VinRipple : ""; if (VinRipple != "")
@@ -164,7 +164,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 
             #region Package Height
             PackageHeight = decimal.TryParse(PackageHeight, out tempDecimal) ? PackageHeight : ""; if (PackageHeight != "")
-            { fExpressionString.Append(";" + "PackageHeight >= " + decimal.Parse(PackageHeight, CultureInfo.InvariantCulture).ToString("F", culture)); }
+            { fExpressionString.Append(";" + "PackageHeight <= " + decimal.Parse(PackageHeight, CultureInfo.InvariantCulture).ToString("F", culture)); }
 
             #endregion
             // Every ";" used as a joiner above becomes " AND ", including those inside the
@@ -199,7 +199,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
         private void radButton_AI_ClearGridFilters_Click(object sender, EventArgs e)
         {
             radGridView_AI.MasterGridViewTemplate.FilterExpressions.Clear();
-            this.radButton_AI_ClearGridFilters.Click += new EventHandler(this.radButton_AI_FindDevices_Click);
+            this.radButton_AI_FindDevices_Click(sender, e);
         }
         private void radButton_AI_ClearAll_Click(object sender, EventArgs e)
         {
