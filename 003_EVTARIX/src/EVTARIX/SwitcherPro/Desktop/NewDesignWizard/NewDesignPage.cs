@@ -495,7 +495,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
                 radTextBox_AI_VinMin.Text, radTextBox_AI_VinMax.Text, 
                 radTextBox_AI_IoutMax.Text, radTextBox_AI_IoutMin.Text, 
                 radTextBox_AI_VoRipple.Text, radTextBox_AI_ViRipple.Text, 
-                radComboBox_AI_ApplicationType.SelectedText,
+                radComboBox_AI_ApplicationType.Text,
                 radCheckBox_AI_SynchronousSwitchingOnly.IsChecked,
                 radTextBox_AI_FrequencySwitching.Text, 
                 radCheckBox_AI_InternalSoftStartOnly.IsChecked,
