@@ -91,9 +91,21 @@ namespace EVTARIX.SwitcherPro.Desktop
 
         public static bool DesignIDSelectedIsEVM
         {
-            // There is no default here. The key exists only after DesignIDSelected has been read
-            // once or set.
-            get { return (bool) GetPropertyValue("DesignIDSelectedIsEVM"); }
+            // A missing flag is rebuilt from DesignIDSelected. Reading the id may itself store the
+            // default flag; otherwise the flag is worked out from the stored id.
+            get
+            {
+                var isEVM = GetPropertyValue("DesignIDSelectedIsEVM");
+                if (isEVM != null)
+                    return (bool) isEVM;
+                var designID = DesignIDSelected;
+                isEVM = GetPropertyValue("DesignIDSelectedIsEVM");
+                if (isEVM != null)
+                    return (bool) isEVM;
+                var result = new DesignEngine().isDesignEVM(designID);
+                SetPropertyValue("DesignIDSelectedIsEVM", result);
+                return result;
+            }
         }
 
         public static int DesignIDSelected
