@@ -14,8 +14,11 @@ namespace EVTARIX.SwitcherPro.Desktop
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // Empty or non-numeric text throws FormatException; the ID must be set before ReDraw.
-            analysis1.SelectedDesignID = Convert.ToInt32(textBox1.Text);
+            // Empty or non-numeric text is ignored; the ID must be set before ReDraw.
+            int designId;
+            if (!int.TryParse(textBox1.Text, out designId))
+                return;
+            analysis1.SelectedDesignID = designId;
             analysis1.ReDraw(false);
         }
 
