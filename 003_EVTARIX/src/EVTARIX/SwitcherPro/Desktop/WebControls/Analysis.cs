@@ -75,7 +75,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
                 panel1.Controls.Add(gridAnalysis);
                 panel1.Controls.Add(lblVout1);
                 panel1.Controls.Add(gridAnalysis1);
-                if (gridAnalysis2.Visible == true)
+                if (tabVout2.Visibility == Telerik.WinControls.ElementVisibility.Visible)
                 {
                     panel1.Controls.Add(lblVout2);
                     panel1.Controls.Add(gridAnalysis2);
@@ -120,7 +120,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
             view2.RowFilter = "Channel = 1";
             gridAnalysis2.DataSource = view2;
             // The second output's tab and grid are shown only when it has rows. ReDraw reads
-            // gridAnalysis2.Visible afterwards, so loading must come first.
+            // tabVout2.Visibility afterwards, so loading must come first.
             if (view2.Count > 0)
             {
                 setupGrid(gridAnalysis2, view2);
