@@ -715,6 +715,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.Efficiency
 				
 				//Draw the vertical stripe lines.
 				Boolean toggle = true;
+				radChartObject.PlotArea.MarkedZones.Clear();
 				for (Int32 powerVal = -1; powerVal >= -6; powerVal--) {
 					for (Int32 j = 100; j > 1; j = j - 10) {
 						
@@ -729,6 +730,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.Efficiency
 				}
 	
 				radChartObject.PlotArea.XAxis.AutoScale = false;
+				radChartObject.PlotArea.XAxis.Items.Clear();
 				radChartObject.PlotArea.XAxis.AddRange(-5, 1, 1);
 				((Telerik.Charting.ChartAxisItem)radChartObject.PlotArea.XAxis[0]).TextBlock.Text = "0.00001";
 				((Telerik.Charting.ChartAxisItem)radChartObject.PlotArea.XAxis[1]).TextBlock.Text = "0.0001";
@@ -740,7 +742,9 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.Efficiency
 				
 				radChartObject.PlotArea.YAxis.AutoScale = true;
 				
-				this.SetMeasuredDataConditionLabel(ChannelNum, dsMeasuredData.BoardSpecifications[0].BoardName, (Double)dsMeasuredData.BoardSpecifications[0].VoutMax, dsMeasuredData.BoardSpecifications[0].SwitchingFrequency);
+				if (dsMeasuredData.BoardSpecifications.Rows.Count > 0) {
+					this.SetMeasuredDataConditionLabel(ChannelNum, dsMeasuredData.BoardSpecifications[0].BoardName, (Double)dsMeasuredData.BoardSpecifications[0].VoutMax, dsMeasuredData.BoardSpecifications[0].SwitchingFrequency);
+				}
 				
 				//Move the Download To Excel button up and down accordingly.
 				this.ExcelExportBtn2.Location = new System.Drawing.Point(this.ExcelExportBtn2.Left, this.panelMeasuredCheckBoxVout1.Top + this.panelMeasuredCheckBoxVout1.Height + 5);
