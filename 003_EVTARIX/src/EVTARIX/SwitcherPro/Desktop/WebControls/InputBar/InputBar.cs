@@ -451,7 +451,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.InputBar
                 Iout2Desc.Visible = false;
                 IoutLabel2.Visible = false;
                 // Phases are shown only for a single-output design with more than one phase.
-                if (designInputsDataTable[0].NumberOfPhases > 1 && designInputsDataTable[0].NumberOfOutputs == 1)
+                if (designInputsDataTable[0].NumberOfPhases > 1 && (valueIsNull || designInputsDataTable[0].NumberOfOutputs == 1))
                 {
                     PhaseDesc.Visible = true;
                     PhaseLabel.Visible = true;
