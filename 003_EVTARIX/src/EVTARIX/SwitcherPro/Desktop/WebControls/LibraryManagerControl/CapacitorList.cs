@@ -475,10 +475,16 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                 showErrors(result.Message);
                 return;
             }
-            // The row removed from the grid is the first selected row, not one looked up by the
-            // Tag GUID.
-            int iIndex = DataGridView.Rows.IndexOf((GridViewDataRowInfo) DataGridView.SelectedRows[0]);
-            DataGridView.Rows[iIndex].Delete();
+            // The row removed from the grid is the one whose GUID matches the Tag GUID.
+            Guid deletedGuid = (Guid) ((RadImageButtonElement) source).Tag;
+            for(int iIndex = 0; iIndex < DataGridView.Rows.Count; iIndex++)
+            {
+                if(deletedGuid.Equals(DataGridView.Rows[iIndex].Cells["GUID"].Value))
+                {
+                    DataGridView.Rows[iIndex].Delete();
+                    break;
+                }
+            }
             lblGridCount.Text = "Item count: " + Count;
         }
 
@@ -529,6 +535,20 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                             // formatting continues.
                             try
                             {
+                                RadImageButtonElement existingButton = null;
+                                foreach(RadElement child in e.CellElement.Children)
+                                {
+                                    existingButton = child as RadImageButtonElement;
+                                    if(existingButton != null)
+                                    {
+                                        break;
+                                    }
+                                }
+                                if(existingButton != null)
+                                {
+                                    existingButton.Tag = (Guid) e.CellElement.RowInfo.Cells["GUID"].Value;
+                                    return;
+                                }
                                 Size buttonSize = new Size(40, 40);
                                 RadImageButtonElement bAddToComparison = new RadImageButtonElement
                                 {
