@@ -136,18 +136,27 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                 this.showErrors(DeleteStatus.Message);
                 return;
             }
-            // Removes the first selected row, not a row looked up by the button's GUID, so the
-            // clicked row must be the selected one and SelectedRows must not be empty.
-            int row = this.DataGridView.Rows.IndexOf((GridViewDataRowInfo)this.DataGridView.SelectedRows[0]);
-            DataGridView.Rows.RemoveAt(row);
+            // Removes the row whose GUID matches the button's GUID.
+            GridViewRowInfo rowDeleted = null;
+            foreach (GridViewRowInfo rowInfo in this.DataGridView.Rows)
+            {
+                if (rowInfo.Cells["GUID"].Value is Guid && (Guid)rowInfo.Cells["GUID"].Value == DiodeGUID)
+                {
+                    rowDeleted = rowInfo;
+                    break;
+                }
+            }
+            if (rowDeleted != null)
+                DataGridView.Rows.RemoveAt(DataGridView.Rows.IndexOf(rowDeleted));
             lblGridCount.Text = "Item count: " + Count;
         }
         private void showErrors(string strErrorMessage)
         {
-            // Nothing here makes this control visible again after the dialog closes.
+            // The control is hidden while the dialog is open and shown again after it closes.
             this.Visible = false;
             ErrorOccurred eo = new ErrorOccurred(strErrorMessage);
             eo.ShowDialog();
+            this.Visible = true;
             eo.Focus();
             eo.BringToFront();
             eo.Select();
@@ -190,6 +199,15 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                             // swallows it, and that row gets no button.
                             try
                             {
+                                foreach (var child in e.CellElement.Children)
+                                {
+                                    RadImageButtonElement buttonExisting = child as RadImageButtonElement;
+                                    if (buttonExisting != null)
+                                    {
+                                        buttonExisting.Tag = (Guid)e.CellElement.RowInfo.Cells["GUID"].Value;
+                                        return;
+                                    }
+                                }
                                 Size sizeImage = new Size(40, 40);
                                 RadImageButtonElement buttonDelete = new RadImageButtonElement()
                                 {
