@@ -141,10 +141,16 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                 showErrors(myResult.Message);
                 return;
             }
-            // Removes the first selected row, not a row found by the button's GUID, so a row must
-            // be selected here; with none, SelectedRows[0] throws.
-            int index = DataGridView.Rows.IndexOf((GridViewDataRowInfo)DataGridView.SelectedRows[0]);
-            DataGridView.Rows[index].Delete();
+            // Removes the row whose GUID matches the button's Tag.
+            Guid deletedId = (Guid)((RadImageButtonElement)source).Tag;
+            foreach (GridViewRowInfo row in DataGridView.Rows)
+            {
+                if (deletedId.Equals(row.Cells["GUID"].Value))
+                {
+                    row.Delete();
+                    break;
+                }
+            }
 
             lblGridCount.Text = "Item count: " + Count;
         }
@@ -157,6 +163,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
             EVTARIX.SwitcherPro.Desktop.NewDesignWizard.ErrorOccurred errOccurrd = new EVTARIX.SwitcherPro.Desktop.NewDesignWizard.ErrorOccurred(strErrorMessage);
             // ShowDialog blocks until the dialog is closed.
             errOccurrd.ShowDialog();
+            Visible = true;
             errOccurrd.Focus();
             errOccurrd.BringToFront();
             errOccurrd.Select();
@@ -196,6 +203,13 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                                 // row gets no delete button.
                                 try
                                 {
+                                    for (int i = e.CellElement.Children.Count - 1; i >= 0; i--)
+                                    {
+                                        if (e.CellElement.Children[i] is RadImageButtonElement)
+                                        {
+                                            e.CellElement.Children.RemoveAt(i);
+                                        }
+                                    }
                                     Size btnSize = new Size(40, 40);
                                     RadImageButtonElement btnElement_ED = new RadImageButtonElement()
                                         {
