@@ -180,6 +180,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
             error.BringToFront();
             error.Select();
 
+            this.Visible = true;
+
         }
 
         private void radMosFETGrid_ContextMenuOpening(object sender, ContextMenuOpeningEventArgs e)
@@ -218,6 +220,17 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
 
                         try
                         {
+
+                            // A reused cell element keeps its button; only the row's GUID is refreshed.
+                            foreach (object child in e.CellElement.Children)
+                            {
+                                RadImageButtonElement existingButton = child as RadImageButtonElement;
+                                if (existingButton != null)
+                                {
+                                    existingButton.Tag = (Guid)e.CellElement.RowInfo.Cells["GUID"].Value;
+                                    return;
+                                }
+                            }
 
                             #region "Create Delete Button"
                             Size buttonSize = new Size(40, 40);
