@@ -647,8 +647,10 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                 SeseID.Items.Add(seriesItemPhase);
                 SeseGains.Items.Add(seriesItemGain);
             }
-            radChartObject.Series.Add(SeseID);
-            radChartObject.Series.Add(SeseGains);
+            if (null == radChartObject.Series.GetByName("Total Phase"))
+                radChartObject.Series.Add(SeseID);
+            if (null == radChartObject.Series.GetByName("Total Gain"))
+                radChartObject.Series.Add(SeseGains);
             lbMeasuredDataConditions.Text = "This graph was generated using the following conditions: Vout=" + (double)specRow.VoutMax + "V, Vin=" + (double)specRow.VinMax + "V and Iout=" + (double)specRow.IoutMax + "A";
 
 
