@@ -132,7 +132,7 @@ namespace EVTARIX.SwitcherPro.Desktop
         {
             if (_isDirty)
             {
-                _whatIfAnalysisControl.ReDraw();
+                Draw();
             }
             // Runs on both show and hide, so a pending change is redrawn and cleared on whichever
             // comes first.
