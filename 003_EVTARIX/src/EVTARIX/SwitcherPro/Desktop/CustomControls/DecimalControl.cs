@@ -116,9 +116,9 @@ namespace EVTARIX.SwitcherPro.Desktop.CustomControls
             get
             {
                 ValidateThisControl();
-                // Label.Visible reads false while this control or any parent is not shown. The
-                // result therefore depends on the control being displayed.
-                if (lblRequiredFieldMesssage.Visible || lblValidationErrorMessage.Visible)
+                // ValidationError is set by ValidateThisControl, so the result does not depend on
+                // the control being displayed.
+                if (ValidationError)
                 {
                     return false;
                 }
