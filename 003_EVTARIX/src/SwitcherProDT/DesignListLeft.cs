@@ -1268,13 +1268,18 @@ namespace SwitcherProDT
 
             if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
             {
-                // This uses the node that is selected when the key goes down.
-                if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Design)
+                // This uses the node that is selected after the tree has handled the key.
+                this.BeginInvoke(new MethodInvoker(delegate
                 {
-                    this.Cursor = Cursors.WaitCursor;
-                    Program.MainWindow.UserProfile.DesignIDSelected = nodeProperties.ID;
-                    this.Cursor = Cursors.Default;
-                }
+                    RadTreeNode newNode = tvDesignManager.SelectedNode;
+                    NodeProperties newProps = newNode != null ? newNode.Tag as NodeProperties : null;
+                    if (newProps != null && newProps.ObjectCategory == DesignManagerObjectCategories.Design)
+                    {
+                        this.Cursor = Cursors.WaitCursor;
+                        Program.MainWindow.UserProfile.DesignIDSelected = newProps.ID;
+                        this.Cursor = Cursors.Default;
+                    }
+                }));
             }
         }
 
