@@ -13,8 +13,10 @@ namespace SwitcherProDT
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // Non-numeric text makes Convert.ToInt32 throw; Invalidate redraws with the new ID.
-            schematicControl1.SelectedDesignID = Convert.ToInt32(textBox1.Text);
+            // Non-numeric text is ignored; Invalidate redraws with the new ID.
+            int designId;
+            if (!int.TryParse(textBox1.Text, out designId)) return;
+            schematicControl1.SelectedDesignID = designId;
             schematicControl1.Invalidate();
         }
     }
