@@ -777,7 +777,7 @@ namespace SwitcherProDT.NewDesignWizard
             string raw_filter =
                 ModifyDesignInputFilterExpressionString("1", radTextBox_AI_Vout.Text, radTextBox_AI_VinMin.Text, radTextBox_AI_VinMax.Text,
                                                         radTextBox_AI_IoutMax.Text, radTextBox_AI_IoutMin.Text, radTextBox_AI_VoRipple.Text,
-                                                        radTextBox_AI_ViRipple.Text, radComboBox_AI_ApplicationType.SelectedText, 
+                                                        radTextBox_AI_ViRipple.Text, radComboBox_AI_ApplicationType.Text, 
                                                         radCheckBox_AI_SynchronousSwitchingOnly.IsChecked, radTextBox_AI_FrequencySwitching.Text, 
                                                         radCheckBox_AI_InternalSoftStartOnly.IsChecked, radTextBox_AI_SoftStartTime.Text, 
                                                         radCheckBox_AI_InternalUVLOonly.IsChecked, 
