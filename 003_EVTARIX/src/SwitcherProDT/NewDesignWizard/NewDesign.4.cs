@@ -54,12 +54,12 @@ namespace SwitcherProDT.NewDesignWizard
 
             // VOUT
             Vout = decimal.TryParse(Vout, out decimalInput) ? Vout : ""; 
-            // The value is re-parsed with the invariant culture and written in en-US form so the
+            // The value parsed above with the current culture is written in en-US form so the
             // expression always uses '.' as the decimal point; "F" gives two decimals, e.g. 3.3
             // becomes 3.30.
             if (Vout != "") {         
-                filterExp.Append(";VoutMax >= " + decimal.Parse(Vout, CultureInfo.InvariantCulture).ToString("F", us) +
-                    ";VoutMin <= " + decimal.Parse(Vout, CultureInfo.InvariantCulture).ToString("F", us));
+                filterExp.Append(";VoutMax >= " + decimalInput.ToString("F", us) +
+                    ";VoutMin <= " + decimalInput.ToString("F", us));
             };
 
             // VIN MIN
@@ -108,9 +108,9 @@ namespace SwitcherProDT.NewDesignWizard
             // VO RIPPLE
             VoRipple = decimal.TryParse(VoRipple, out decimalInput) ? VoRipple : ""; 
             if (VoRipple != "") {
-                // The ripple field is in mV; e.g. 20 becomes 0.02 V, written with two decimals.
+                // The ripple field is in mV; e.g. 20 becomes 0.02 V, written without rounding.
                 decimalInput = decimal.Parse(VoRipple, CultureInfo.InvariantCulture) / 1000;        // Converting mV to Volts for Query
-                filterExp.Append(";MaxOutRippleVoltage >= " + decimalInput.ToString("F", us) + ";MinOutRippleVoltage <= " + decimalInput.ToString("F", us));
+                filterExp.Append(";MaxOutRippleVoltage >= " + decimalInput.ToString(us) + ";MinOutRippleVoltage <= " + decimalInput.ToString(us));
             };
 
             // VIN RIPPLE
@@ -182,7 +182,7 @@ namespace SwitcherProDT.NewDesignWizard
             // CASE HEIGHT
             PackageHeight = decimal.TryParse(PackageHeight, out decimalInput) ? PackageHeight : ""; 
             if (PackageHeight != ""){
-                filterExp.Append(";PackageHeight >= " + decimal.Parse(PackageHeight, CultureInfo.InvariantCulture).ToString("F", us));
+                filterExp.Append(";PackageHeight <= " + decimal.Parse(PackageHeight, CultureInfo.InvariantCulture).ToString("F", us));
             };
 
             // Every semicolon becomes " AND " here, including those inside the soft-start
