@@ -120,7 +120,7 @@ namespace SwitcherProDT.NewDesignWizard
                 // The entered output ripple is divided by 1000 before filtering, so 20 becomes
                 // 0.02; the device's MaxOutRippleVoltage must be at least that and its
                 // MinOutRippleVoltage at most that.
-                decimal finalVoutRipplePercentage = System.Decimal.Parse(VoRipple, System.Globalization.CultureInfo.InvariantCulture) / 1000;
+                decimal finalVoutRipplePercentage = voutDecimal / 1000;
                 FilterExpression filterMaxOutRippleVoltage = new FilterExpression(FilterExpression.BinaryOperation.AND, GridKnownFunction.GreaterThanOrEqualTo, GridFilterCellElement.ParameterName);
                 filterMaxOutRippleVoltage.Parameters.Add(GridFilterCellElement.ParameterName, finalVoutRipplePercentage);
                 currentGrid.Columns["MaxOutRippleVoltage"].Filter = filterMaxOutRippleVoltage;
@@ -135,7 +135,7 @@ namespace SwitcherProDT.NewDesignWizard
             {
                 // The entered input ripple is scaled the same way, 50 becoming 0.05, and must lie
                 // within the device's MinInRippleVoltage to MaxInRippleVoltage range.
-                decimal finalVinRipplePercentage = System.Decimal.Parse(VinRipple, System.Globalization.CultureInfo.InvariantCulture) / 1000;
+                decimal finalVinRipplePercentage = vinDecimal / 1000;
                 FilterExpression filterMaxInRippleVoltage = new FilterExpression(FilterExpression.BinaryOperation.AND, GridKnownFunction.GreaterThanOrEqualTo, GridFilterCellElement.ParameterName);
                 filterMaxInRippleVoltage.Parameters.Add(GridFilterCellElement.ParameterName, finalVinRipplePercentage);
                 currentGrid.Columns["MaxInRippleVoltage"].Filter = filterMaxInRippleVoltage;
@@ -165,7 +165,7 @@ namespace SwitcherProDT.NewDesignWizard
                 // The entered switching frequency is multiplied by 1000 before filtering, so 500
                 // becomes 500000, which must lie within the device's MinSwitchingFreq to
                 // MaxSwitchingFreq range.
-                decimal convertedFrequencySwitching = System.Decimal.Parse(FrequencySwitching, System.Globalization.CultureInfo.InvariantCulture) * 1000;
+                decimal convertedFrequencySwitching = voutDecimal * 1000;
                 FilterExpression filterMaxSwitching = new FilterExpression(FilterExpression.BinaryOperation.AND, GridKnownFunction.GreaterThanOrEqualTo, GridFilterCellElement.ParameterName);
                 filterMaxSwitching.Parameters.Add(GridFilterCellElement.ParameterName, convertedFrequencySwitching);
                 currentGrid.Columns["MaxSwitchingFreq"].Filter = filterMaxSwitching;
