@@ -120,7 +120,7 @@ namespace SwitcherProDT.Utilities
                 {
                     if (gridView.Columns[j].IsVisible)
                     {
-                        colName = gridView.Rows[i].Cells[j].Value.ToString();
+                        colName = Convert.ToString(gridView.Rows[i].Cells[j].Value);
                         colName = colName.Replace(delimiter, " ");
                         colName = colName.Replace("˚", "Deg. ");
                         csv.Write(colName + delimiter);
