@@ -41,7 +41,7 @@ namespace SwitcherProDT.Utilities
                         dt.Columns.Add(XAxisName);
                         atLeastOne = true;
                     }
-                    dt.Columns.Add(theSeries.Name);
+                    dt.Columns.Add(UniqueColumnName(dt, theSeries.Name));
 
                     // The series with the most points supplies the X values. The strict comparison
                     // keeps the earliest such series when two are tied.
@@ -90,6 +90,20 @@ namespace SwitcherProDT.Utilities
             DataTableExcelExporter.ExportToExcel(dt, saveFileName);
 
 
+        }
+
+        private static string UniqueColumnName(DataTable dt, string name)
+        {
+            if (string.IsNullOrEmpty(name) || !dt.Columns.Contains(name))
+            {
+                return name;
+            }
+            int suffix = 2;
+            while (dt.Columns.Contains(name + " (" + suffix + ")"))
+            {
+                suffix++;
+            }
+            return name + " (" + suffix + ")";
         }
     }
 }
