@@ -81,12 +81,19 @@ namespace SwitcherProDT.WebControls
                 panel1.Controls.Add(gridAnalysis);
                 panel1.Controls.Add(lblVout1);
                 panel1.Controls.Add(gridAnalysis1);
-                // gridAnalysis2.Visible is set by loadAnalysis, so it reflects the current design
+                // tabVout2.Visibility is set by loadAnalysis, so it reflects the current design
                 // only when the load above ran.
-                if (gridAnalysis2.Visible)
+                if (tabVout2.Visibility == Telerik.WinControls.ElementVisibility.Visible)
                 {
                     panel1.Controls.Add(lblVout2);
                     panel1.Controls.Add(gridAnalysis2);
+                }
+
+                int top = 0;
+                foreach (Control control in panel1.Controls)
+                {
+                    control.Location = new System.Drawing.Point(control.Left, top);
+                    top += control.Height;
                 }
 
                 panel1.Visible = true;
