@@ -90,8 +90,10 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.BillOfMaterials
             int dualFetCount = 0;
             int secondDualFetRow = -1;
             int firstDualFetRow = -1;
-            // The first dual FET row is kept. Each later dual FET row overwrites secondDualFetRow,
-            // so with 4 matches it ends up as the 4th row.
+            int[] pairedDualFetRow = new int[bomView.Rows.Count];
+            bool[] mergedDualFetRow = new bool[bomView.Rows.Count];
+            // Dual FET rows are paired in order: the 1st with the 2nd, the 3rd with the 4th, and so
+            // on. The first row of each pair is kept.
             if (hasDualFetPair)
             {
                 for (int row = 0; row < bomView.Rows.Count; row++)
@@ -100,13 +102,15 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.BillOfMaterials
                     if (Element.GetElementTypeByID(elementId) == ElementTypes.DualFet)
                     {
                         dualFetCount++;
-                        if (dualFetCount == 1)
+                        if (dualFetCount % 2 == 1)
                         {
                             firstDualFetRow = row;
                         }
                         else if (dualFetCount > 1)
                         {
                             secondDualFetRow = row;
+                            pairedDualFetRow[firstDualFetRow] = secondDualFetRow;
+                            mergedDualFetRow[secondDualFetRow] = true;
                         }
                     }
                 }
@@ -122,11 +126,11 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.BillOfMaterials
             for (int row = 0; row < bomView.Rows.Count; row++)
             {
                 DataRow bomRow = table.NewRow();
-                // The first row takes both reference designators, e.g. "Q1" and "Q2" become
-                // "Q1/Q2".
-                if (row == firstDualFetRow)
+                // The first row of each pair takes both reference designators, e.g. "Q1" and "Q2"
+                // become "Q1/Q2".
+                if (pairedDualFetRow[row] > 0)
                 {
-                    bomRow["Name"] = bomView[row].RefDes.ToString() + "/" + bomView[secondDualFetRow].RefDes.ToString();
+                    bomRow["Name"] = bomView[row].RefDes.ToString() + "/" + bomView[pairedDualFetRow[row]].RefDes.ToString();
                 }
                 else
                 {
@@ -139,9 +143,9 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.BillOfMaterials
                 bomRow["Package"] = bomView[row].PackageName.ToString();
                 bomRow["Area(mm²)"] = bomView[row].Area.ToString();
                 bomRow["Height(mm)"] = bomView[row].Height.ToString();
-                // The second dual FET row is built but not added. With no pair it stays -1, so
-                // every row is added.
-                if (row != secondDualFetRow)
+                // The second dual FET row of each pair is built but not added. With no pair every
+                // row is added.
+                if (!mergedDualFetRow[row])
                 {
                     table.Rows.Add(bomRow);
                 }
