@@ -528,8 +528,8 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
         }
 
         /// <summary>
-        /// The name is mandatory, and each numeric control must report IsValid. Type and tolerance
-        /// are not part of this check.
+        /// The name is mandatory, and each numeric control must report IsValid. Tolerance must be
+        /// entered. Type is not part of this check.
         /// </summary>
         private bool IsCapacitorValid()
         {
@@ -548,7 +548,9 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
                     (txtBoxCap_VoltRating.IsValid) &&
                     (txtBoxCap_CurrentRating.IsValid) &&
                     (txtBoxCap_MaxESR.IsValid) &&
-                    (txtBoxCap_ESL.IsValid)
+                    (txtBoxCap_ESL.IsValid) &&
+                    (!string.IsNullOrEmpty(cboBoxCap_Tolerance.Text)) &&
+                    (cboBoxCap_Tolerance.IsValid)
                     )
                 {
                     isvalid = true;
