@@ -185,9 +185,15 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
                     return;
                 }
 
-                // The grid row removed here is the first selected row.
-                Int32 rowIndex = DataGridView.Rows.IndexOf(DataGridView.SelectedRows[0]);
-                DataGridView.Rows[rowIndex].Delete();
+                // The grid row removed here is the one whose GUID matches the clicked button's Tag.
+                foreach (GridViewRowInfo row in DataGridView.Rows)
+                {
+                    if (row.Cells["GUID"].Value is Guid && (Guid)row.Cells["GUID"].Value == (Guid)((RadImageButtonElement)source).Tag)
+                    {
+                        row.Delete();
+                        break;
+                    }
+                }
 
                 //update count
                 lblGridCount.Text = "Item count: " + Count;
@@ -202,13 +208,14 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
         /// <param name="strErrorMessage">error message to display</param>
         private void showErrors(String strErrorMessage)
         {
-            // The control is hidden before the error dialog and is not made visible again here.
+            // The control is hidden before the error dialog and made visible again after it closes.
             this.Visible = false;
 
             SwitcherProDT.NewDesignWizard.ErrorOccurred frmErr = new SwitcherProDT.NewDesignWizard.ErrorOccurred(strErrorMessage);
             // ShowDialog blocks until the dialog closes, so the calls below run on the closed
             // form.
             frmErr.ShowDialog();
+            this.Visible = true;
             frmErr.Focus();
             frmErr.BringToFront();
             frmErr.Select();
@@ -256,16 +263,28 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
                     {
 
                         Size objSize = new Size(40, 40);
-                        RadImageButtonElement radBtn = new RadImageButtonElement { Text = "", Enabled = true, BackColor = Color.Transparent };
-                        radBtn.Image = Properties.Resources._13Recycle;
-                        radBtn.DefaultSize = objSize;
-                        radBtn.StretchHorizontally = false;
-                        radBtn.Alignment = ContentAlignment.MiddleCenter;
                         // If the GUID cell does not hold a Guid, the cast throws and the empty
                         // catch leaves that row without a button.
-                        radBtn.Tag = (Guid)e.CellElement.RowInfo.Cells["GUID"].Value;
-                        radBtn.Click += new EventHandler(btnDeleteElement_Click);
-                        e.CellElement.Children.Add(radBtn);
+                        Guid rowId = (Guid)e.CellElement.RowInfo.Cells["GUID"].Value;
+                        RadImageButtonElement radBtn = null;
+                        foreach (Telerik.WinControls.RadElement child in e.CellElement.Children)
+                        {
+                            if (child is RadImageButtonElement)
+                            {
+                                radBtn = (RadImageButtonElement)child;
+                            }
+                        }
+                        if (radBtn == null)
+                        {
+                            radBtn = new RadImageButtonElement { Text = "", Enabled = true, BackColor = Color.Transparent };
+                            radBtn.Image = Properties.Resources._13Recycle;
+                            radBtn.DefaultSize = objSize;
+                            radBtn.StretchHorizontally = false;
+                            radBtn.Alignment = ContentAlignment.MiddleCenter;
+                            radBtn.Click += new EventHandler(btnDeleteElement_Click);
+                            e.CellElement.Children.Add(radBtn);
+                        }
+                        radBtn.Tag = rowId;
                     }
                     catch
                     { }
