@@ -429,8 +429,15 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl {
             }
 
             // delete row from gridview
-            Int32 IDX = DataGridView.Rows.IndexOf(DataGridView.SelectedRows[0]);
-            DataGridView.Rows.RemoveAt(IDX);
+            Guid deletedId = (Guid)((RadImageButtonElement)(source)).Tag;
+            Int32 IDX = -1;
+            for (int r = 0; r < DataGridView.Rows.Count; r++) {
+                if (deletedId.Equals(DataGridView.Rows[r].Cells["GUID"].Value)) {
+                    IDX = r;
+                    break;
+                }
+            }
+            if (IDX >= 0) DataGridView.Rows.RemoveAt(IDX);
             this.lblGridCount.Text = "Item count: " + this.Count.ToString();
         }
 
@@ -439,6 +446,7 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl {
             this.Visible = false;
             NewDesignWizard.ErrorOccurred err = new NewDesignWizard.ErrorOccurred(strErrorMessage);
             err.ShowDialog();
+            this.Visible = true;
             err.Focus();
             err.BringToFront();
             err.Select();
@@ -478,6 +486,14 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl {
                 if (col.DataField == "ButtonDelete") {
                     try {
                         Size sz = new Size(40, 40);
+
+                        // A cell that already holds a button keeps it; only its Tag follows the row.
+                        foreach (object child in e.CellElement.Children) {
+                            if (child is RadImageButtonElement) {
+                                ((RadImageButtonElement)child).Tag = (Guid)e.CellElement.RowInfo.Cells["GUID"].Value;
+                                return;
+                            }
+                        }
 
                         RadImageButtonElement btnElement_ED = new RadImageButtonElement();
                         btnElement_ED.Text = "";
