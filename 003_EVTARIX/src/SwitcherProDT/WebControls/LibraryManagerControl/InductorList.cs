@@ -134,9 +134,15 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
             }
 
             // The grid row is removed only after the library delete succeeded.
-            int index = DataGridView.Rows.IndexOf((GridViewDataRowInfo)DataGridView.SelectedRows[0]);
-            
-            DataGridView.Rows[index].Delete();
+            Guid deletedId = (Guid)((RadImageButtonElement)source).Tag;
+            for (int index = 0; index < DataGridView.Rows.Count; index++)
+            {
+                if (deletedId.Equals(DataGridView.Rows[index].Cells["GUID"].Value))
+                {
+                    DataGridView.Rows[index].Delete();
+                    break;
+                }
+            }
             
             lblGridCount.Text = "Item count: " + Count;
         }
@@ -183,6 +189,20 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
                 {
                     try
                     {
+                        RadImageButtonElement existingButton = null;
+                        foreach (var child in e.CellElement.Children)
+                        {
+                            if (child is RadImageButtonElement)
+                            {
+                                existingButton = (RadImageButtonElement)child;
+                                break;
+                            }
+                        }
+                        if (existingButton != null)
+                        {
+                            existingButton.Tag = (Guid)e.CellElement.RowInfo.Cells["GUID"].Value;
+                            return;
+                        }
                         Size imageSize = new Size(40, 40);
                         RadImageButtonElement radImageButtonElemen = new RadImageButtonElement
                             {
