@@ -150,8 +150,14 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
             }
             // The grid row is removed only after the library delete reports success, so a failed
             // delete leaves the grid unchanged.
-            int i = DataGridView.Rows.IndexOf(DataGridView.SelectedRows[0]);
-            DataGridView.Rows[i].Delete();
+            for (int i = 0; i < DataGridView.Rows.Count; i++)
+            {
+                if (((RadImageButtonElement)source).Tag.Equals(DataGridView.Rows[i].Cells["GUID"].Value))
+                {
+                    DataGridView.Rows[i].Delete();
+                    break;
+                }
+            }
             lblGridCount.Text = "Item count: " + GridRowCount;
 
         }
@@ -160,6 +166,7 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
             Visible = false;
             ErrorOccurred myError = new ErrorOccurred(strErrorMessage);
             myError.ShowDialog();
+            Visible = true;
             myError.Focus();
             myError.BringToFront();
             myError.Select();
@@ -206,6 +213,11 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
                     if (column.DataField == "ButtonDelete")
                     {
                         {
+                            for (int c = e.CellElement.Children.Count - 1; c >= 0; c--)
+                            {
+                                if (e.CellElement.Children[c] is RadImageButtonElement)
+                                    e.CellElement.Children.RemoveAt(c);
+                            }
                             try
                             {
                                 Size MyButtonSize = new Size(40, 40);
