@@ -671,8 +671,14 @@ namespace SwitcherProDT.WebControls.LoopResponse
 
             // The conditions text below reports the first board's maximum Vout, Vin and Iout
             // values.
-            radChartObject.Series.Add(Total_Phase);
-            radChartObject.Series.Add(Total_Gain);
+            if (radChartObject.Series.GetByName("Total Phase") == null)
+            {
+                radChartObject.Series.Add(Total_Phase);
+            }
+            if (radChartObject.Series.GetByName("Total Gain") == null)
+            {
+                radChartObject.Series.Add(Total_Gain);
+            }
             lbMeasuredDataConditions.Text = "This graph was generated using the following conditions: Vout=" + board.VoutMax + "V, Vin=" + board.VinMax + "V and Iout=" + board.IoutMax+ "A";
         }
 
@@ -850,6 +856,7 @@ namespace SwitcherProDT.WebControls.LoopResponse
             
             // This gives seven axis items at 1 through 7, that is 10 Hz through 10 MHz. The label
             // assignments below assume exactly these seven items in this order.
+            radChartObject.PlotArea.XAxis.Items.Clear();
             radChartObject.PlotArea.XAxis.AddRange(1, 7, 1);
             
             //Add labels
