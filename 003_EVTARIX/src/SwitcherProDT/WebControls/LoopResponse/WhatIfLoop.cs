@@ -850,6 +850,7 @@ namespace SwitcherProDT.WebControls.LoopResponse
                 }
 
                 //GRAPH MARKED ZONES (BACKGROUND COLOR)
+                radChart.PlotArea.MarkedZones.Clear();
                 Telerik.Charting.ChartMarkedZone CMZ;
                 bool flip = true;
                 // Background bands: for each decade start i from 5 down to 0, ten zones all begin
@@ -876,6 +877,7 @@ namespace SwitcherProDT.WebControls.LoopResponse
                 radChart.PlotArea.XAxis.AutoScale = false;
                 // Axis items sit at X = 1..7 and carry labels 10 Hz..10 MHz. Label k is 10^(k+1)
                 // Hz because points are plotted at log10(Freq); for example, 1 kHz is at X = 3.
+                radChart.PlotArea.XAxis.Items.Clear();
                 radChart.PlotArea.XAxis.AddRange(1, 7, 1);
                 radChart.PlotArea.XAxis[0].TextBlock.Text = "10";
                 radChart.PlotArea.XAxis[1].TextBlock.Text = "100";
