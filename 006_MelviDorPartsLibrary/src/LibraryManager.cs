@@ -141,9 +141,10 @@ namespace MelviDor.PartsLibrary
         }
 
         /// <summary>
-        /// Compares the whole connection string, not a bare file path. Connections built here use
-        /// the form Data Source = "path" with spaces and quotes, so a plain path will not match
-        /// them. System libraries are skipped. When several match, the last one wins, and with no
+        /// Compares the whole connection string, or the connection string AddUserLibrary builds
+        /// from the given path. Other connections use the form Data Source = "path" with spaces
+        /// and quotes, so a plain path will not match them. System libraries are skipped. When
+        /// several match, the last one wins, and with no
         /// match it returns null.
         /// </summary>
         public Library GetLibrary(string libraryFilePath)
@@ -152,7 +153,8 @@ namespace MelviDor.PartsLibrary
             foreach (Library lib in libraryList)
             {
                 if (!lib.IsSystemLibrary)
-                    if (lib._connection.ConnectionString == libraryFilePath)
+                    if (lib._connection.ConnectionString == libraryFilePath
+                        || lib._connection.ConnectionString == "Data Source =" + libraryFilePath)
                         ret = lib;
             }
             return ret;
