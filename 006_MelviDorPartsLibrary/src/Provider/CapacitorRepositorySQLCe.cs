@@ -35,24 +35,34 @@ namespace MelviDor.PartsLibrary.Provider
             resultSet = null;
             this.library = (Library)library;
 
-            // A library that is not connected returns no rows instead of throwing, and the done
-            // event is still set.
-            if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+            try
             {
-                SQLCeHelper helper = new SQLCeHelper();
+                // A library that is not connected returns no rows instead of throwing, and the done
+                // event is still set.
+                if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+                {
+                    SQLCeHelper helper = new SQLCeHelper();
 
-                // The command is looked up by name for the library's own SQL version, so each
-                // library can hold its own statement text.
-                SqlCeCommand sqlCommand = helper.GetCommandObject("SelectCapacitorView", this.library.SQLMajorVersion, this.library.SQLMinorVersion);
-                // Uses the library's open connection; the query does not open or close it.
-                sqlCommand.Connection = (SqlCeConnection)this.library._connection;
+                    // The command is looked up by name for the library's own SQL version, so each
+                    // library can hold its own statement text.
+                    SqlCeCommand sqlCommand = helper.GetCommandObject("SelectCapacitorView", this.library.SQLMajorVersion, this.library.SQLMinorVersion);
+                    // Uses the library's open connection; the query does not open or close it.
+                    sqlCommand.Connection = (SqlCeConnection)this.library._connection;
 
-                resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
+                    resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
+                }
             }
-
-            // Must run on every path out of this method, because the caller blocks until all done
-            // events are set.
-            _doneEvent.Set();
+            catch (Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
+                // Must run on every path out of this method, because the caller blocks until all done
+                // events are set.
+                _doneEvent.Set();
+            }
         }
         /// <summary>
         /// Get the Capacitor records bu GUID
@@ -97,27 +107,36 @@ namespace MelviDor.PartsLibrary.Provider
             resultSet = null;
             this.library = (Library)library;
 
-            if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+            try
             {
-                SQLCeHelper helper = new SQLCeHelper();
+                if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
+                {
+                    SQLCeHelper helper = new SQLCeHelper();
 
-                SqlCeCommand sqlCommand = helper.GetCommandObject("ShowRecommendedCapacitors", this.library.SQLMajorVersion, this.library.SQLMinorVersion);
-                sqlCommand.Connection = (SqlCeConnection)this.library._connection;
+                    SqlCeCommand sqlCommand = helper.GetCommandObject("ShowRecommendedCapacitors", this.library.SQLMajorVersion, this.library.SQLMinorVersion);
+                    sqlCommand.Connection = (SqlCeConnection)this.library._connection;
 
-                SqlCeParameter sqlCapVoltageRating = new SqlCeParameter("capVoltageRating", SqlDbType.Decimal);
-                // A null rating throws InvalidOperationException here, before the done event is
-                // set.
-                sqlCapVoltageRating.Value = (Decimal)SQLParameter_VoltageRating.Value;
-                // Decimal(16,8) leaves 8 digits before the point, so the largest rating it holds
-                // is 99999999.99999999.
-                sqlCapVoltageRating.Precision = 16;
-                sqlCapVoltageRating.Scale = 8;
-                sqlCommand.Parameters.Add(sqlCapVoltageRating);
+                    SqlCeParameter sqlCapVoltageRating = new SqlCeParameter("capVoltageRating", SqlDbType.Decimal);
+                    // A null rating throws InvalidOperationException here, which leaves no table; the
+                    // done event is still set.
+                    sqlCapVoltageRating.Value = (Decimal)SQLParameter_VoltageRating.Value;
+                    // Decimal(16,8) leaves 8 digits before the point, so the largest rating it holds
+                    // is 99999999.99999999.
+                    sqlCapVoltageRating.Precision = 16;
+                    sqlCapVoltageRating.Scale = 8;
+                    sqlCommand.Parameters.Add(sqlCapVoltageRating);
 
-                resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
+                    resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
+                }
             }
-
-            _doneEvent.Set();
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
