@@ -26,7 +26,7 @@ namespace MelviDor.PartsLibrary.Provider
         }
 
         /// <summary>
-        /// Runs on a pool thread. The event is set on every path that returns normally, so the
+        /// Runs on a pool thread. The event is set on every path, a failed query included, so the
         /// waiting caller is released even when nothing is queried.
         /// </summary>
         public override void GetDataUserFriendlyValuesWithThreadPoolCallBack(Object library)
@@ -34,6 +34,8 @@ namespace MelviDor.PartsLibrary.Provider
             // Cleared first so a reused instance never hands back rows from an earlier query.
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -45,9 +47,17 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlCeConnection) this.library._connection;
                 resultSet = helper.ExecuteCommandReturnDataSet(cmd);
             }
-            // If the query throws, this line is never reached and the caller waits on this event
-            // forever.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
+                // Set even if the query throws, so the caller waiting on this event is released.
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -58,6 +68,8 @@ namespace MelviDor.PartsLibrary.Provider
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -67,13 +79,23 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = helper.ExecuteCommandReturnDataSet(cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByIDWithThreadPoolCallBack(Object library)
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -89,13 +111,23 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = helper.ExecuteCommandReturnDataSet(cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByRecommendedDiodesWithThreadPoolCallBack(Object library)
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -113,13 +145,23 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = helper.ExecuteCommandReturnDataSet(cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByPartNumberWithThreadPoolCallBack(Object library)
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -135,13 +177,23 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = helper.ExecuteCommandReturnDataSet(cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         public override void GetDataByVinCurrentMountAndPriorityWithThreadPoolCallBack(Object library)
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -183,7 +235,15 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = helper.ExecuteCommandReturnDataSet(cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
     }
 }
