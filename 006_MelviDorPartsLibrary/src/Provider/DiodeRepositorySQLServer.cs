@@ -44,10 +44,17 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new DataTable();
                 // Fill opens and closes the connection itself if it is closed, and leaves it as it
                 // was if it is already open.
-                dap.Fill(resultSet);
+                try
+                {
+                    dap.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
-            // If the query throws, this line is never reached and the caller waits on this event
-            // forever.
+            // If the query throws, resultSet is left null so the merge step skips this library,
+            // and the event is still set.
             _doneEvent.Set();
         }
 
@@ -66,7 +73,14 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlConnection)this.library._connection;
                 SqlDataAdapter dap = new SqlDataAdapter(cmd);
                 resultSet = new DataTable();
-                dap.Fill(resultSet);
+                try
+                {
+                    dap.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             _doneEvent.Set();
         }
@@ -88,7 +102,14 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlConnection)this.library._connection;
                 SqlDataAdapter dap = new SqlDataAdapter(cmd);
                 resultSet = new DataTable();
-                dap.Fill(resultSet);
+                try
+                {
+                    dap.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             _doneEvent.Set();
         }
@@ -110,7 +131,14 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlConnection)this.library._connection;
                 SqlDataAdapter dap = new SqlDataAdapter(cmd);
                 resultSet = new DataTable();
-                dap.Fill(resultSet);
+                try
+                {
+                    dap.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             _doneEvent.Set();
         }
@@ -130,7 +158,14 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlConnection)this.library._connection;
                 SqlDataAdapter dap = new SqlDataAdapter(cmd);
                 resultSet = new DataTable();
-                dap.Fill(resultSet);
+                try
+                {
+                    dap.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             _doneEvent.Set();
         }
@@ -173,7 +208,14 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlConnection)this.library._connection;
                 SqlDataAdapter dap = new SqlDataAdapter(cmd);
                 resultSet = new DataTable();
-                dap.Fill(resultSet);
+                try
+                {
+                    dap.Fill(resultSet);
+                }
+                catch (Exception)
+                {
+                    resultSet = null;
+                }
             }
             _doneEvent.Set();
         }
