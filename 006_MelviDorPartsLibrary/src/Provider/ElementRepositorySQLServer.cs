@@ -39,6 +39,8 @@ namespace MelviDor.PartsLibrary.Provider
         /// </summary>
         protected override void GetDataByPartNumberWithThreadPoolCallBack(object library)
         {
+            try
+            {
             // The thread pool passes the library as object, so this cast fails if a caller queues
             // anything other than a Library.
             this.library = (Library)library;
@@ -62,9 +64,18 @@ namespace MelviDor.PartsLibrary.Provider
                 // open if it was already open.
                 dataAdapter.Fill(resultSet);
             }
+            }
+            catch (System.Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
             // Must stay outside the if, or the waiting thread blocks forever when a library is not
             // connected.
             _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -72,6 +83,8 @@ namespace MelviDor.PartsLibrary.Provider
         /// </summary>
         protected override void GetDataByElementTypeWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.library = (Library)library;
             resultSet = null;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -87,7 +100,15 @@ namespace MelviDor.PartsLibrary.Provider
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd);
                 dataAdapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -95,6 +116,8 @@ namespace MelviDor.PartsLibrary.Provider
         /// </summary>
         protected override void GetDataAllWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.library = (Library)library;
             resultSet = null;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -107,7 +130,15 @@ namespace MelviDor.PartsLibrary.Provider
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd);
                 dataAdapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -115,6 +146,8 @@ namespace MelviDor.PartsLibrary.Provider
         /// </summary>
         protected override void GetDataWithThreadPoolCallBack(object library)
         {
+            try
+            {
             this.library = (Library)library;
             resultSet = null;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
@@ -131,7 +164,15 @@ namespace MelviDor.PartsLibrary.Provider
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd);
                 dataAdapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         #endregion //GetData By...
