@@ -30,6 +30,8 @@ namespace MelviDor.PartsLibrary.Provider
         {
             // Cleared first so a worker reused for another query never reports a stale table.
             resultSet = null;
+            try
+            {
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
@@ -45,14 +47,24 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            // If Fill or the command lookup throws, this line is not reached and the caller's wait
-            // never returns.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
+                // Set even if Fill or the command lookup throws, so the caller's wait returns.
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByWithThreadPoolCallBack(object library)
         {
             resultSet = null;
+            try
+            {
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
@@ -120,12 +132,22 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByIDWithThreadPoolCallBack(Object library)
         {
             resultSet = null;
+            try
+            {
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
@@ -152,12 +174,22 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByNumberWithThreadPoolCallBack(object library)
         {
             resultSet = null;
+            try
+            {
             this.library = (Library)library;
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
@@ -183,7 +215,15 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
     }
 }
