@@ -27,6 +27,8 @@ namespace MelviDor.PartsLibrary.Provider
             // Cleared so an unconnected library reports null, not an earlier result.
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SqlCommand cmd = new SqlCommand();
@@ -40,15 +42,26 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            // Must run for every path that returns normally, or the caller waits forever; an
-            // exception in Fill skips it.
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
+                // Must run for every path, including an exception in Fill, or the caller
+                // waits forever.
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByWithThreadPoolCallBack(Object library)
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SqlCommand cmd = new SqlCommand();
@@ -114,13 +127,23 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByIDWithThreadPoolCallBack(Object library)
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SqlCommand cmd = new SqlCommand();
@@ -146,13 +169,23 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         internal override void GetDataByNumberWithThreadPoolCallBack(Object library)
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SqlCommand cmd = new SqlCommand();
@@ -176,7 +209,15 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new ControllerSimpleDataSet.ControllerSimpleDataTable();
                 adapter.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
     }
 }
