@@ -37,9 +37,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Capaci
             double capacitance2Plus = 0;
             double capacitance2Minus = 0;
 
-            // The reactance is negative, as for a capacitor, and the quadratic roots below depend
-            // on that sign.
-            double impedanceOfCapacitor1 = (-1.0 / (2 * Math.PI * capacitance1 * swFreq));
+            // The reactance magnitude, a positive value, is used here; the quadratic roots
+            // below depend on that sign.
+            double impedanceOfCapacitor1 = (1.0 / (2 * Math.PI * capacitance1 * swFreq));
 
             // a = R1
             // b = Rimp
@@ -63,7 +63,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Capaci
             double partialEquationSqrtpart2 = c2 * b - e * c2 + a2 * b - e * a2 + a * b2 + e * b2;
 
             // A negative product under the root gives NaN; Math.Max then passes NaN through, and
-            // the result <= 0 check does not catch NaN.
+            // the check below rejects NaN.
             capacitance2Minus = (impedanceOfCapacitor1 * b2 - Math.Sqrt(partialEquationSqrtpart1 * partialEquationSqrtpart2)) / divideByZeroTest;
             double vz1zMC4 = Math.Pow(impedanceOfCapacitor1, 4); // c4
             double vz1zMR = Math.Pow(e, 2);
@@ -92,7 +92,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Capaci
 
             // A non-positive chosen root produces a non-positive capacitance, which is reported as
             // an error instead of being returned.
-            if (result <= 0)
+            if (result <= 0 || double.IsNaN(result))
             {
                 throw new ValidationException("Unknown error in HF cap calculation returned a value <= 0uF.");
             }
