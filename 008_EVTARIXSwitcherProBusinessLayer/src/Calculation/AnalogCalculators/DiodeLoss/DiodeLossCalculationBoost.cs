@@ -47,8 +47,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
             // Leakage flows only during the off-time fraction, 1 - D.
             lossOffStateLeakage = VRectOut * diode.LeakageCurrent * (1- DutyCycle);
             lossSwitching = VdMax * Io * diode.TimeSwitching * inputs.FrequencySwitching / 2;
-            lossReverseRecovery = diode.ReverseRecoveryCharge * VdMax * inputs.FrequencySwitching;
-            lossOutputCap = diode.JunctionCapacitance * Math.Pow(VdMax, 2) * inputs.FrequencySwitching / 2;
+            lossReverseRecovery = diode.ReverseRecoveryCharge * VRectOut * inputs.FrequencySwitching;
+            lossOutputCap = diode.JunctionCapacitance * Math.Pow(VRectOut, 2) * inputs.FrequencySwitching / 2;
 
             double diodeLoss = lossForwardConduction +
                                lossOffStateLeakage +
