@@ -55,13 +55,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
          powerLossTotal = powerLossTotal + powerLossSwitching;
 
           // Calculate reverse recovery loss
-         double  powerLossReverseRecoveryTotal = ((tmpDiode.ReverseRecoveryCharge * vdiode) * inputs.FrequencySwitching);
+         double  powerLossReverseRecoveryTotal = ((tmpDiode.ReverseRecoveryCharge * Vin) * inputs.FrequencySwitching);
   
          powerLossTotal = powerLossTotal + powerLossReverseRecoveryTotal;
 
 
           // Calculate Capacitive loss
-          double powerLossCapacitive = (tmpDiode.JunctionCapacitance * Math.Pow(vdiode, 2.0) * inputs.FrequencySwitching / 2.0);
+          double powerLossCapacitive = (tmpDiode.JunctionCapacitance * Math.Pow(Vin, 2.0) * inputs.FrequencySwitching / 2.0);
           powerLossTotal = powerLossTotal + powerLossCapacitive;
 
           return powerLossTotal;
