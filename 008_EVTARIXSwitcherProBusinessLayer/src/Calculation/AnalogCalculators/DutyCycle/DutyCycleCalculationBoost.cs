@@ -379,10 +379,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DutyCy
         {
             double val;
 
-            double Devider = _Vout + _VoltageDropUpperFET;
+            double Devider = _Vout + _VoltageDropLowerFet - _VoltageDropUpperFET;
 
             if (Devider != 0)
-                val = (_Vout - _Vin + _VoltageDropLowerFet) / (_Vout + _VoltageDropUpperFET);
+                val = (_Vout - _Vin + _VoltageDropLowerFet) / Devider;
             else
                 return -1;
 
