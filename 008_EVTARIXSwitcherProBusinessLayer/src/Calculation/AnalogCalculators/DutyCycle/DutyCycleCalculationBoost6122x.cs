@@ -54,9 +54,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DutyCy
             double inductorRipple = 0.2;
 
 
-            // Uses inputsCh.VinMax even when Vin is VinMin. For example Vin = VinMax = 5, Vout =
+            // Uses the Vin passed in for both terms. For example Vin = 5, Vout =
             // 12, L = 10 uH and ripple 0.2 gives about 1.46 MHz.
-            Fs = (Vin * (inputsCh.Vout - inputsCh.VinMax) / (inputsCh.Vout * L * inductorRipple));
+            Fs = (Vin * (inputsCh.Vout - Vin) / (inputsCh.Vout * L * inductorRipple));
             return Fs;
         }
 
