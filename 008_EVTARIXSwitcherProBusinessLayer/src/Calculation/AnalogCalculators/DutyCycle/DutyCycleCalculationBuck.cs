@@ -197,9 +197,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DutyCy
             // Only the two FET drops are checked for being positive; vOut and vIn are not, so a
             // negative result is caught only by the final check.
             double num;
-            // D = (Vout + Vlow) / (Vin - Vhigh - Vlow). For example, Vout=5, Vin=12, drops of 0.5
-            // and 0.3 give 5.3/11.2 = 0.473.
-            double den = vIn - (voltageDropUpperFET + voltageDropLowerFet);
+            // D = (Vout + Vlow) / (Vin - Vhigh + Vlow). For example, Vout=5, Vin=12, drops of 0.5
+            // and 0.3 give 5.3/11.8 = 0.449.
+            double den = vIn - (voltageDropUpperFET - voltageDropLowerFet);
             if (den != 0)
                 num = (vOut + voltageDropLowerFet) / den;
             else
