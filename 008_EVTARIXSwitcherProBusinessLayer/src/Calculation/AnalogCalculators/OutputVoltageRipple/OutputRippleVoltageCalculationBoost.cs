@@ -24,7 +24,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Output
         }
 
         /// <summary>
-        /// Ripple = Iout * (1 - D) / (fsw * Ctotal). For example, Iout 1 A, D 0.5, fsw 500 kHz and
+        /// Ripple = Iout * D / (fsw * Ctotal). For example, Iout 1 A, D 0.5, fsw 500 kHz and
         /// Ctotal 100 uF give 10 mV. Only the maximum is computed; the minimum is always 0.
         /// </summary>
         public void CalculateOutputRippleVoltageBoth(DesignInput inputs, DesignCalculations designCalc, ElementChannels elChannels, int ChannelNum, out double MinValue, out double MaxValue)
@@ -42,8 +42,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.Output
 
             DesignChannelCalculation CurrentCalculations = elChannels.getCalculation(ChannelNum);
 
-            ton1 = (1 / inputs.FrequencySwitching) * inputCh.IoutMax * (1 - CurrentCalculations.DutyCycleMax);
-            ton2 = (1 / inputs.FrequencySwitching) * inputCh.IoutMax * (1 - CurrentCalculations.DutyCycleMin);
+            ton1 = (1.0 / inputs.FrequencySwitching) * inputCh.IoutMax * CurrentCalculations.DutyCycleMax;
+            ton2 = (1.0 / inputs.FrequencySwitching) * inputCh.IoutMax * CurrentCalculations.DutyCycleMin;
 
             // The bulk output capacitor must be filled; a missing one throws on the next line,
             // while the high-frequency and extra bulk parts are optional.
