@@ -47,9 +47,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.RMSCur
             }
             else
             {
-                // This uses DutyCycleMin like the VinMax case, so in the non-synchronous path both
-                // methods return the same value.
-                return inputs.GetChannel(channelNum).IoutMax * (1.0 - elChannels.getCalculation(channelNum).DutyCycleMin);
+                // This uses DutyCycleMax, matching the synchronous VinMin case.
+                return inputs.GetChannel(channelNum).IoutMax * (1.0 - elChannels.getCalculation(channelNum).DutyCycleMax);
             }
         }
         
