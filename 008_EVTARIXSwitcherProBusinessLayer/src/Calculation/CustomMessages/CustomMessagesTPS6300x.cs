@@ -39,10 +39,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
                 // The unary plus in front of the second Value has no effect; the sum is quantity
                 // times value for bulk plus high-frequency.
                 double C1 = (outputCapBulk.Quantity * outputCapBulk.Value) + (outputCapHighFreq.Quantity * + outputCapHighFreq.Value);
-                // Inductor is read without a null check here; for example, 10 uH gives a 45 uF
-                // minimum.
-                double Cmin = Inductor.Value * 4.5;
-                if (C1 < Cmin)
+                // The minimum capacitance check is skipped when no inductor is placed; for example,
+                // 10 uH gives a 45 uF minimum.
+                double Cmin = (Inductor != null) ? Inductor.Value * 4.5 : 0;
+                if (Inductor != null && C1 < Cmin)
                 {
                     _DesignMessages.Add(string.Format("Total Capacitance must be at least 4.5x the Inductor value for this device. Minimum Capacitance is '{0}' for this Inductor.", Formatter.FormatCapacitorValueUserFriendly(Cmin.ToString())), DesignMessage.DesignMessageTypes.Error, DesignMessage.DesignMesssageCategory.Capacitor, 0);
                 }
