@@ -77,6 +77,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 
         public GainPhaseCalculator(double Vin, double Vout, double Vref, double Iout, double RdsonTtotal, double FreqSW, double L, double ResistanceL, double CapValue, int CapQty, double CapESRMax, double KPWM_val, Engine.Amplifier ErrorAmpInstance, double Kagr_Val, double PhaseTarget, double VDropRectifierDiode, Controller _Cont, double RTopDividerValue, double RBotDividerValue)
         {
+            _inductor = new Engine.Inductor();
+            _capacitor = new Engine.Capacitor();
             SetInputParameters(Vin, Vout, Vref, Iout, RdsonTtotal, FreqSW, L, ResistanceL, CapValue, CapQty, CapESRMax, KPWM_val, ErrorAmpInstance, Kagr_Val, PhaseTarget, VDropRectifierDiode, _Cont, _numberOfPhases, RTopDividerValue, RBotDividerValue);            
         }
 
@@ -1478,9 +1480,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             tempGainCmd = tempGainPS + tempGainCompGain;
 
             _Details.GainAtLCcornerFreq = tempGainCmd;
-            // The LC-corner check is applied only to voltage mode. This line dereferences
-            // _Controller, although _Controller is checked for null further down.
-            if (_Details.GainAtLCcornerFreq <= 0 && _Controller.ControlMethod == ControlMethods.VoltageMode)
+            // The LC-corner check is applied only to voltage mode. A null _Controller skips
+            // the check.
+            if (_Details.GainAtLCcornerFreq <= 0 && _Controller != null && _Controller.ControlMethod == ControlMethods.VoltageMode)
             {
                 _Details._DesignMessages.Add("Gain crosses over before LC corner frequency! This condition may cause poor transient response. To fix this problem, you could lower the LC corner freq by choosing a larger output capacitor.  You could also increase crossover frequency by updating the compensation components (if externally available). ", DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.GainCross);
             }
@@ -1500,7 +1502,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             double TempMinGainPhase;
             
 
-            if (_Controller.ControlMethod == ControlMethods.VoltageMode)
+            if (_Controller != null && _Controller.ControlMethod == ControlMethods.VoltageMode)
             {
                 // When R5 and C8 are both zero or less, the network is treated as Type 2.
                 if (_R5 <= 0 && _C8 <= 0)
@@ -2570,7 +2572,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
         {
             double TempVar = 2 * Math.PI * _Fp1;
             double TempVar2 = 1 / (2 * Math.PI * _Fp1 * _C6);
-            _C7 = 1 / (TempVar * (_R3 + TempVar2));
+            _C7 = 1 / (TempVar * (_R3 - TempVar2));
         }
 
         protected virtual void CalcValueForR3Type2()
