@@ -208,8 +208,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             if (stopFrequency >= startFrequency)
             {
                 double frequency = startFrequency;
-                // The range is split into 500 steps. The last sample is taken below stopFrequency,
-                // so a crossing exactly at the stop frequency is missed.
+                // The range is split into 500 steps. The last sample is taken at about
+                // stopFrequency, so the final step is included.
                 double step = (stopFrequency - startFrequency) / 500;
                 double phaseCompensation;
                 CalcPhaseCompensation(frequency, out phaseCompensation);
@@ -218,7 +218,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
                 double phasePrevious = phasePowerStage + phaseCompensation;
 
                 frequency = frequency + step;
-                while (frequency < stopFrequency)
+                while (frequency < stopFrequency + step / 2)
                 {
                     CalcPhaseCompensation(frequency, out phaseCompensation);
                     CalcPhasePowerStage(frequency, out phasePowerStage);
@@ -271,7 +271,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
                 double amplitudePrevious = amplitudePowerStage + amplitudeCompensation;
 
                 frequency = frequency + step;
-                while (frequency < stopFrequency)
+                while (frequency < stopFrequency + step / 2)
                 {
                     CalcAmplitudeCompensation(frequency, out amplitudeCompensation);
                     CalcAmplitudePowerStage(frequency, out amplitudePowerStage);
