@@ -602,7 +602,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 
         private double I_G3(double Vin, double Iout)
         {
-            return (Vgtdrv(Vin) - V_GS_Miller(Vin, Iout)) / (Rg_sw - Rgd_hi);
+            return (Vgtdrv(Vin) - V_GS_Miller(Vin, Iout)) / (Rg_sw + Rgd_hi);
         }
 
         private double t3(double Vin, double Iout)
@@ -648,7 +648,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 
         private double DeltaIL_on(double Vin, double Iout)
         {
-            return (Vin - Iout / Numphase * (_R3 + Rsense + RdsON_sw) - _voltsIn) / _inductor.Value;
+            return (Vin - Iout / Numphase * (_R3 + Rsense + RdsON_sw) - _voltsOut) / _inductor.Value;
         }
 
         private double t_on(double Vin, double Iout)
