@@ -61,10 +61,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             {
                 // Each phase adds a delay of an odd multiple of T / (2 * nPh).
                 exp1 = -T() * (2 * i - 1) / (2 * nPh) * s;
-                sum = Complex.Exp(exp1);
-                // sum is reassigned on each pass, so only the last phase's delay term, doubled, is
-                // kept.
-                sum = sum + sum;
+                exp1 = Complex.Exp(exp1);
+                // Each pass adds this phase's delay term to sum.
+                sum = sum + exp1;
 
             }
 
