@@ -527,9 +527,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
                 }
             }//for loop
 
-            // Success is also reported when every try fails, leaving the values from the last
-            // attempt.
-            return new OperationResult(true, "type 2 compensation calculated.");
+            // Failure is reported when every try fails; the values from the last attempt remain.
+            return new OperationResult(false, "Unable to calculate type 2 compensation for this design.");
         }
         #endregion
 
