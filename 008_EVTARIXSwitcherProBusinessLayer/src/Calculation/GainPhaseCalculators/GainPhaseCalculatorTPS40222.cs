@@ -68,14 +68,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             // Duty ratio corrected for conduction drops: DCR and diode drop raise the numerator,
             // and the top-FET drop lowers the input.
             Di = (_voltsOut + _currentOut * _inductor.DCR + _voltageDropDiode) / (_voltsIn - _currentOut * _resistanceFETtop + _voltageDropDiode);
-            // Ripple uses DCR as the divisor, not the inductance, so a zero DCR gives an infinite
-            // or NaN result that feeds Viramp and Sn.
-            DeltaI = (_voltsIn - _voltsOut - _currentOut * (_resistanceFETtop + _inductor.DCR)) * Di * T / (_inductor.DCR);
+            // Ripple is the on-time volt-seconds across the inductor divided by its inductance.
+            DeltaI = (_voltsIn - _voltsOut - _currentOut * (_resistanceFETtop + _inductor.DCR)) * Di * T / (_inductor.Value);
             Viramp = ACS * Rint * DeltaI;
             Se = Vvramp / (T - Tdelaypi);
-            // Di is a duty ratio but is subtracted from the period T in seconds, so Sn depends on
-            // this mixed-unit difference.
-            Sn = Viramp / (T - Di);
+            // Sensed current ramp rises over the on-time Di * T.
+            Sn = Viramp / (Di * T);
             tDelay = 70 * Math.Pow(10, -9);
             Complex WpT_denom;
             Complex WpT_num = new Complex();
