@@ -413,8 +413,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 			Complex _s = this.S(freq);
 			Complex X = Hd(Vin, Iout, freq);
 			Complex Y = 1 + this._capacitor1.Value * this._capacitor1.MaxESR * _s;
-			// a1 and a2 are both multiplied by s, so this denominator stays first order in s.
-			Complex Z = 1 + a1(Vin, Iout) * _s + a2(Vin, Iout) * _s;
+			// a1 multiplies s and a2 multiplies L·C·s², so this denominator is second order in s.
+			Complex Z = 1 + a1(Vin, Iout) * _s + a2(Vin, Iout) * _inductor.Value * _capacitor1.Value * _capacitor1.Quantity * _s * _s;
 			Gvd_ = X * (Y / Z);
 			return (Gvd_);
 		}
@@ -641,9 +641,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 			Complex Zd_;
 			Complex _s = this.S(freq);
 			double a = _R2;
-			// Only when both C_2 and R_2 are zero or less does Zd reduce to _R2 alone. Otherwise,
-			// the C_2/R_2 branch is placed in parallel with _R2.
-			if (((C_2 <= 0) && (R_2 <= 0)))
+			// When C_2 is zero or less, the series branch is open and Zd reduces to _R2 alone.
+			// Otherwise, the C_2/R_2 branch is placed in parallel with _R2.
+			if (C_2 <= 0)
 			{
 
 				Zd_ = new Complex(a, 0);
