@@ -295,12 +295,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             }
 
             // The rounded phase decides when the loop ends, while the unrounded phase steers the
-            // bisection. The loop therefore stops once the phase rounds above the target.
+            // bisection. The loop therefore stops once the phase rounds to the target.
             // Convert.ToInt16 throws only outside about +/-32767 degrees.
             int mydregrees = System.Convert.ToInt16(System.Math.Round(OutputPhase));
             // At most 20 halvings are done. They shrink the 69 kHz window to about 69000 / 2^20,
             // roughly 0.07 Hz.
-            while ((mydregrees <= target_deg) && (count < 20))            
+            while ((mydregrees != System.Math.Round(target_deg)) && (count < 20))            
             {
                 count++;          
                 f_crossover_test = (f_crossover_min + f_crossover_max) / (2);
