@@ -373,7 +373,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             // search has no NaN check.
             var y = Convert.ToInt16(Math.Round(Phase));
             // At most 20 halvings of the 1 kHz to 70 kHz span, which narrows it to under 0.1 Hz.
-            while ((y <= TERM1) && (counter < 20))
+            while (counter < 20)
             {
                 //BinarySearch
                 counter = counter + 1;
