@@ -112,8 +112,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             Gma = 0.00044;
             Aol = 2640;
             Bw = 5 * Math.Pow(10, 6);
-            // Captures the diode drop before any inputs are set, so Vd keeps that value after
-            // SetInputParameters; Sn and Se use Vd, while Gvd and Gid read the field directly.
+            // Captures the diode drop before any inputs are set; SetInputParameters updates Vd
+            // again. Sn and Se use Vd, while Gvd and Gid read the field directly.
             Vd = _voltageDropDiode;
             Roc = Aol / Gma;
             Coc = Gma / (2 * Math.PI * Bw);
@@ -172,9 +172,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             this._kPulseWidthModulator = KPWM_val;
             this._phaseMarginTarget = PhaseTarget;
             this._phaseMarginRequired = 45;
-            // Overrides the top divider resistor passed in just above with a fixed 301 kΩ.
-            this.R1 = 301000;
+            // Applies the top divider resistor passed in through its property.
+            this.R1 = RTopDividerValue;
             this._voltageDropDiode = LowSideDiodeVoltage;
+            this.Vd = LowSideDiodeVoltage;
 
 
             this.CalcFreqESRZero();
