@@ -294,6 +294,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.XLC
             // The filter acts as a divider: output impedance over the total series path of load,
             // inductor branch and switch resistance. Zin is a real scalar added to the complex
             // sum.
+            Zin = CalcZin();
             Complex XLC =  ZL / (ZL + Zl(s) + Zin);
             return XLC;
         }
@@ -333,8 +334,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse.XLC
             C2 = capacitorC2;
             C3 = capacitorC3;
 
-            // Zin is cached at construction only. Changing DutyCycle, UpperSwitch or Rectifier
-            // afterward does not update it, so the response keeps using the old switch resistance.
+            // Zin is set here and recomputed on each response calculation, so later changes to
+            // DutyCycle, UpperSwitch or Rectifier are reflected in the switch resistance.
             Zin = CalcZin();
         }
 
