@@ -367,7 +367,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics {
         }
         /// <summary>
         /// This uses the same steps as the watt method, with "˚C" as the suffix. Negative
-        /// temperatures, zero and anything below 1e-6 all give "0˚C".
+        /// temperatures are shown in degrees to one decimal; zero and anything else below 1e-6 give "0˚C".
         /// </summary>
         static string FormatDegreesCValueUserFriendly(string _DegreeValue) {
             if (_DegreeValue.Equals("")) {
@@ -405,6 +405,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics {
                 t_converted = t_Value * (Math.Pow(10, 6));
                 t_converted = System.Math.Round(t_converted);
                 return t_converted.ToString(CultureInfo.InvariantCulture) + "u˚C";
+            }
+            else if (t_Value < 0) {
+                t_converted = System.Math.Round(t_Value, 1);
+                return t_converted.ToString(CultureInfo.InvariantCulture) + "˚C";
             }
             else {
                 return "0˚C";
