@@ -400,11 +400,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 }
 
                 // The insert point depends on BuildTooltip emitting an "ESR:" line.
-                // Empty-capacitor tooltips have none, so Insert at -1 would throw.
+                // Empty-capacitor tooltips have none, so no bias line is added to them.
                 SearchPtr = ToolTip_HTML.IndexOf("ESR:");
-                string effValue_User = Formatter.ConvertToUserFriendlyValue(EffectiveValue.ToString(), ElectricalUnitTypes.Farads);
+                string effValue_User = Formatter.ConvertToUserFriendlyValue(EffectiveValue.ToString(CultureInfo.InvariantCulture), ElectricalUnitTypes.Farads);
                 string Insert_Appendix = "Value W/DC Bias: " + effValue_User + "<br/>";
-                ToolTip_HTML = ToolTip_HTML.Insert(SearchPtr, Insert_Appendix);
+                if (SearchPtr >= 0)
+                    ToolTip_HTML = ToolTip_HTML.Insert(SearchPtr, Insert_Appendix);
 
             }
         }
