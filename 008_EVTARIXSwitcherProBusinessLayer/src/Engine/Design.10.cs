@@ -628,7 +628,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             RetrieveWhatIfComponent(ChannelNum, TestCase, "HighSideSwitch", ElementRoles.MosFETHighSide);
             if (_DesignCalcs.IsSynchronous)
             {
-                RetrieveWhatIfComponent(ChannelNum, TestCase, "HighSideSwitch", ElementRoles.MosFETLowSide);
+                RetrieveWhatIfComponent(ChannelNum, TestCase, "LowSideRectifier", ElementRoles.MosFETLowSide);
             }
             else
             {
@@ -714,7 +714,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             SetWhatIfComponent(ChannelNum, TestCase, "HighSideSwitch", ElementRoles.MosFETHighSide);
             if (_DesignCalcs.IsSynchronous)
             {
-                SetWhatIfComponent(ChannelNum, TestCase, "HighSideSwitch", ElementRoles.MosFETLowSide);
+                SetWhatIfComponent(ChannelNum, TestCase, "LowSideRectifier", ElementRoles.MosFETLowSide);
             }
             else
             {
