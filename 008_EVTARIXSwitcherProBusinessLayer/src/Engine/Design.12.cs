@@ -309,7 +309,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     CapacitorSpecOutput = Channels.getSocket(channel, ElementRoles.CapacitorOutBulk).Target;
                     Channels.getSocket(channel, ElementRoles.CapacitorOutBulk).Target = RespecifyBulkCap(CapacitorSpecOutput);
 
-                    result = SelectCapacitorOutput(CapacitorSpecOutput, _DesignSpecToUse, channel, _DesignCalcs);
+                    result = SelectCapacitorOutput(Channels.getSocket(channel, ElementRoles.CapacitorOutBulk).Target, _DesignSpecToUse, channel, _DesignCalcs);
                     if (!result.Success)
                     {
                         ReportUnsuccessfulOutputCapSelection(ref _designOutput);
