@@ -704,7 +704,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
 			// Min limit is set by the minimum controllable on-time
 			double minDutyCycle = this._DesignSpecToUse.FrequencySwitching * this._Controller.MinimumControllableOnTime;
-			VoltageOutputMinLimit = this._DesignSpecToUse.GetChannel(ChannelNum).VinMin * minDutyCycle;
+			VoltageOutputMinLimit = this._DesignSpecToUse.GetChannel(ChannelNum).VinMax * minDutyCycle;
 			if (this._Controller.VoutMin > VoltageOutputMinLimit)
 				VoltageOutputMinLimit = this._Controller.VoutMin;
 
