@@ -154,7 +154,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             short? HeightMax = (short)theInput.HeightMax;
             int QtyMax = theSocket.Target.QtyMax;
 			OptimalFETs.Columns.Add("QuantityApproved");
-			OptimalFETs.Columns.Add("CombinedArea");
+			OptimalFETs.Columns.Add("CombinedArea", typeof(int));
 
             MosFETData = MosFETView.GetDataByTypeAndVoltageAndGateChargeAndForwardCurrentAndHeightAndMount(usen,
                 (decimal)VoltageMax, null, null, HeightMax, null);
@@ -199,7 +199,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                             // because losses peak at different ends of the input range.
                             OperationResult theResult = Update_Basic_Design_Calculations(ChannelNum, false, false);
 
-                            if (theResult.Success && (theSocket.ActualCalulatedWithVinMax.JunctionTemperature <= 125) &&
+                            if (theResult.Success && (theSocket.Target.GateChargeMax <= 0 || TestMosFET.GateCharge <= theSocket.Target.GateChargeMax) &&
+                                (theSocket.ActualCalulatedWithVinMax.JunctionTemperature <= 125) &&
                                 (theSocket.ActualCalulatedWithVinMin.JunctionTemperature <= 125) &&
                                 theSocket.ActualCalulatedWithVinMax.RMSCurrent < TestMosFET.CurrentForward &&
                                 theSocket.ActualCalulatedWithVinMin.RMSCurrent < TestMosFET.CurrentForward)
