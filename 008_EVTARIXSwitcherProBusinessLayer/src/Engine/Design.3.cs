@@ -203,7 +203,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 VinRippleMaximum = AnalysisCalculateVinRippleMax();
                 // The first candidate, in sort order, whose worst-case input ripple is strictly
                 // below the spec is kept.
-                if (VinRippleMaximum < _DesignSpecToUse.GetChannel(0).VinRipple)
+                if (VinRippleMaximum < _DesignSpecToUse.GetChannel(ChannelNum).VinRipple)
                 {
                     Result.AddToUserMessage(customCapacitor.PartNumber + " selected.");
                     return Result;
@@ -308,8 +308,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 // If the bottom divider cannot be found, it is only left unfitted when Vout is
                 // within ±1% of Vref. For example, with Vref 0.8 V that means 0.792 V to 0.808 V.
                 // Outside that band the failure is passed on.
-                if (theInputSpec.GetChannel(0).Vout > _Controller.Vref * 0.99 &&
-                    theInputSpec.GetChannel(0).Vout < _Controller.Vref * 1.01)
+                if (theInputSpec.GetChannel(ChannelNum).Vout > _Controller.Vref * 0.99 &&
+                    theInputSpec.GetChannel(ChannelNum).Vout < _Controller.Vref * 1.01)
                 {
                     // the vout is close enough to the reference 
                     // we are choosing to eliminate the R2 resistor altogether
