@@ -428,7 +428,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                                 // With an integrated rectifier, the low-side RefDes is appended
                                 // when that socket exists, so one row names both devices.
                                 Socket MFLSock = Channels.getSocket(i, ElementRoles.MosFETLowSide);
-                                if (MFLSock != null)
+                                if (MFLSock != null && MFLSock.Component != null)
                                     DR["Device"] = MFMOS.RefDes + "/" + MFLSock.Component.RefDes + " (Switch/Rectifier)";
                                 else
                                     DR["Device"] = MFMOS.RefDes + " (Switch/Rectifier)";
@@ -654,9 +654,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
                         MaxJunctionTemp = DesignCalculations.GetLarger(MFHSock.ActualCalulatedWithVinMax.JunctionTemperature, MFHSock.ActualCalulatedWithVinMin.JunctionTemperature);
 
-                        // This is assigned, not maximised, so with several channels it holds the
-                        // last channel's high-side junction temperature.
-                        MosFETStrRise = MaxJunctionTemp;
+                        // This is a running maximum, so with several channels it holds the
+                        // hottest high-side junction temperature.
+                        MosFETStrRise = DesignCalculations.GetLarger(MosFETStrRise, MaxJunctionTemp);
                         // The total loss sums across all channels and both internal switches. It
                         // becomes the controller row's Power.
                         TotalLoss = TotalLoss + HSFETTotalLoss;
@@ -693,8 +693,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                         double LowFetRMSCurrent = DesignCalculations.GetLarger(LFMSock.ActualCalulatedWithVinMin.RMSCurrent, LFMSock.ActualCalulatedWithVinMax.RMSCurrent);
                         MaxJunctionTemp = DesignCalculations.GetLarger(LFMSock.ActualCalulatedWithVinMax.JunctionTemperature, LFMSock.ActualCalulatedWithVinMin.JunctionTemperature);
 
-                        // As with the high side, the last channel processed sets this temperature.
-                        MosFETLossRise = MaxJunctionTemp;
+                        // As with the high side, this keeps the hottest channel's temperature.
+                        MosFETLossRise = DesignCalculations.GetLarger(MosFETLossRise, MaxJunctionTemp);
                         TotalLoss = TotalLoss + ILFETTotalLoss;
 
                         SWPartStrNewVoltage = DesignCalculations.GetLarger(SWPartStrNewVoltage, LFMSock.Target.VoltageMax);
