@@ -45,7 +45,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine {
 
         protected virtual double AnalysisCalculateUVLOVinStopMin()
         {
-            double result = _Controller.UVLOInternalNomStop;
+            double result = _Controller.UVLOInternalMinStop;
 
             return result;
 
@@ -488,6 +488,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine {
             _DesignSpecToUse.GetChannel(ChannelNum).OverridedVout(VoutCondition);
             _DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMax(LoadCondition);
             _DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMin(LoadCondition);
+            try
+            {
             // In multiphase mode each phase carries an equal share of the load, e.g. 30 A over 3
             // phases gives 10 A per phase.
             if (_DesignMode == DesignOperationMode.MultiPhase)
@@ -709,12 +711,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine {
 
 
 
-            // Output power at the requested point, e.g. 1.2 V at 20 A is 24 W, or 12 W when split
-            // over 2 phases.
+            // Output power at the requested point, e.g. 1.2 V at 20 A is 24 W, taken over all
+            // phases to match the summed losses.
             POut = VoutCondition * LoadCondition;
-
-            if (_DesignMode == DesignOperationMode.MultiPhase)
-                POut = (VoutCondition * LoadCondition) / _DesignSpecToUse.NumberOfPhases;
 
             // PLoss holds total input power, so efficiency = POut / (POut + losses), e.g. 24 W out
             // with 2 W lost gives 24 / 26 ≈ 0.923.
@@ -722,15 +721,16 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine {
 
             efficiency = POut / PLoss;
 
+            return efficiency;
+            }
+            finally
+            {
             _DesignSpecToUse.GetChannel(ChannelNum).OverrideVinMax(vinMax);
             _DesignSpecToUse.GetChannel(ChannelNum).OverrideVinMin(vinMin);
             _DesignSpecToUse.GetChannel(ChannelNum).OverridedVout(vout);
             _DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMax(ioutMax);
             _DesignSpecToUse.GetChannel(ChannelNum).OverrideIoutMin(ioutMin);
-
-
-
-            return efficiency;
+            }
         }
 
         /// <summary>
@@ -927,7 +927,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine {
                     ioutlimit2 = Math.Round(ioutlimitTemp2, 3);
                     if (ioutlimit2 < ioutlimitTemp2)
                     {
-                        ioutlimit2++;
+                        ioutlimit2 += 0.001;
                     }
                     channelOut.IoutCurrentLimit = ioutlimit2;
 
