@@ -791,7 +791,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
             base.PreCalculate_Basic_Design_Information_For_Part_Selection(theInputSpec, ChannelNum);
             // At VinMax
-            UpdateDutyCycleAndIlpp(ChannelNum);
+            OperationResult dutyResult = UpdateDutyCycleAndIlpp(ChannelNum);
+            if (!dutyResult.Success)
+            {
+                return dutyResult;
+            }
             DesignInitContVals.FreqCrossOverTarget = this.CalculateFrequencyCrossOverTarget(DesignSpec.FrequencySwitching);
             DesignInitContVals.FreqLCTarget = this.CalculateFrequencyLCTarget(ChannelNum);
 
