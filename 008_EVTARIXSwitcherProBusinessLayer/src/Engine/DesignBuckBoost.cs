@@ -960,7 +960,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             IoffsetMin = RMSCurrentHelper.IoffsetBoost(chInput.VinMin, chInput.IoutMax, calculation.DutyCycleMax, inductorSocket.ActualCalulatedWithVinMin.PeakToPeakCurrent);
 
             Socket FetHigh = Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
-            FetHigh.ActualCalulatedWithVinMin.RMSCurrent = RMSSwitchCalculation.CalculateRMSCurrentSwitchVinMin(theInputs, _DesignCalcs, Channels, ChannelNum);
+            FetHigh.ActualCalulatedWithVinMin.RMSCurrent = RMSSwitchCalculationBoost.CalculateRMSCurrentSwitchVinMin(theInputs, _DesignCalcs, Channels, ChannelNum);
 
            
             Socket FetLow = Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide);
@@ -1026,7 +1026,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
           
             if (_DesignCalcs.IsSynchronous)
-                slopeOffTime = RMSCurrentHelper.CalculateSlopeCurrentOffTimeBoost(chInput.VinMax, chInput.Vout, chInput.IoutMax, calculation.DutyCycleMax, ind.DCR, ind.Value, Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide).ActualCalulatedWithVinMin.Voltage);
+                slopeOffTime = RMSCurrentHelper.CalculateSlopeCurrentOffTimeBoost(chInput.VinMax, chInput.Vout, chInput.IoutMax, calculation.DutyCycleMin, ind.DCR, ind.Value, Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide).ActualCalulatedWithVinMax.Voltage);
             else
                 slopeOffTime = RMSCurrentHelper.CalculateSlopeCurrentOffTimeBoost(chInput.VinMax, chInput.Vout, chInput.IoutMax, calculation.DutyCycleMin, ind.DCR, ind.Value, Channels.getSocket(ChannelNum, ElementRoles.DiodeRectifier).ActualCalulatedWithVinMax.Voltage);
 
@@ -1034,7 +1034,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             IoffsetMin = RMSCurrentHelper.IoffsetBoost(chInput.VinMax, chInput.IoutMax, calculation.DutyCycleMin, inductorSocket.ActualCalulatedWithVinMax.PeakToPeakCurrent);
 
             Socket FetHigh = Channels.getSocket(ChannelNum, ElementRoles.MosFETHighSide);
-            FetHigh.ActualCalulatedWithVinMax.RMSCurrent = RMSSwitchCalculation.CalculateRMSCurrentSwitchVinMax(theInputs, _DesignCalcs, Channels, ChannelNum);
+            FetHigh.ActualCalulatedWithVinMax.RMSCurrent = RMSSwitchCalculationBoost.CalculateRMSCurrentSwitchVinMax(theInputs, _DesignCalcs, Channels, ChannelNum);
 
 
             Socket FetLow = Channels.getSocket(ChannelNum, ElementRoles.MosFETLowSide);
@@ -1344,6 +1344,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 }
             }
            
+            InHighFreq.ActualCalulatedWithVinMin.RMSCurrent = CalculateRMSCurrentForInputCapVinMin(ChannelNum);
+            if (InBulkSocket != null)
+                InBulkSocket.ActualCalulatedWithVinMin.RMSCurrent = CalculateRMSCurrentForInputCapVinMin(ChannelNum);
+
             result.Success = true;
             return result;
         }
@@ -1390,7 +1394,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 else if (VinMaxToplogy == VinMinToplogy && VinMaxToplogy == ControllerTopologies.Boost)
                     ChannelSocket.Target.VoltageMax = VoutMaxVotlageSpecification;
                 else
-                    ChannelSocket.Target.VoltageMax = DesignCalculations.GetLarger(VinMaxVoltageSpecification, VinMaxVoltageSpecification);
+                    ChannelSocket.Target.VoltageMax = DesignCalculations.GetLarger(VinMaxVoltageSpecification, VoutMaxVotlageSpecification);
             }
 
             //Diode Rectifier
@@ -1402,7 +1406,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 else if (VinMaxToplogy == VinMinToplogy && VinMaxToplogy == ControllerTopologies.Boost)
                     ChannelSocket.Target.VoltageMax = VoutMaxVotlageSpecification;
                 else
-                    ChannelSocket.Target.VoltageMax = DesignCalculations.GetLarger(VinMaxVoltageSpecification, VinMaxVoltageSpecification);
+                    ChannelSocket.Target.VoltageMax = DesignCalculations.GetLarger(VinMaxVoltageSpecification, VoutMaxVotlageSpecification);
             }
 
 
