@@ -340,7 +340,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
       {
         return -1;
       }
-      _Q = (1 / (2 * Math.PI * _LCCorner * ((CapacitorOutputESRtotal * CapacitanceOutputTotal) + (ResitanceLoad * InductorDCR) / (ResitanceLoad * InductorDCR) * CapacitanceOutputTotal + (InductorValue / (ResitanceLoad + InductorDCR)))));
+      _Q = (1 / (2 * Math.PI * _LCCorner * ((CapacitorOutputESRtotal * CapacitanceOutputTotal) + (ResitanceLoad * InductorDCR) / (ResitanceLoad + InductorDCR) * CapacitanceOutputTotal + (InductorValue / (ResitanceLoad + InductorDCR)))));
 
       if (_Q < 0) { return -1; }
 
@@ -357,7 +357,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
       if (CapacitorOutputESRtotal <= 0) { return -1; }
       if (ResitanceLoad <= 0) { return -1; }
 
-      return 1 / (2 * Math.PI * Math.Sqrt(InductorValue * CapacitanceOutputTotal * (ResitanceLoad / CapacitorOutputESRtotal) / (ResitanceLoad / InductorDCR)));
+      return 1 / (2 * Math.PI * Math.Sqrt(InductorValue * CapacitanceOutputTotal * (ResitanceLoad + CapacitorOutputESRtotal) / (ResitanceLoad + InductorDCR)));
     }
 
     /// <summary>
