@@ -908,13 +908,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     break;
                 case ControllerTypes.TPS40140:
                     // TPS40140 is the only controller whose class depends on the mode. In Normal
-                    // mode neither branch runs, so the mode is assigned to a null design.
+                    // mode neither branch runs, so no design is built and the build fails.
                     if (deviceMode == DesignOperationMode.MultiPhase)
                         _Design = new DesignTPS40140MultiPhase();
                     else if (deviceMode == DesignOperationMode.MultiVout)
                         _Design = new DesignTPS40140DualOutput();
-                    _Design._DesignMode = deviceMode;
-                    DesignBuilt = true;
+                    if (_Design != null)
+                        _Design._DesignMode = deviceMode;
+                    DesignBuilt = (_Design != null);
                     break;
                 case ControllerTypes.TPS51315:
                     _Design = new DesignTPS51315();
@@ -1300,11 +1301,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     }
                     else
                     {
-                        // A design that failed to populate is still cached, but only for one
-                        // minute. Repeat requests skip the rebuild briefly, and a corrected
-                        // database row is picked up soon after.
+                        // A design that failed to populate is cached as a failure marker string,
+                        // but only for one minute. Repeat requests skip the rebuild briefly, and a
+                        // corrected database row is picked up soon after.
                         HttpRuntime.Cache.Insert("DesignObject" + DesignID.ToString(CultureInfo.InvariantCulture),
-                                                        DesignObject, null,
+                                                        " PopulateFromDatabase failed.", null,
                                                         Cache.NoAbsoluteExpiration,
                                                         TimeSpan.FromMinutes(1));
                         
