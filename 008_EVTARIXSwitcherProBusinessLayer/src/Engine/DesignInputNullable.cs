@@ -279,7 +279,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 _ControllerApplicationType = this.ControllerApplicationType.Value;
 
             // Create the DesignInput
-            DesignInput newInput = new DesignInput(this._channels.Length, _DesignPriority, _OutputCapacitorTypes, _UseSheildedInductorOnly, _SynchronousSwitchingOnly, _SurfaceMountOnly, _InternalSoftStart, _SoftStartTime, _InternalUVLO, _HeightMax, _FrequencySwitching, _ControllerApplicationType, _UVLOVinStartThreshold, DefaultsInput.NumberOfPhases);
+            DesignInput newInput = new DesignInput(this._channels.Length, _DesignPriority, _OutputCapacitorTypes, _UseSheildedInductorOnly, _SynchronousSwitchingOnly, _SurfaceMountOnly, _InternalSoftStart, _SoftStartTime, _InternalUVLO, _HeightMax, _FrequencySwitching, _ControllerApplicationType, _UVLOVinStartThreshold, this.NumberOfPhases ?? DefaultsInput.NumberOfPhases);
 
             // Now for each channel, revert the data to non-nullable (use the Default values if the data is still null)
             for (int i = _channels.Length, n = 0; n < i; n++)
