@@ -535,6 +535,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 // Pictures go down before the labels, so the text ends up on top of any lock or
                 // package image.
                 graphicsImage.DrawImage(bitMap, picture.Position.X, picture.Position.Y);
+                bitMap.Dispose();
             }
 
             Font boldFont = new Font("Verdana", 12, FontStyle.Bold, GraphicsUnit.Pixel);
@@ -560,8 +561,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                         printFont = regFont;
                         printColor = Color.Black;
                     }
-                    graphicsImage.DrawString(snvl.Name.Text, printFont, new SolidBrush(printColor), snvl.Name.Position.X, snvl.Name.Position.Y);
-                    graphicsImage.DrawString(snvl.Value.Text, regFont, new SolidBrush(Color.Black), snvl.Value.Position.X, snvl.Value.Position.Y);
+                    using (SolidBrush nameBrush = new SolidBrush(printColor))
+                        graphicsImage.DrawString(snvl.Name.Text, printFont, nameBrush, snvl.Name.Position.X, snvl.Name.Position.Y);
+                    using (SolidBrush valueBrush = new SolidBrush(Color.Black))
+                        graphicsImage.DrawString(snvl.Value.Text, regFont, valueBrush, snvl.Value.Position.X, snvl.Value.Position.Y);
                 }
 
             }
@@ -569,10 +572,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             foreach (XmlNode labelNode in this.SchematicTextLabels)
             {
                 // Free-form labels use the same canvas coordinates as in the XAML, with no offset.
-                graphicsImage.DrawString(labelNode.Attributes["Text"].Value, regFont, new SolidBrush(Color.Black), new PointF(this.GetPosition(labelNode).X, this.GetPosition(labelNode).Y));
+                using (SolidBrush labelBrush = new SolidBrush(Color.Black))
+                    graphicsImage.DrawString(labelNode.Attributes["Text"].Value, regFont, labelBrush, new PointF(this.GetPosition(labelNode).X, this.GetPosition(labelNode).Y));
             }
 
             graphicsImage.Flush();
+            graphicsImage.Dispose();
+            boldFont.Dispose();
+            regFont.Dispose();
             return schematicImage;
         }
 
@@ -720,7 +727,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             foreach (SchematicPictureElement picture in SchematicPictureElements)
             {
                 designMessagePath = System.IO.Path.Combine(this.getApplicationPath(), picture.ImageUrl);
-                BitmapSource pictureBitMapSource = GetBitmapSource(new Bitmap(designMessagePath));
+                Bitmap pictureBitMap = new Bitmap(designMessagePath);
+                BitmapSource pictureBitMapSource = GetBitmapSource(pictureBitMap);
+                pictureBitMap.Dispose();
                 double positionX = picture.Position.X;
                 double positionY = picture.Position.Y;
                 // Overlay pictures and labels are placed at their XAML canvas coordinates, offset
