@@ -340,7 +340,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     if (((MosFET)TempPassElement.Component).NumChannels > 1)
                     {
                         Socket SocketHighSide = Channels.getSocket(ChannelNum,ElementRoles.MosFETHighSide);
-                        if (SocketHighSide.Component.GUID == TempPassElement.Component.GUID)
+                        if (SocketHighSide.Component != null && SocketHighSide.Component.GUID == TempPassElement.Component.GUID)
                         {
                             // They have the same MOSFET
                             Double cumulativeLossMax = SocketHighSide.ActualCalulatedWithVinMax.Loss +
