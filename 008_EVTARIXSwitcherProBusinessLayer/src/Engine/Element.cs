@@ -256,9 +256,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             string mRefDes;
             Boolean mVisible;
             Boolean mReadOnly;
-            // Throws when the position is missing, because mGuid is then null and .Value is read.
+            // Gives Invalid when the position is missing, because mGuid is then null.
             GetElementIDAndQtyFromDesignPosition(DesignID, Position, out mGuid, out mQty, out mLocked, out mRefDes, out mVisible, out mReadOnly);
             //
+            if (!mGuid.HasValue)
+                return (Enumerations.ElementTypes.Invalid);
             return (GetElementTypeByID(mGuid.Value));
         }
         /// <summary>
@@ -567,6 +569,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             Boolean mReadOnly;
             // Get Quantity and Guid from the information given.
             GetElementIDAndQtyFromDesignPosition(DesignID, Position, out mGuid, out mQty, out mLocked, out mRefDes, out mVisible, out mReadOnly);
+            if (!mGuid.HasValue)
+                return;
             // Populate the Element (in Design1)
             PopulateFromElementID(mGuid.Value);
             // set the quantity
