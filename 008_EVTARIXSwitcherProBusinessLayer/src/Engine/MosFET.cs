@@ -675,9 +675,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 return -1;
             }
 
-            // This checks the 25 degC value before scaling. A result of exactly 10 is still
-            // accepted here.
-            if (RdSon > 10 || RdSon < 0)
+            // This checks the 25 degC value before scaling. A result of exactly 10 is the
+            // placeholder for a missing rating and is rejected here.
+            if (RdSon >= 10 || RdSon < 0)
             {
                 Message = "Calculated rdson at 25 deg C was no good.";
                 return -1;
@@ -860,13 +860,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 						double forwardTransconductance, double rdsonSlope25to125degC, double fallTime, 
 						double deadTime, double ratio125to25, int qty)
 		{
-			// The fall time is not passed on here, so FallTime keeps its default of 0.
-			// CalculateLoss then falls back to 10 ns.
+			// The fall time is set separately after the shared values.
 			this.setConstructorValues(rdSon25, rdon45, rdSon10, gateCharge,
 													gateDrainCharge, gateSourceCharge, switchCharge,
 													thresholdVoltage, gateResistance, capacitanceOutput,
 													forwardTransconductance, rdsonSlope25to125degC, deadTime,
 													ratio125to25, qty);
+			this.FallTime = fallTime;
 		}   // end of inner Constructor
 		#endregion
 
