@@ -62,9 +62,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 + "height:" + this.Height + "px;";
 
             hotSpot.ImageUrl = "HotSpotBlank.gif";
-            // ToolTip_HTML is inserted between single quotes in script, so a quote inside the text
-            // ends the string literal early.
-            hotSpot.Attributes["onmouseover"] = "DisplayTooltip('" + this.ToolTip_HTML + "','white')";
+            // ToolTip_HTML is inserted between single quotes in script, so it is escaped for a
+            // script string literal first.
+            hotSpot.Attributes["onmouseover"] = "DisplayTooltip('" + escapeScriptString(this.ToolTip_HTML) + "','white')";
             hotSpot.Attributes["onmouseout"] = "DisplayTooltip('')";
 
             // Inactive hotspots still show a tooltip but get no click handler and no hand cursor.
@@ -147,6 +147,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
         {
             if (this.ShowBorder) return 1;
             return 0;
+        }
+
+        private static string escapeScriptString(string text)
+        {
+            if (text == null) return "";
+            return text.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"")
+                .Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\x3C")
+                .Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029");
         }
 
 
