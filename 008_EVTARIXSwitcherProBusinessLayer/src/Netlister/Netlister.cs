@@ -173,8 +173,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
                     // raw part number and the caller learns of it through isMissingAnyModel.
                     if (netListAdapter.ModelExists(element.PartNumber, Model.ModelType.Pspice))
                     {
-                        // If the same part number appears twice, the second copy throws because
-                        // the file already exists in the folder.
+                        // The folder was cleared above and the controller is copied first, so its
+                        // model file is never there yet; later sockets skip a model already copied.
                         File.Copy(netListAdapter.GetModel(element.PartNumber, Model.ModelType.Pspice).LibraryFilePath, modelPath);
                         
                         netListAdapter.AddModelFileToIncludeStatements(modelFileName, ref includeBlocks);
@@ -257,10 +257,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
 
                             if (netListAdapter.ModelExists(element.PartNumber, Model.ModelType.Pspice))
                             {
-                                File.Copy(netListAdapter.GetModel(element.PartNumber, Model.ModelType.Pspice).LibraryFilePath, modelPath);
+                                if (!File.Exists(modelPath))
+                                {
+                                    File.Copy(netListAdapter.GetModel(element.PartNumber, Model.ModelType.Pspice).LibraryFilePath, modelPath);
+                                    netListAdapter.AddModelFileToIncludeStatements(modelFileName, ref includeBlocks);
+                                    fileNames.Add(modelPath);
+                                }
                                 
-                                netListAdapter.AddModelFileToIncludeStatements(modelFileName, ref includeBlocks);
-                                fileNames.Add(modelPath);
                                 netListLine = netListLine.Replace(element.PartNumber, netListAdapter.GetModel(element.PartNumber, Model.ModelType.Pspice).SubCircuitName);
                             }
                             else
@@ -287,10 +290,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
 
                             if (netListAdapter.ModelExists(element.PartNumber, Model.ModelType.Pspice))
                             {
-                                File.Copy(netListAdapter.GetModel(element.PartNumber, Model.ModelType.Pspice).LibraryFilePath, modelPath);
+                                if (!File.Exists(modelPath))
+                                {
+                                    File.Copy(netListAdapter.GetModel(element.PartNumber, Model.ModelType.Pspice).LibraryFilePath, modelPath);
 
-                                netListAdapter.AddModelFileToIncludeStatements(modelFileName, ref includeBlocks);
-                                fileNames.Add(modelPath);
+                                    netListAdapter.AddModelFileToIncludeStatements(modelFileName, ref includeBlocks);
+                                    fileNames.Add(modelPath);
+                                }
                                 netListLine = netListLine.Replace(element.PartNumber, netListAdapter.GetModel(element.PartNumber, Model.ModelType.Pspice).SubCircuitName);
                             }
                             else
