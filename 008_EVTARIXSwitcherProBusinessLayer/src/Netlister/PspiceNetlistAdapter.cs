@@ -94,9 +94,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
             controlStatementWriter.WriteLine("*************");
             controlStatementWriter.WriteLine(".OPTION ITL1=1500 ITL2=400 ITL4=400");
             // The stop time is the slow-start time plus 0.5, in milliseconds, with a 20 ns maximum
-            // step. Example: a slow start of 2 gives ".TRAN 0 2.5m 0 20n". A decimal formats with
-            // the current culture, so a comma separator would corrupt the line.
-            controlStatementWriter.WriteLine(string.Format(".TRAN 0 {0}m 0 20n", slowStartTime + (decimal).5));
+            // step. Example: a slow start of 2 gives ".TRAN 0 2.5m 0 20n". The decimal is formatted
+            // with the invariant culture, so the separator is always a period.
+            controlStatementWriter.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, ".TRAN 0 {0}m 0 20n", slowStartTime + (decimal).5));
             controlStatementWriter.WriteLine(".PROBE V(*)");
             controlStatementWriter.Flush();
             controlStatementWriter.Close();
