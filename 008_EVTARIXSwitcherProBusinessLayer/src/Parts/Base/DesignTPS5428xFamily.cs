@@ -670,16 +670,21 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
 
             // An output with no ceramic caps uses the bulk cap's ESR zero to size the parts. An
             // all-ceramic output uses fixed ratios instead.
+            OperationResult CompResult;
             if (AreAllOutputCapsCeramic(ChannelNum))
             {
-                CalculateExternalCompResistorExtraForCeramics(ChannelNum);
-                CalculateExternalCompCapacitorExtraForCeramics(ChannelNum, VccsNeeded);
+                CompResult = CalculateExternalCompResistorExtraForCeramics(ChannelNum);
+                if (!CompResult.Success) return CompResult;
+                CompResult = CalculateExternalCompCapacitorExtraForCeramics(ChannelNum, VccsNeeded);
+                if (!CompResult.Success) return CompResult;
 
             }
             else
             {
-                CalculateExternalCompResistorExtra(ChannelNum);
-                CalculateExternalCompCapacitorExtra(ChannelNum, VccsNeeded);
+                CompResult = CalculateExternalCompResistorExtra(ChannelNum);
+                if (!CompResult.Success) return CompResult;
+                CompResult = CalculateExternalCompCapacitorExtra(ChannelNum, VccsNeeded);
+                if (!CompResult.Success) return CompResult;
 
             }
 
