@@ -203,7 +203,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
             // select a high-frequency cap if needed, otherwise remove any existing cap and clear the socket
             if (theOpRes.Success)
             {
-                if (_channels.getSocket(0, ElementRoles.CapacitorOutHighFreq) != null)
+                if (_channels.getSocket(_channelNumber, ElementRoles.CapacitorOutHighFreq) != null)
                 {
                     ElementSpecification capTarget = new ElementSpecification();
                     if (!needHighFrequencyCap)
@@ -233,8 +233,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
                         theOpRes.AddToUserMessage(capMessage);
                     }
 
-                    // The existence check above uses channel 0, but the socket written here is
-                    // _channelNumber; on a channel with no such socket this throws.
+                    // The existence check above uses _channelNumber, the same socket written here.
                     _channels.getSocket(_channelNumber, ElementRoles.CapacitorOutHighFreq).Target = capTarget;
                 }
                 else
