@@ -184,7 +184,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
                 C_COut_Bulk_Max = C_COut_Bulk_Min_Selected * 3;
             }
             //Bug Fix
-            if (_Controller.CapacitanceOutputMax < C_COut_Bulk_Min_Selected * targetNumOutCaps)
+            if (_Controller.CapacitanceOutputMax > 0 && _Controller.CapacitanceOutputMax < C_COut_Bulk_Min_Selected * targetNumOutCaps)
             {
                 C_COut_Bulk_Min_Selected = _Controller.CapacitanceOutputMax / targetNumOutCaps;                
             }
