@@ -90,8 +90,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
                 // reconsidered for that lower ESR.
                 if (outResForTransStep < resistanceRipple)
                 {
-                    resistanceRipple = outResForTransStep * targetNumOutCaps;
-                    resistanceRippleTarget = outResForTransStep;
+                    resistanceRipple = outResForTransStep;
+                    resistanceRippleTarget = outResForTransStep * targetNumOutCaps;
                     if (elType != ElementTypes.CapPolymerAluminum)
                     {
                         if ((calcCapacitanceSlewRate > 100.0e-6) & (resistanceRippleTarget < 0.050))
@@ -118,7 +118,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
 
             // set limits
             // if MaxValCapReq is less than minvalue for ripple then calculate capacitor based on Controller_CapacitanceOutputMax
-            if (_Controller.CapacitanceOutputMax < (calcCapacitanceSlewRate * targetNumOutCaps))
+            if ((_Controller.CapacitanceOutputMax > 0) && (_Controller.CapacitanceOutputMax < (calcCapacitanceSlewRate * targetNumOutCaps)))
             {
                 // The controller maximum takes precedence over the ripple and transient minimum.
                 calcCapacitanceSlewRate = _Controller.CapacitanceOutputMax / targetNumOutCaps;
