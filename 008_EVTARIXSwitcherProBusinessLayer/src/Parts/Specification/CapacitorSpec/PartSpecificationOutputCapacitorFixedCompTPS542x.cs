@@ -209,7 +209,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
             // The controller's total capacitance limits override the computed per-capacitor
             // minimum. The maximum limit is applied first, then the minimum, so the controller
             // minimum wins when the two conflict.
-            if (_Controller.CapacitanceOutputMax <
+            if (_Controller.CapacitanceOutputMax > 0 &&
+                _Controller.CapacitanceOutputMax <
                 (capacitor.Target.ValueMin * capacitor.Target.QtyMax))
             {
                 capacitor.Target.ValueMin = _Controller.CapacitanceOutputMax /
