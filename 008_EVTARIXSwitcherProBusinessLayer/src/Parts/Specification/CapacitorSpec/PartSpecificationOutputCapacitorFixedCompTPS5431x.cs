@@ -108,11 +108,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
                 else
                 {
                     //case2  peak transient step from steady state is worst case
-                    SocketComp.Target.ResistanceMax = (TransStepUpgradeFactor * targetNumOutCaps);
+                    totalESR = (TransStepUpgradeFactor * targetNumOutCaps);
+                    SocketComp.Target.ResistanceMax = totalESR;
                     // The transient branch keeps the larger of the ripple and transient
-                    // capacitances, but ValueMin and ResistanceMax are overwritten again at the
-                    // end.
-                    SocketComp.Target.ValueMin = (cominalCapTemp > cominalCapValue) ? cominalCapTemp : cominalCapValue;
+                    // capacitances, and these values carry through to the final limits.
+                    cominalCapValue = (cominalCapTemp > cominalCapValue) ? cominalCapTemp : cominalCapValue;
+                    SocketComp.Target.ValueMin = cominalCapValue;
 
                     if (capType != ElementTypes.CapPolymerAluminum)
                     {
@@ -137,7 +138,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
 			}
 
             //Adjust Upper Limit
-            if (_Controller.CapacitanceOutputMax < (cominalCapValue * targetNumOutCaps))
+            if (_Controller.CapacitanceOutputMax > 0 && _Controller.CapacitanceOutputMax < (cominalCapValue * targetNumOutCaps))
             {
                 //Step II Re-iterate cap calc based on upper limit (point 8)
                 cominalCapValue = _Controller.CapacitanceOutputMax / targetNumOutCaps;
