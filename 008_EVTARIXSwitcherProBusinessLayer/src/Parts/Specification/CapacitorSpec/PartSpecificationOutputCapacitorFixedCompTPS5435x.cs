@@ -168,14 +168,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
       _Socket.Target.QtyMax = targetNumOutCaps; // set the qty just in case the loop in the controller wanted to increase this value as a user option
       // If the total minimum exceeds the controller maximum, the per-capacitor minimum is lowered
       // to fit.
-      if (_Controller.CapacitanceOutputMax < _Socket.Target.ValueMin*_Socket.Target.QtyMax)
+      if (_Controller.CapacitanceOutputMax > 0 &&
+          _Controller.CapacitanceOutputMax < _Socket.Target.ValueMin*_Socket.Target.QtyMax)
       {
         _Socket.Target.ValueMin = (_Controller.CapacitanceOutputMax/_Socket.Target.QtyMax);
         // adjust the minimum found
       }
-      // Raises the minimum only when even the maximum total would fall short of the controller
-      // minimum.
-      if (_Controller.CapacitanceOutputMin > _Socket.Target.ValueMax*_Socket.Target.QtyMax)
+      // Raises the minimum when the minimum total would fall short of the controller minimum.
+      if (_Controller.CapacitanceOutputMin > _Socket.Target.ValueMin*_Socket.Target.QtyMax)
       {
         _Socket.Target.ValueMin = (_Controller.CapacitanceOutputMin/_Socket.Target.QtyMax);
       }
