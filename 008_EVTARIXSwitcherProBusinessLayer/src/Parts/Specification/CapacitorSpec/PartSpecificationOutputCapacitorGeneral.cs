@@ -170,7 +170,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
 
             // The total is clamped into the controller's range. The minimum is applied last, so it
             // wins if the two conflict.
-            if (_Controller.CapacitanceOutputMax < (singleCapValue * targetNumOutCaps))
+            if ((_Controller.CapacitanceOutputMax > 0) && (_Controller.CapacitanceOutputMax < (singleCapValue * targetNumOutCaps)))
             {
                 singleCapValue = _Controller.CapacitanceOutputMax / targetNumOutCaps;
             }
