@@ -520,8 +520,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
         {
 
             // For Vout below 1.5, Vref = Vout; above 3.0, Vref = Vout/3, for example 5 V gives
-            // 1.667 V; between them, Vref = Vout/2, for example 2 V gives 1 V. At exactly 1.5,
-            // exactly 3.0 or a null Vout, none of the branches runs and Vref keeps its earlier
+            // 1.667 V; from 1.5 to 3.0 inclusive, Vref = Vout/2, for example 2 V gives 1 V. For a
+            // null Vout, none of the branches runs and Vref keeps its earlier
             // value.
             CustomLabel label = new CustomLabel();
 
@@ -536,7 +536,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             {
                 _Controller.SetVref(Vout.Value / 3);
             }
-            else if (Vout > 1.5 && Vout < 3.0)
+            else if (Vout >= 1.5 && Vout <= 3.0)
             {
                 _Controller.SetVref(Vout.Value / 2);
             }
