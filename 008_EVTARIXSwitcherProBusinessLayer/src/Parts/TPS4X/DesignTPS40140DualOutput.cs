@@ -894,11 +894,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 
             //Calculation for setting the frequency, done on the first channel only.
 
-            MySocket.Target.ValueMax = 1.33 * (39200*Math.Pow(_DesignSpecToUse.FrequencySwitching/1000.0,-1.041) - 7);
+            MySocket.Target.ValueMax = 1000.0 * 1.33 * (39200*Math.Pow(_DesignSpecToUse.FrequencySwitching/1000.0,-1.041) - 7);
 
             // The formula takes the frequency in kHz. At the default 300000 Hz: 300^-1.041 ≈
             // 0.002638, and 39200 × 0.002638 ≈ 103.4. Subtracting 7 gives 96.4, and × 1.33 gives
-            // about 128.2 before it is snapped to the closest standard value.
+            // about 128.2 kΩ, stored as about 128200 Ω, before it is snapped to the closest standard value.
             MySocket.Target.ValueMax = DesignCalculations.FindStandardValueResistor(MySocket.Target.ValueMax, StandardValueOptions.FindClosest);
 
 
