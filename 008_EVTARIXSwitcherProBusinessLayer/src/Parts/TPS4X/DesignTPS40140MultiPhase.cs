@@ -862,10 +862,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 
             // Maximum timing resistance from the switching frequency, taken in kHz: 1.33 * (39.2k
             // * f^-1.041 - 7). For example, at 300 kHz, 300^-1.041 is about 0.00266, so 39.2k *
-            // 0.00266 is about 104.3; minus 7 gives 97.3, and times 1.33 gives about 129 ohms
+            // 0.00266 is about 104.3; minus 7 gives 97.3, and times 1.33 gives about 129 kilohms
             // before snapping to a standard value. Only ValueMax is set because the shown comment
             // says the minimum does not matter.
-            s.Target.ValueMax = (1.33 * ((39.2 * 1000 * Math.Pow((_DesignSpecToUse.FrequencySwitching / 1000), (-1.041))) - 7));
+            s.Target.ValueMax = (1.33 * ((39.2 * 1000 * Math.Pow((_DesignSpecToUse.FrequencySwitching / 1000), (-1.041))) - 7)) * 1000;
             // Snapping to the closest standard value can move the result slightly above the
             // computed maximum.
             s.Target.ValueMax = DesignCalculations.FindStandardValueResistor(s.Target.ValueMax, StandardValueOptions.FindClosest);
