@@ -339,9 +339,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
          }
          else
          {
-            // This inverts the selection formula without its margins: 9 uA * Rcl / Rds minus the
-            // full ripple. For example, 10 kOhm and 5 mOhm give 18 A - 3 A = 15 A.
-            return (constOverCurrentSource * resistanceCurrentLimit - deltaI * resistanceLowSide) / resistanceLowSide;
+            // This inverts the selection formula without its margins: 9 uA * Rcl / Rds minus half
+            // the ripple. For example, 10 kOhm and 5 mOhm give 18 A - 1.5 A = 16.5 A.
+            return (constOverCurrentSource * resistanceCurrentLimit - 0.5 * deltaI * resistanceLowSide) / resistanceLowSide;
          }
 
       }
