@@ -399,7 +399,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 			double desiredSoftStartTime = (double)_DesignSpecUserInput.SoftStartTime.Value;
 			SSselectedOption = TssOption.BP;
 			// Requests inside a range go to the longer option only once they pass that range's 60%
-			// point. Any request outside both ranges falls to the final branch.
+			// point. A request above both ranges falls to the final branch; one below keeps BP.
 			if ((desiredSoftStartTime <= tss[TssOption.Floating]) && (desiredSoftStartTime > tss[TssOption.BP]))
 			{
 				SSselectedOption = TssOption.Floating;
@@ -413,7 +413,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
 				if (desiredSoftStartTime <= (midPointBetweenGroundAndFloating + tss[TssOption.Floating]))
 					SSselectedOption = TssOption.Floating;
 			}
-			else
+			else if (desiredSoftStartTime > tss[TssOption.Ground])
 			{
 				SSselectedOption = TssOption.Ground;
 			}
