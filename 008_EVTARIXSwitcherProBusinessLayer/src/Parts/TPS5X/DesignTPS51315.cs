@@ -507,7 +507,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 // The top resistor is rounded down to a standard value. This puts Vout at or
                 // slightly under the target, for example with Vref 0.75 V and Vout 1.5 V giving 10
                 // kΩ.
-                resDividerBottom.Target.ValueMax = DesignCalculations.FindStandardValueResistor(resDividerBottom.Target.ValueMax, StandardValueOptions.FindSmaller);
+                resDividerBottom.Target.ValueMax = DesignCalculations.FindStandardValueResistor(resDividerBottom.Target.ValueMax, StandardValueOptions.FindSmallerOrEqual);
                 resDividerBottom.Target.WattageMax = 0.0625;
              }
 
@@ -589,8 +589,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             double resBotDivider = ((Resistor)Channels.getSocketComponent(0, ElementRoles.ResistorCompBotDivider)).Value;
 
             // RFB is the parallel value of the divider resistors. If both are 0 (the Vout≈Vref
-            // case), this divides zero by zero and gives NaN.
-            double RFB = resTopDivider * resBotDivider / (resTopDivider + resBotDivider);
+            // case), RFB is taken as 0.
+            double RFB = (resTopDivider + resBotDivider) == 0 ? 0 : resTopDivider * resBotDivider / (resTopDivider + resBotDivider);
 
             // The second capacitor is 80% of Rc·Cc/(Rc+RFB), rounded down. Example: 15 kΩ, 13.3 nF
             // and 5 kΩ give 0.8·10 nF, which is 8 nF.
