@@ -432,8 +432,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
         }        
 
         /// <summary>
-        /// Defaults to 3.3 nF at 25 V. A user soft-start time in ms overrides it as C = t × 2.0 /
-        /// Vref, for example 1 ms with Vref 0.765 V gives about 2.6e-3.
+        /// Defaults to 3.3 nF at 25 V. A user soft-start time in ms overrides it as C = t × 2.0 µA /
+        /// Vref, for example 1 ms with Vref 0.765 V gives about 2.6e-9.
         /// </summary>
         protected override OperationResult CalculateSpecForSlowStartComponentSelection(int channelNum)
         {
@@ -446,7 +446,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             {
                 // The ms value is converted to seconds.
                 double ssTime = ((double)this._DesignSpecUserInput.SoftStartTime) / 1000;
-                double ssChargeCurrent = 2.0;
+                double ssChargeCurrent = 2.0E-6;
                 double refVoltage = this._Controller.Vref;
                 softStartCapSpec.Target.ValueMax = ssTime * ssChargeCurrent / refVoltage;
             }
