@@ -186,14 +186,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             {
                 // Soft start time is given in milliseconds.
                 double softStartSeconds = _DesignSpecUserInput.SoftStartTime.Value / 1000.0;
-                double chargeCurrent = 2.0;
+                double chargeCurrent = 2.0e-06;
                 double vref = _Controller.Vref;
                 if (vref <= 0)
                 {
                     return new OperationResult(false, "Soft start time calculation failed. Vref <= 0.");
                 }
-                // With 2 ms, vref 0.765: 0.002 * 2 / (0.765 * 1.1) * 1e-9 ≈ 4.75e-12 F.
-                slowStartSocket.Target.ValueMax = softStartSeconds * chargeCurrent / (vref * 1.1) * 1e-09;
+                // With 2 ms, vref 0.765: 0.002 * 2e-6 / (0.765 * 1.1) ≈ 4.75e-09 F.
+                slowStartSocket.Target.ValueMax = softStartSeconds * chargeCurrent / (vref * 1.1);
             }
             else
             {
@@ -265,7 +265,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                     + 8.99305201233625 * Math.Pow(lnVin, 2) * lnVout
                     - 8.90045421227334 * lnVin * Math.Pow(lnVout, 2);
 
-                ((MosFET)Channels.getSocketComponent(channelNumber, ElementRoles.MosFETHighSide)).ReverseRecoveryCharge = recoveryCharge * 1e-09;
+                ((MosFET)Channels.getSocketComponent(channelNumber, ElementRoles.MosFETLowSide)).ReverseRecoveryCharge = recoveryCharge * 1e-09;
             }
 
             // Run after the overrides above so the base calculation sees the updated fall time and
