@@ -557,9 +557,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             }
             NewRow = FreqTable.NewRow(); NewRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FreqIntCrossOver; NewRow["Name"] = "Int Pole Crossover"; NewRow["Value"] = Math.Round(intPoleCrossover); NewRow["Units"] = "Hz"; FreqTable.Rows.Add(NewRow);
             NewRow = FreqTable.NewRow(); NewRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FirstZero; NewRow["Name"] = "First Zero"; NewRow["Value"] = Math.Round(gpc.Fz1); NewRow["Units"] = "Hz"; FreqTable.Rows.Add(NewRow);
-            // The row labelled First Pole carries gpc.Fp2, and the SetDesign method above reads
-            // FirstPole into Fp1. A round trip therefore does not map one to one.
-            NewRow = FreqTable.NewRow(); NewRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FirstPole; NewRow["Name"] = "First Pole"; NewRow["Value"] = Math.Round(gpc.Fp2); NewRow["Units"] = "Hz"; FreqTable.Rows.Add(NewRow);
+            // The row labelled First Pole carries gpc.Fp2 and is tagged SecondPole, so the
+            // SetDesign method above reads it back into Fp2.
+            NewRow = FreqTable.NewRow(); NewRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.SecondPole; NewRow["Name"] = "First Pole"; NewRow["Value"] = Math.Round(gpc.Fp2); NewRow["Units"] = "Hz"; FreqTable.Rows.Add(NewRow);
 
             // Only Value stays editable. The type, name and units columns are locked after the
             // rows are added.
@@ -595,11 +595,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             double I_Css = 2.2;
 
             Socket SsSpec = Channels.getSocket(ChannelNum, ElementRoles.CapacitorSlowStart);
-            // Capacitance from soft-start time, the 2.2 charge current and Vref. The 1E-8 factor
+            // Capacitance from soft-start time, the 2.2 charge current and Vref. The 1E-9 factor
             // folds the milliseconds and the current units together. Example: 2.2 * 4 ms / 0.8 V =
-            // 11, times 1E-8 gives 110 nF. AnalysisCalculateSoftStartNom inverts this, so the two
+            // 11, times 1E-9 gives 11 nF. AnalysisCalculateSoftStartNom inverts this, so the two
             // must change together.
-            SsSpec.Target.ValueMax = (1E-8 * ((I_Css * ss_in_mSec) / this._Controller.Vref));
+            SsSpec.Target.ValueMax = (1E-9 * ((I_Css * ss_in_mSec) / this._Controller.Vref));
             SsSpec.Target.ValueMax = DesignCalculations.FindStandardValueCapacitor(SsSpec.Target.ValueMax, StandardValueOptions.FindClosest);
             SsSpec.Target.VoltageMax = 3;
             SsSpec.Target.VoltageRatingTarget= 6.3;
@@ -615,7 +615,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
             double val = ((Capacitor)Channels.getSocketComponent(0, ElementRoles.CapacitorSlowStart)).Value;
             // This is the inverse of the sizing step: C * Vref / (2.2e-6) gives the time in
-            // seconds. Example: 110 nF * 0.8 / 2.2e-6 = 0.04, so the result's unit differs from
+            // seconds. Example: 11 nF * 0.8 / 2.2e-6 = 0.004, so the result's unit differs from
             // the sizing formula's milliseconds. Only channel 0 is read, and the cast assumes a
             // capacitor is present in the slow-start socket.
             double ss_ms = val * this._Controller.Vref / (I_Css * Math.Pow(10, -6));           
