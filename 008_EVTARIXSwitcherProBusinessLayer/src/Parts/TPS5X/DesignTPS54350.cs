@@ -651,8 +651,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 return new OperationResult(true, "No Slow Start Components Needed.");
             }
 
-            // The frequency-specific checks run first. Any soft-start time of 4.6 ms or less then
-            // skips the capacitor, whatever the frequency. Only the capacitor is switched off on
+            // The frequency-specific checks run first. At other frequencies, any soft-start time of
+            // 4.6 ms or less then skips the capacitor. Only the capacitor is switched off on
             // these paths, and the resistor target is left as it was.
             if (this._DesignCalcs.FrequencySwitchingNom == 250000 && this._DesignSpecToUse.SoftStartTime <= 4.6e-3)
             {
@@ -666,7 +666,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 return new OperationResult(true, "No Slow Start Components Needed.");
             }
 
-            if (this._DesignSpecToUse.SoftStartTime <= 4.6e-3)
+            if (this._DesignCalcs.FrequencySwitchingNom != 500000 && this._DesignSpecToUse.SoftStartTime <= 4.6e-3)
             {
                 CapSlowStartSocket.Target.IsNeeded = false;
                 return new OperationResult(true, "No Slow Start Components Needed.");
