@@ -435,7 +435,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 // SoftStartTime is divided by 1000 to convert it to seconds before computing C = t
                 // * i / Vref.
                 double t = (double)this._DesignSpecUserInput.SoftStartTime.Value / 1000.0;
-                double i = 2.0; // this is the constant current charge up current
+                double i = 2.0E-6; // this is the constant current charge up current
                 double vRef = this._Controller.Vref;
                 // A zero or negative Vref would give an infinite or negative capacitance, so the
                 // calculation stops here.
