@@ -428,7 +428,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             for (int j = 0; j < FreqTable.Rows.Count; j++)
             {
                 theFreqType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[j]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                FreqValue = double.Parse(FreqTable.Rows[j]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                FreqValue = double.Parse(Convert.ToString(FreqTable.Rows[j]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
 
                 if (theFreqType != DesignEngine.FrequencyTypes.NotSet)
                 {
