@@ -600,9 +600,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
         protected override double AnalysisCalculateSoftStartNom()
         {
             double soft_start_time_nom = double.NaN;
-            // The charge current is divided by 1e6 here before use, so this estimate treats the
-            // controller value as microamps.
-            double ss_curr_nom = _Controller.SoftStartChargeCurrentNominal / 1e6;
+            // The charge current is used unscaled, matching the units used when the capacitor
+            // was sized.
+            double ss_curr_nom = _Controller.SoftStartChargeCurrentNominal;
             double Vref = _Controller.Vref;
             // Like the schematic methods, this reads channel 0 regardless of how many channels
             // exist.
