@@ -370,10 +370,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
 
 
-            // The result returned is a fresh success with an empty message. The messages gathered
-            // in theResult, and any failure reported by the two selections, do not reach the
-            // caller.
-            return new OperationResult(true, "");
+            // The result returned carries the messages gathered from the two selections.
+            return theResult;
         }
     }
 }
