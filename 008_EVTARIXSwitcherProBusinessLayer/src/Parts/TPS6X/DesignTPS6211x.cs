@@ -315,9 +315,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                 }
                 else if (theOutputVoltage > 5 && theOutputVoltage < 9)
                 {
-                    // Interpolated between kilo-ohm figures, while the exact-point branches use
-                    // ohms. For example, Vout = 7 V gives 595 here, where 5 V gives 510e3.
-                    R1Value = DesignCalculations.GetLinearInterpolation(9, 680, 5, 510, theOutputVoltage);
+                    // Interpolated between the same ohm figures as the exact-point branches. For
+                    // example, Vout = 7 V gives 595e3 here, where 5 V gives 510e3.
+                    R1Value = DesignCalculations.GetLinearInterpolation(9, 680e3, 5, 510e3, theOutputVoltage);
                 }
                 else if (theOutputVoltage == 5)
                 {
@@ -326,7 +326,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
                 else if (theOutputVoltage > 3.3 && theOutputVoltage < 5)
                 {
-                    R1Value = DesignCalculations.GetLinearInterpolation(5, 510, 3.3, 560, theOutputVoltage);
+                    R1Value = DesignCalculations.GetLinearInterpolation(5, 510e3, 3.3, 560e3, theOutputVoltage);
                 }
 
 
@@ -337,7 +337,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
                 else if (theOutputVoltage > 2.5 && theOutputVoltage < 3.3)
                 {
-                    R1Value = DesignCalculations.GetLinearInterpolation(3.3, 560, 2.5, 390, theOutputVoltage);
+                    R1Value = DesignCalculations.GetLinearInterpolation(3.3, 560e3, 2.5, 390e3, theOutputVoltage);
                 }
 
                 else if (theOutputVoltage == 2.5)
@@ -346,7 +346,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                 }
                 else if (theOutputVoltage > 1.8 && theOutputVoltage < 2.5)
                 {
-                    R1Value = DesignCalculations.GetLinearInterpolation(2.5, 390, 1.8, 220, theOutputVoltage);
+                    R1Value = DesignCalculations.GetLinearInterpolation(2.5, 390e3, 1.8, 220e3, theOutputVoltage);
                 }
                 else if (theOutputVoltage == 1.8)
                 {
@@ -354,7 +354,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                 }
                 else if (theOutputVoltage > 1.5 && theOutputVoltage < 1.8)
                 {
-                    R1Value = DesignCalculations.GetLinearInterpolation(1.8, 220, 1.5, 100, theOutputVoltage);
+                    R1Value = DesignCalculations.GetLinearInterpolation(1.8, 220e3, 1.5, 100e3, theOutputVoltage);
                 }
 
                 else if (theOutputVoltage == 1.5)
