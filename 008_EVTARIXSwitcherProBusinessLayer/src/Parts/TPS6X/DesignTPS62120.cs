@@ -510,9 +510,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
         /// </returns>
         protected override OperationResult DesignInputChecks()
         {
-            // The result of the base checks is discarded, so a failure there does not stop this
-            // method from returning success.
-            base.DesignInputChecks();
+            // A failure in the base checks is returned at once.
+            OperationResult baseResult = base.DesignInputChecks();
+            if (!baseResult.Success)
+            {
+                return baseResult;
+            }
 
             DesignInput theInputsSpec = _DesignSpecToUse;
             OperationResult res = new OperationResult(false, "");
