@@ -111,6 +111,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
                 op = SelectOpenResitorForRole(ChannelNum, ElementRoles.ResistorCompExtraR);
             }
 
+            if (!op.Success)
+            {
+                return op;
+            }
+
             op.AddToUserMessage("RSet resistor selected");
 
             return new OperationResult(true, string.Empty);
