@@ -31,7 +31,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.UILogicPresenters.DesignOptions
 
 
             //Getting the Design Specification for the particular design Id.
-            DesignInputNullable Inputs = (DesignInputNullable)designEngine.GetDesignSpecFromDesign(sp_Profile.DesignIDSelected).Clone();
+            DesignInputNullable Inputs = (DesignInputNullable)designEngine.GetDesignSpecFromDesign(sp_Profile.DesignIDSelected)?.Clone();
 
             // The spec is cloned before use so edits to the channels do not change the stored
             // spec.
