@@ -118,12 +118,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.UILogicPresenters.DesignOptions
                     {
                         if (Convert.ToDecimal(view.TextBoxOutputRangeVout) == Convert.ToDecimal(designInputsDataTable[0].Vout.ToString(CultureInfo.InvariantCulture)))
                             if (Convert.ToDecimal(view.TextBoxOutputRangeIout) == Convert.ToDecimal(designInputsDataTable[0].IoutMax.ToString(CultureInfo.InvariantCulture)) &&
-                                        view.TextBoxDesignName == designInfoDataTable[0].DesignName && view.ChkBoxAutoComponentPickActive == false)
+                                        view.TextBoxDesignName == designInfoDataTable[0].DesignName && view.ChkBoxAutoComponentPickActive == false &&
+                                        view.NumberOfPhases == designInputsDataTable[0].NumberOfPhases)
                             {
                                 // NothingChanged needs one output, or two outputs whose second
                                 // voltage and current also match; any other output count stays
                                 // EverythingChanged.
-                                if (view.NumberOfOutputs == 1)
+                                if (view.NumberOfOutputs == 1 && Convert.ToInt32(designInputsDataTable[0].NumberOfOutputs.ToString(CultureInfo.InvariantCulture)) == 1)
                                 {
                                     view.MyDesignOptionModel.DesignChangeStatus = DesignChangeStatus.NothingChanged;
                                 }
@@ -187,12 +188,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.UILogicPresenters.DesignOptions
             // The GUID comes from row 0 of the element lookup, so a design with no controller
             // element throws before any limit is set.
             controllerDataTable = csAdapter.GetDataByID(deDT[0].ElementGUID);
-            view.Controller_VinMin = Convert.ToDecimal(controllerDataTable[0].VinMin.ToString(CultureInfo.InvariantCulture));
-            view.Controller_VinMax = Convert.ToDecimal(controllerDataTable[0].VinMax.ToString(CultureInfo.InvariantCulture));
-            view.Controller_VoutMin = Convert.ToDecimal(controllerDataTable[0].VoutMin.ToString(CultureInfo.InvariantCulture));
-            view.Controller_VoutMax = Convert.ToDecimal(controllerDataTable[0].VoutMax.ToString(CultureInfo.InvariantCulture));
-            view.Controller_IoutMin = Convert.ToDecimal(controllerDataTable[0].IoutMin.ToString(CultureInfo.InvariantCulture));
-            view.Controller_IoutMax = Convert.ToDecimal(controllerDataTable[0].IoutMax.ToString(CultureInfo.InvariantCulture));
+            view.Controller_VinMin = Convert.ToDecimal(controllerDataTable[0].VinMin.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            view.Controller_VinMax = Convert.ToDecimal(controllerDataTable[0].VinMax.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            view.Controller_VoutMin = Convert.ToDecimal(controllerDataTable[0].VoutMin.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            view.Controller_VoutMax = Convert.ToDecimal(controllerDataTable[0].VoutMax.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            view.Controller_IoutMin = Convert.ToDecimal(controllerDataTable[0].IoutMin.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            view.Controller_IoutMax = Convert.ToDecimal(controllerDataTable[0].IoutMax.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }
 
         public void SetOutput2ControlPanelVisibility()
