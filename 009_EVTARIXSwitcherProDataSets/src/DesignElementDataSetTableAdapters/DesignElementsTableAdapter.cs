@@ -82,7 +82,10 @@ namespace EVTARIX.SwitcherPro.DataSets.DesignElementDataSetTableAdapters
                             element.ElementPartNumber = elementsRow.ElementPartNumber;
                             break;
                         case "ElementSimpleDescription":
-                            element.ElementSimpleDescription = elementsRow.ElementSimpleDescription;
+                            if (!elementsRow.IsElementSimpleDescriptionNull())
+                            {
+                                element.ElementSimpleDescription = elementsRow.ElementSimpleDescription;
+                            }
                             break;
                         case "ElementNotRecommendForNewDesign":
                             element.ElementNotRecommendForNewDesign = elementsRow.ElementNotRecommendForNewDesign;
