@@ -347,10 +347,15 @@ namespace EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters {
             DataSets.Core.InductorDataSet.InductorViewDataTable tabale = null;
             StringBuilder builder = new StringBuilder();
             if (currentRating.HasValue == true) {
-                // A null currentRatingHigherLim concatenates as empty text, leaving the comparison
-                // with no right-hand value.
-                builder.Append("InductorRMSCurrentRating > " + currentRating + "and InductorRMSCurrentRating <=" + currentRatingHigherLim);
-                builder.Append("and InductorSATCurrentRating > " + currentRating + " and InductorSATCurrentRating <=" + currentRatingHigherLim);
+                // A null currentRatingHigherLim applies no upper bound.
+                builder.Append("InductorRMSCurrentRating > " + currentRating);
+                if (currentRatingHigherLim.HasValue) {
+                    builder.Append(" and InductorRMSCurrentRating <=" + currentRatingHigherLim);
+                }
+                builder.Append(" and InductorSATCurrentRating > " + currentRating);
+                if (currentRatingHigherLim.HasValue) {
+                    builder.Append(" and InductorSATCurrentRating <=" + currentRatingHigherLim);
+                }
                 // Queries the user-friendly cache, unlike the filter methods above, which use the
                 // raw-value cache.
                 DataRow[] rows = GetInductorViewInstance_UserFriendly.Select(builder.ToString());
