@@ -21,6 +21,8 @@ namespace EVTARIX.SwitcherPro.DataSets.ResistorDataSetTableAdapters
     {
         private static string RESISTORDATATABLEINSTANCE = "RESISTORDATATABLEINSTANCE";
 
+        private static readonly object resistorTableLock = new object();
+
         internal static void ClearCache()
         {
             if (HttpRuntime.Cache[RESISTORDATATABLEINSTANCE] != null)
@@ -84,10 +86,14 @@ namespace EVTARIX.SwitcherPro.DataSets.ResistorDataSetTableAdapters
            EVTARIX.SwitcherPro.DataSets.Core.ResistorDataSet.ResistorViewDataTable resistorsView;
            // ElementGUID must be non-null. The "D" format gives the hyphenated form that the GUID
            // filter is compared against.
-           DataRow[] resistorRows =
+           DataRow[] resistorRows;
+           lock (resistorTableLock)
+           {
+           resistorRows =
                 ResistorViewTableAdapter.GetResistorDataTableInstance.Select("GUID='" +
                 ElementGUID.Value.ToString("D", CultureInfo.InvariantCulture)
                 + "'");
+           }
            resistorsView = (EVTARIX.SwitcherPro.DataSets.Core.ResistorDataSet.ResistorViewDataTable)Utilities.Utilities.BuildTableFromRows(
                resistorRows,
                BuildTableType.ResistorViewDataTable);
@@ -160,8 +166,10 @@ namespace EVTARIX.SwitcherPro.DataSets.ResistorDataSetTableAdapters
             resistorViewFilter.Append(@"ElementType=6");
            resistorViewFilter.Append(@"ElementPackageID=" +
                smallestVirtualPackageID.ToString());
-            resistorViewFilter.Append(@"Value=" + Value.ToString());
+            resistorViewFilter.Append(@"Value=" + Convert.ToString(Value, CultureInfo.InvariantCulture));
             resistorViewFilter.Append(@"Tolerance=" + Tolerance.ToString());
+            lock (resistorTableLock)
+            {
             DataRow[] resistorRows =  
            EVTARIX.SwitcherPro.DataSets.ResistorDataSetTableAdapters.ResistorViewTableAdapter.
                GetResistorDataTableInstance.Select(resistorViewFilter.ToString());
@@ -232,6 +240,7 @@ namespace EVTARIX.SwitcherPro.DataSets.ResistorDataSetTableAdapters
 
                return resistorsView;
 
+            }
             }
 
         }
