@@ -36,17 +36,25 @@ namespace EVTARIX.SwitcherPro.DataSets.Utilities
             VistaDBConnection conn = new VistaDBConnection();
             conn.ConnectionString = ConfigurationManager.ConnectionStrings["SwitcherProConnectionStringDbo"].ConnectionString;
             cmd.Connection = conn;
-            conn.Open();
-            cmd.CommandText = "declare @folderID int;" +
-                              "set @folderID = (select ID from folders where Name = 'My Designs' and UserId = @UserID" +
-                              " and ParentID is null); select @folderID";
-            System.Data.Common.DbParameter userParam = cmd.CreateParameter();
-            userParam.ParameterName = "@UserID";
-            // A null user id is sent as an empty string rather than as a null parameter value.
-            userParam.Value = UserID ?? string.Empty;
-            cmd.Parameters.Add(userParam);
-            retval = (int) cmd.ExecuteScalar();
-            conn.Close();
+            try
+            {
+                conn.Open();
+                cmd.CommandText = "declare @folderID int;" +
+                                  "set @folderID = (select ID from folders where Name = 'My Designs' and UserId = @UserID" +
+                                  " and ParentID is null); select @folderID";
+                System.Data.Common.DbParameter userParam = cmd.CreateParameter();
+                userParam.ParameterName = "@UserID";
+                // A null user id is sent as an empty string rather than as a null parameter value.
+                userParam.Value = UserID ?? string.Empty;
+                cmd.Parameters.Add(userParam);
+                retval = (int) cmd.ExecuteScalar();
+            }
+            finally
+            {
+                conn.Close();
+                cmd.Dispose();
+                conn.Dispose();
+            }
 
             return retval;
         }
