@@ -697,6 +697,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     // imageDesignMessageTopLeftPoint.X.
                     imageDesignMessageTopLeft = new Point(imageDesignMessageTopLeft.X + image.Width + 5,
                         imageDesignMessageTopLeft.Y);
+                    image.Dispose();
                 }
 
                 FormattedText formattedText = new FormattedText(designMessage.Message,
