@@ -44,7 +44,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
                 double Cmin = (Inductor != null) ? Inductor.Value * 4.5 : 0;
                 if (Inductor != null && C1 < Cmin)
                 {
-                    _DesignMessages.Add(string.Format("Total Capacitance must be at least 4.5x the Inductor value for this device. Minimum Capacitance is '{0}' for this Inductor.", Formatter.FormatCapacitorValueUserFriendly(Cmin.ToString())), DesignMessage.DesignMessageTypes.Error, DesignMessage.DesignMesssageCategory.Capacitor, 0);
+                    _DesignMessages.Add(string.Format("Total Capacitance must be at least 4.5x the Inductor value for this device. Minimum Capacitance is '{0}' for this Inductor.", Formatter.FormatCapacitorValueUserFriendly(Cmin.ToString(System.Globalization.CultureInfo.InvariantCulture))), DesignMessage.DesignMessageTypes.Error, DesignMessage.DesignMesssageCategory.Capacitor, 0);
                 }
 
                 // A capacitor that isEmpty is skipped, so only filled positions must be ceramic.
