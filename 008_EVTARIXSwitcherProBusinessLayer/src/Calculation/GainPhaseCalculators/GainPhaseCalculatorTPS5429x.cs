@@ -533,7 +533,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             f_freq = this.S(freq);
             term1 = Hd(Vin, Iout, freq);
             term2 = 1 + ((_capacitor1.Value * _capacitor1.MaxESR) * f_freq);
-            term3 = 1 + a1(Vin, Iout) * f_freq + a2(Vin, Iout) * f_freq;
+            term3 = 1 + a1(Vin, Iout) * f_freq + a2(Vin, Iout) * _inductor.Value * _capacitor1.Value * _capacitor1.Quantity * f_freq * f_freq;
             result = term1 * (term2 / term3);
 
             return result;

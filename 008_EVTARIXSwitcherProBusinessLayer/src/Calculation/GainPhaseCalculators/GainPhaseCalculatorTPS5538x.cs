@@ -555,7 +555,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
              _GvdNumerator = 1 +(_capacitor1.Value* _capacitor1.MaxESR * _s);
            
 
-             _GvdDenominator = 1 + ((this.a1(Vin, Iout) * _s) + (this.a2(Vin, Iout) * _s));
+             _GvdDenominator = 1 + ((this.a1(Vin, Iout) * _s) + (this.a2(Vin, Iout) * _inductor.Value * _capacitor1.Value * _capacitor1.Quantity * _s * _s));
              _GvdReturn = _Hd * (_GvdNumerator / _GvdDenominator);
              
              return _GvdReturn;
