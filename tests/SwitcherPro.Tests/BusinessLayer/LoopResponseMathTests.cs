@@ -70,5 +70,22 @@ namespace SwitcherPro.Tests.BusinessLayer
             Assert.Equal(16.398, high.Gain, 3);
             Assert.Equal(-161.739, high.Phase, 3);
         }
+
+        [Fact]
+        public void Type2OpAmpCompensation_PutsTheZeroAndPoleAtTheirTargets()
+        {
+            // R3 and C6 set the zero, 1/(2 pi R3 C6); C7 in series with C6 sets the pole,
+            // 1/(2 pi R3 C6 C7 / (C6 + C7)).
+            GainPhaseCalculator calculator = new GainPhaseCalculator();
+            Assert.True(calculator.SetInputParameters(12, 3.3, 0.8, 1.1, 0.02, 500000, 10e-6, 0.03, 100e-6, 1, 0.005, 10,
+                new AmplifierOpAmp(10e6, 1e4), 0.1, 60, 0.5, new Controller(), 1, 10000, 3200).Success);
+            calculator.CalculateResponseBasics();
+            OperationResult designed = calculator.CalcType2CompensationValuesForNewDesign();
+            Assert.True(designed.Success, designed.UserMessage);
+
+            double r3 = calculator.R3, c6 = calculator.C6, c7 = calculator.C7;
+            Assert.Equal(calculator.Fz1, 1 / (2 * Math.PI * r3 * c6), 3);
+            Assert.Equal(calculator.Fp1, 1 / (2 * Math.PI * r3 * c6 * c7 / (c6 + c7)), 3);
+        }
     }
 }
