@@ -105,10 +105,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 VoltageOutputMaxLimit = this._Controller.VoutMax;
             }
             // Frequency times minimum on-time is the smallest duty cycle the controller can
-            // produce. Example: 500000 Hz and 100e-9 s give 0.05, so with VinMin 5 V the lowest
+            // produce. Example: 500000 Hz and 100e-9 s give 0.05, so with VinMax 5 V the lowest
             // reachable Vout is 5 / 0.95, about 5.26 V.
             double minOnTime = ((double)this._DesignSpecToUse.FrequencySwitching) * this._Controller.MinimumControllableOnTime;
-            VoltageOutputMinLimit = this._DesignSpecToUse.GetChannel(ChannelNum).VinMin * (1 / (1 - minOnTime));
+            VoltageOutputMinLimit = this._DesignSpecToUse.GetChannel(ChannelNum).VinMax * (1 / (1 - minOnTime));
             // The controller's own VoutMin raises the floor when it is higher than the
             // on-time-derived limit.
             if (this._Controller.VoutMin > VoltageOutputMinLimit)
