@@ -199,13 +199,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
                         // only when they carry a nonzero value.
                         if (!element.isEmpty() && element.ElementType != ElementTypes.VirtualCapacitor)
                         {
-                            netListLine = netListAdapter.ConvertCapacitorNetListLine(netListLine, ((Capacitor)element).Value.ToString());
+                            netListLine = netListAdapter.ConvertCapacitorNetListLine(netListLine, ((Capacitor)element).Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                             netListBuilder.AppendLine(netListLine);
                         }
                         //add supporting support for virtual capacitor
                         else if (element.ElementType == ElementTypes.VirtualCapacitor && ((Capacitor)element).Value != 0)
                         {
-                            netListLine = netListAdapter.ConvertCapacitorNetListLine(netListLine, ((Capacitor)element).Value.ToString());
+                            netListLine = netListAdapter.ConvertCapacitorNetListLine(netListLine, ((Capacitor)element).Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                             netListBuilder.AppendLine(netListLine);
                         }
                     }
@@ -218,7 +218,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
                         // than written as a short.
                         if (((Resistor)element).Value != 0)
                         {
-                            netListLine = netListAdapter.ConvertResistorNetListLine(netListLine, ((Resistor)element).Value.ToString());
+                            netListLine = netListAdapter.ConvertResistorNetListLine(netListLine, ((Resistor)element).Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                             netListBuilder.AppendLine(netListLine);
                         }   
                     }
@@ -232,8 +232,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
                         if (!element.isEmpty())
                         {
                             netListLine = netListAdapter.ConvertESRMultiCapNetListLine(netListLine, subcktName, refDes,
-                                                                                            ((Capacitor)element).Value.ToString(),
-                                                                                            ((Capacitor)element).MaxESR.ToString(),
+                                                                                            ((Capacitor)element).Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                                                            ((Capacitor)element).MaxESR.ToString(System.Globalization.CultureInfo.InvariantCulture),
                                                                                             element.Quantity, ref additionalSubCircuitDictionary);
                             netListBuilder.AppendLine(netListLine);
                         }
@@ -314,8 +314,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
                         // The inductor is written with no empty-socket check, so its socket must
                         // always hold an Inductor.
                         netListLine = netListAdapter.ConvertDCRInductorNetListLine(netListLine, subcktName, refDes, 
-                                                                                        ((Inductor)element).Value.ToString(),
-                                                                                        ((Inductor)element).DCR.ToString(),
+                                                                                        ((Inductor)element).Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                                                        ((Inductor)element).DCR.ToString(System.Globalization.CultureInfo.InvariantCulture),
                                                                                         ref additionalSubCircuitDictionary);
                         netListBuilder.AppendLine(netListLine);
                     }
@@ -359,7 +359,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
 
             // The load resistor is Vout over maximum output current; 3.3 V at 2 A gives 1.65 ohms.
             // A zero IoutMax yields an infinite value.
-            netListBuilder.AppendLine(string.Format(@"R_Load VOUT 0 {0}", ((input.GetChannel(0).Vout) / (input.GetChannel(0).IoutMax)).ToString()));
+            netListBuilder.AppendLine(string.Format(@"R_Load VOUT 0 {0}", Convert.ToString((input.GetChannel(0).Vout) / (input.GetChannel(0).IoutMax), System.Globalization.CultureInfo.InvariantCulture)));
             netListBuilder.AppendLine("********************************");
             netListBuilder.AppendLine("*** IF THERE IS VARIABLE FREQUENCY SETTINGS PIN (e.g RT/CLK)");
             netListBuilder.AppendLine("*** THE FOLLOWING R_TIMING RESISTOR NEED TO BE ADDED EXPLICITLY");
@@ -372,7 +372,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Netlister
             {
                 // Only the PSpice adapter gets a pulsed input source, ramping from 0 V to VinMin
                 // in 100 us.
-                netListBuilder.AppendLine(string.Format("V0 {0} 0 PULSE 0 {1} 0 100u 100u 1.6m 1", "VIN", input.GetChannel(0).VinMin.ToString()));
+                netListBuilder.AppendLine(string.Format("V0 {0} 0 PULSE 0 {1} 0 100u 100u 1.6m 1", "VIN", Convert.ToString(input.GetChannel(0).VinMin, System.Globalization.CultureInfo.InvariantCulture)));
             }
 
 
