@@ -397,7 +397,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             for (int row = 0; row < FreqTable.Rows.Count; row++)
             {
                 FreqType = (DesignEngine.FrequencyTypes)(Int32.Parse(FreqTable.Rows[row]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture));
-                FreqValue = double.Parse(FreqTable.Rows[row]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                FreqValue = double.Parse(Convert.ToString(FreqTable.Rows[row]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
 
                 if (FreqType != DesignEngine.FrequencyTypes.NotSet)
                 {

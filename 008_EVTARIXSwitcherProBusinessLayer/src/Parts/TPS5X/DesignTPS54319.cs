@@ -457,7 +457,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 // throws a FormatException. Unknown frequency types and IntegratorCrossover are
                 // ignored, so only the pole, zero and crossover values reach gpc.
                 FreqType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture );
-                FreqValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture );
+                FreqValue = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture );
                 switch (FreqType)
                 {
                     case DesignEngine.FrequencyTypes.FreqIntCrossOver:

@@ -511,7 +511,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                     // RetrieveDesignCompensationFrequenciesTable writes. Any row that fails to
                     // parse aborts the whole load before any component is changed.
                     var typ = (DesignEngine.FrequencyTypes)int.Parse(frequencyTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                    var freq = Double.Parse(frequencyTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                    var freq = Double.Parse(Convert.ToString(frequencyTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
 
                     switch (typ)
                     {

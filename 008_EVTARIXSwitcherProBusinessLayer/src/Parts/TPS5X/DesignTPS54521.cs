@@ -261,9 +261,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 try
                 {
 					DesignEngine.FrequencyTypes type = (DesignEngine.FrequencyTypes)Int32.Parse(frequencyTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                    // Parsing uses the invariant culture, so the table must hold values written
-                    // with a period as the decimal separator.
-                    double freq = Double.Parse(frequencyTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                    // The value is turned into text and parsed with the invariant culture, so the
+                    // decimal separator is always a period.
+                    double freq = Double.Parse(Convert.ToString(frequencyTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
 
                     if ((type == DesignEngine.FrequencyTypes.NotSet))
                     {
