@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
+using EVTARIX.SwitcherPro.BusinessLayer.UILogicPresenters.DesignOptions;
 using EVTARIX.SwitcherPro.DataSets;
 using EVTARIX.SwitcherPro.DataSets.DesignSocketInformationDataSetTableAdapters;
 using EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters;
@@ -97,6 +98,16 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
             Assert.False(tooHigh);
             Assert.NotEqual(design, Profile.DesignIDSelected);
             Assert.Equal(5, new DesignEngine().GetDesignSpecFromDesign(Profile.DesignIDSelected).GetChannel(0).Vout);
+        }
+
+        [Fact]
+        public void DesignOptionForm_WithNoDesignSelected_IsRefusedWithAMessage()
+        {
+            DesignOptionForm form = new DesignOptionForm();
+            Profile.DesignIDSelected = 0;
+
+            Assert.False(new DesignOptionFormPresenter(form, Profile).UpdateDesign());
+            Assert.Equal("Design Specification could not be found", form.UserErrorText);
         }
     }
 }
