@@ -131,5 +131,27 @@ namespace SwitcherPro.Tests.WhatIfAndReport
             }
             File.Delete(zip);
         }
+
+        [Fact]
+        public void NetlistExport_WritesDecimalPointsUnderACommaCulture()
+        {
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                bool missingModel = false;
+                string[] files = new Netlister(new PspiceNetlistAdapter(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Netlister", "NetlistTemplates"))
+                    .BuildNetlistFiles(design, ref missingModel);
+
+                Assert.Matches(@"\.TRAN 0 \d+\.\d+m 0 20n", File.ReadAllText(files.Single(f => f.EndsWith("ControlStatements.cir"))));
+                string netlist = File.ReadAllText(files.Last());
+                Assert.Contains("R_Load VOUT 0 0.6", netlist);
+                Assert.Contains("PULSE 0 4.5 ", netlist);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
