@@ -262,10 +262,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
 
             for (int i = 0; i < FreqTable.Rows.Count; i++)
             {
-                // Both columns are read back through ToString and parsed with the invariant
-                // culture, so they must hold plain numbers.
+                // Both columns are turned into text and parsed with the invariant culture, so the
+                // decimal separator is always a period.
                 types = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
-                val = double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                val = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                 // Rows marked NotSet, and any type not matched below, leave the calculator
                 // unchanged.
@@ -497,7 +497,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 {
                     if (socket.Component is Resistor)
                     {
-                        val = double.Parse(CompTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                        val = double.Parse(Convert.ToString(CompTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         name = CompTable.Rows[i]["Name"].ToString();
                         val = DesignCalculations.FindStandardValueResistor(val, StandardValueOptions.FindClosest);
                         ((Resistor)(socket.Component)).Value = val;
@@ -505,7 +505,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     }
                     else if (socket.Component is Capacitor)
                     {
-                        val = double.Parse(CompTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                        val = double.Parse(Convert.ToString(CompTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         name = CompTable.Rows[i]["Name"].ToString();
                         // The value is converted from pF back to farads, so 100 becomes 1e-10 F
                         // before it is snapped to a standard capacitor.

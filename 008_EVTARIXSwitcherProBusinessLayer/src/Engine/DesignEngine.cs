@@ -2048,7 +2048,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                         // Capacitor values in the table are in picofarads and are scaled to farads
                         // before the parts search. For example, "470" becomes 470 / 10^12 =
                         // 4.7e-10 F.
-                        NewValue = double.Parse(Components.Rows[i]["Value"].ToString(),CultureInfo.InvariantCulture) / Math.Pow(10, 12);
+                        NewValue = double.Parse(Convert.ToString(Components.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture) / Math.Pow(10, 12);
                         // The replacement keeps the old part's voltage rating and tolerance. No
                         // higher voltage rating is looked for (the last argument is false).
                         _SelectVirtualCapacitor(NewValue, ((Capacitor)el).VoltageRating, (ToleranceSpecifications)((Capacitor)el).Tolerance, out NewCap, false);
@@ -2070,7 +2070,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     {
                         // Resistor values in the table are already in ohms, so no scaling is
                         // applied.
-                        NewValue = double.Parse(Components.Rows[i]["Value"].ToString(),CultureInfo.InvariantCulture);
+                        NewValue = double.Parse(Convert.ToString(Components.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         _SelectVirtualResistor(NewValue, ((Resistor)el).WattageRating, ((Resistor)el).Tolerance, out NewRes);
                         if (NewRes != null)
                         {

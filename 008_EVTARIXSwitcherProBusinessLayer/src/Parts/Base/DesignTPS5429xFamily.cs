@@ -757,7 +757,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
             for (int i = 0; i < FreqTable.Rows.Count; i++)
             {
                 ft = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
-                dblFreqVal = double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                dblFreqVal = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 // Unknown frequency types are ignored. A type that appears twice keeps its last
                 // value, and a type that is missing keeps the value the calculator already held.
                 switch (ft)

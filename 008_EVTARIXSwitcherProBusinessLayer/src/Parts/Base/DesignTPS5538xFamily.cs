@@ -744,10 +744,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
         // one. Types other than the three handled here are ignored.
         for (int i = 0; i < FreqTable.Rows.Count; i++)
         {
-            // Both columns are parsed with the invariant culture, so the table must hold "."
-            // decimals. A row that does not parse throws here, and no targets are changed.
+            // Both columns are turned into text and parsed with the invariant culture, so the
+            // decimal separator is always ".". A row that does not parse throws here, and no targets are changed.
             FrType = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(),System.Globalization.CultureInfo.InvariantCulture);
-            val = double.Parse(FreqTable.Rows[i]["Value"].ToString(),System.Globalization.CultureInfo.InvariantCulture);
+            val = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
             switch (FrType)
             {
                 case DesignEngine.FrequencyTypes.FirstPole:

@@ -624,7 +624,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
                 // invariant culture. A row that does not parse throws, and rows with NotSet or
                 // unknown types are ignored.
                 myFreqType = (DesignEngine.FrequencyTypes)Int32.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
-                myValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                myValue = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                 if (myFreqType != DesignEngine.FrequencyTypes.NotSet)
                 {

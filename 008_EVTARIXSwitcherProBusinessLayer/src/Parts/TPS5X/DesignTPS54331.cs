@@ -406,10 +406,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
             for (int i = 0; i < FreqTable.Rows.Count; i++)
             {
-                // Both columns are parsed with the invariant culture, so stored values must use
-                // '.' as the decimal separator.
+                // Both columns are turned into text and parsed with the invariant culture, so the
+                // decimal separator is always '.'.
                 theUserFreqType = (Engine.DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);  // i is the position of the frequency in the FrequencyTable and should never change - Freq Type is the type of frequency ( st of 4 )
-                theUserValue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);         // this is the value of the frequency we now want
+                theUserValue = double.Parse(System.Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);         // this is the value of the frequency we now want
 
                 switch (theUserFreqType)
                 {

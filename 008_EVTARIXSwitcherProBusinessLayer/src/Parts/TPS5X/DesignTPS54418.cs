@@ -432,7 +432,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 // Both columns are parsed with the invariant culture. A non-numeric cell throws
                 // rather than being skipped.
                 theType = (EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
-                theValue = (double)double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+                theValue = (double)double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 // Crossover rows are read but have no effect. Types that are not listed are
                 // ignored as well.
                 if (theType == EVTARIX.SwitcherPro.BusinessLayer.Engine.DesignEngine.FrequencyTypes.FreqCrossOver)

@@ -556,10 +556,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 DesignEngine.FrequencyTypes _FreqType;
                 double _Freq;
 
-                // Both cells are parsed with the invariant culture, so the table must hold
-                // invariant-formatted numbers. A missing or malformed cell throws.
+                // Both cells are turned into text and parsed with the invariant culture, so the
+                // decimal separator is always a period. A missing or malformed cell throws.
                 _FreqType = (DesignEngine.FrequencyTypes)(int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture));
-                _Freq = (double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture));
+                _Freq = (double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
 
                 switch (_FreqType)
                 {

@@ -284,10 +284,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
       GainPhaseCalculator myGainPhaseCalculator = RetrievePopulatedGainPhaseCalculator(_Controller.ControllerType, ChannelNum);
       for (int i = 0; i < FreqTable.Rows.Count; i++)
       {
-        // Each row is parsed with the invariant culture, so the table must hold plain numbers; a
-        // non-numeric entry throws here.
+        // Each row is turned into text and parsed with the invariant culture; a non-numeric
+        // entry throws here.
         Ftype = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
-        val = double.Parse(FreqTable.Rows[i]["Value"].ToString(), CultureInfo.InvariantCulture);
+        val = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         // Frequency types other than first pole, first zero and integrator crossover are ignored
         // and keep the calculator's current values.
         switch (Ftype)

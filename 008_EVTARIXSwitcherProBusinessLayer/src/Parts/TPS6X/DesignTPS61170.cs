@@ -561,10 +561,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             // with.
             for (int x = 0; x < FreqTable.Rows.Count; x++)
             {
-                // The cells are parsed with the invariant culture; a value stored with a comma
-                // decimal mark would fail to parse or give the wrong number.
+                // The cells are turned into text and parsed with the invariant culture, so the
+                // decimal separator is always a period.
                 DesignEngine.FrequencyTypes fType = (DesignEngine.FrequencyTypes)Int32.Parse(FreqTable.Rows[x]["FrequencyType"].ToString(), CultureInfo.InvariantCulture);
-                double freqValue = Double.Parse(FreqTable.Rows[x]["Value"].ToString(), CultureInfo.InvariantCulture);
+                double freqValue = Double.Parse(Convert.ToString(FreqTable.Rows[x]["Value"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 switch (fType)
                 {
                     case DesignEngine.FrequencyTypes.FirstPole:

@@ -558,11 +558,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             // Overwrite values from the freqtable when available
             for (int i = 0; i < FreqTable.Rows.Count; i++)
             {
-                // Parsing uses the invariant culture, so a value written with a comma decimal
-                // separator throws FormatException; a malformed row aborts the whole update before
-                // any socket changes.
+                // The value is turned into text and parsed with the invariant culture; a malformed
+                // row aborts the whole update before any socket changes.
                 freqtype = (DesignEngine.FrequencyTypes)int.Parse(FreqTable.Rows[i]["FrequencyType"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                freqvalue = double.Parse(FreqTable.Rows[i]["Value"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                freqvalue = double.Parse(Convert.ToString(FreqTable.Rows[i]["Value"], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
 
                 // Only the first pole, first zero and crossover rows are applied; any other
                 // frequency type is ignored, and values missing from the table keep what the
