@@ -72,6 +72,8 @@ namespace MelviDor.PartsLibrary.Provider
             resultSet = null;
             this.library = (Library)library;
 
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -96,8 +98,15 @@ namespace MelviDor.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
         /// <summary>
         /// Get the PDM RRecommended Capacitors Repositorys 
@@ -147,6 +156,8 @@ namespace MelviDor.PartsLibrary.Provider
             resultSet = null;
             this.library = (Library)library;
 
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -282,8 +293,15 @@ namespace MelviDor.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
         /// <summary>
         /// Get the Capacitor records for the capacitor VIews
@@ -293,6 +311,8 @@ namespace MelviDor.PartsLibrary.Provider
             resultSet = null;
             this.library = (Library)library;
 
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -302,8 +322,15 @@ namespace MelviDor.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
         /// <summary>
         /// Get the Capacitor records via their part number
@@ -313,6 +340,8 @@ namespace MelviDor.PartsLibrary.Provider
             resultSet = null;
             this.library = (Library)library;
 
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -337,8 +366,15 @@ namespace MelviDor.PartsLibrary.Provider
 
                 resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
             }
-
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
     }
 }

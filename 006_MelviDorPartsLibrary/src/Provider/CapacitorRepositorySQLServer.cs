@@ -27,6 +27,8 @@ namespace MelviDor.PartsLibrary.Provider
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SqlCommand cmd = new SqlCommand(procedureName);
@@ -37,7 +39,16 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new DataTable();
                 dap.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>

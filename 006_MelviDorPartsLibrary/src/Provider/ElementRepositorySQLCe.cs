@@ -51,6 +51,8 @@ namespace MelviDor.PartsLibrary.Provider
             // Cleared first so that a disconnected library leaves null here, which the merge step
             // reads as "no rows from this library".
             resultSet = null;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper SqlHelper = new SQLCeHelper();
@@ -68,9 +70,18 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Parameters.Add(CmdParam_PartNumber);
                 resultSet = SqlHelper.ExecuteCommandReturnDataSet(cmd);
             }
-            // Must stay after the query and outside the if, or the waiting thread blocks forever
-            // when a library is not connected.
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
+                // Must stay after the query and outside the if, or the waiting thread blocks forever
+                // when a library is not connected.
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -81,6 +92,8 @@ namespace MelviDor.PartsLibrary.Provider
             // Same contract as the part number lookup: the state argument must be a Library.
             this.library = (Library)library;
             resultSet = null;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper SqlHelper = new SQLCeHelper();
@@ -93,7 +106,15 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Parameters.Add(CmdParam_ElementTypeID);
                 resultSet = SqlHelper.ExecuteCommandReturnDataSet(cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>
@@ -104,6 +125,8 @@ namespace MelviDor.PartsLibrary.Provider
             // Same contract as the part number lookup: the state argument must be a Library.
             this.library = (Library)library;
             resultSet = null;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper SqlHelper = new SQLCeHelper();
@@ -113,7 +136,15 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Connection = (SqlCeConnection)this.library._connection;
                 resultSet = SqlHelper.ExecuteCommandReturnDataSet(cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
 
@@ -125,6 +156,8 @@ namespace MelviDor.PartsLibrary.Provider
             // Same contract as the part number lookup: the state argument must be a Library.
             this.library = (Library)library;
             resultSet = null;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper SqlHelper = new SQLCeHelper();
@@ -138,7 +171,15 @@ namespace MelviDor.PartsLibrary.Provider
                 cmd.Parameters.Add(CmdParam_ElementGUID);
                 resultSet = SqlHelper.ExecuteCommandReturnDataSet(cmd);
             }
-            _doneEvent.Set();
+            }
+            catch (System.Exception)
+            {
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
         #endregion //GetData By...
     }

@@ -27,6 +27,8 @@ namespace MelviDor.PartsLibrary.Provider
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SQLCeHelper helper = new SQLCeHelper();
@@ -38,7 +40,16 @@ namespace MelviDor.PartsLibrary.Provider
                 }
                 resultSet = helper.ExecuteCommandReturnDataSet(sqlCommand);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         /// <summary>

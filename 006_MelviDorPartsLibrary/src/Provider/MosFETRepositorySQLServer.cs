@@ -23,6 +23,8 @@ namespace MelviDor.PartsLibrary.Provider
         {
             resultSet = null;
             this.library = (Library)library;
+            try
+            {
             if (this.library.LibraryConnectionStatus == LibraryConnectionStatus.ConnectedToTheDatabase)
             {
                 SqlCommand cmd = new SqlCommand(procedureName);
@@ -33,7 +35,16 @@ namespace MelviDor.PartsLibrary.Provider
                 resultSet = new DataTable();
                 dap.Fill(resultSet);
             }
-            _doneEvent.Set();
+            }
+            catch (Exception)
+            {
+                // A failed query is reported like an unconnected library: no table.
+                resultSet = null;
+            }
+            finally
+            {
+                _doneEvent.Set();
+            }
         }
 
         private static SqlParameter DecimalParameter(string name, decimal? value, decimal unsetValue)
