@@ -65,13 +65,13 @@ namespace SwitcherProDT.NewDesignWizard
             // VIN MIN
             VinMin = decimal.TryParse(VinMin, out decimalInput) ? VinMin : ""; 
             if (VinMin != "") {
-                filterExp.Append(";VinMin <= " + decimal.Parse(VinMin, CultureInfo.InvariantCulture).ToString("N", us));
+                filterExp.Append(";VinMin <= " + decimalInput.ToString("N", us));
             };
 
             // VIN MAX
             VinMax = decimal.TryParse(VinMax, out decimalInput) ? VinMax : ""; 
             if (VinMax != "") {
-                filterExp.Append(";VinMax >= " + decimal.Parse(VinMax, CultureInfo.InvariantCulture).ToString("N", us));
+                filterExp.Append(";VinMax >= " + decimalInput.ToString("N", us));
             };
 
             // IOUT MAX
@@ -80,13 +80,13 @@ namespace SwitcherProDT.NewDesignWizard
                 // The requested current is divided by each row's NumberOfPhases inside the
                 // expression, so a phase only has to carry its share; e.g. 20 A against a
                 // two-phase device needs IoutMax >= 10.
-                filterExp.Append(";IoutMax >= (" + decimal.Parse(IoutMax, CultureInfo.InvariantCulture).ToString("N", us) + "/NumberOfPhases)");
+                filterExp.Append(";IoutMax >= (" + decimalInput.ToString("N", us) + "/NumberOfPhases)");
             };
 
             // IOUT MIN
             IoutMin = decimal.TryParse(IoutMin, out decimalInput) ? IoutMin : ""; 
             if (IoutMin != "") {
-                filterExp.Append(";IoutMin <= " + decimal.Parse(IoutMin, CultureInfo.InvariantCulture).ToString("N", us));
+                filterExp.Append(";IoutMin <= " + decimalInput.ToString("N", us));
             };
 
 
@@ -109,15 +109,15 @@ namespace SwitcherProDT.NewDesignWizard
             VoRipple = decimal.TryParse(VoRipple, out decimalInput) ? VoRipple : ""; 
             if (VoRipple != "") {
                 // The ripple field is in mV; e.g. 20 becomes 0.02 V, written without rounding.
-                decimalInput = decimal.Parse(VoRipple, CultureInfo.InvariantCulture) / 1000;        // Converting mV to Volts for Query
+                decimalInput = decimalInput / 1000;        // Converting mV to Volts for Query
                 filterExp.Append(";MaxOutRippleVoltage >= " + decimalInput.ToString(us) + ";MinOutRippleVoltage <= " + decimalInput.ToString(us));
             };
 
             // VIN RIPPLE
             VinRipple = decimal.TryParse(VinRipple, out decimalInput) ? VinRipple : ""; 
             if (VinRipple != "") {
-                decimalInput = decimal.Parse(VinRipple, CultureInfo.InvariantCulture) / 1000;   // Converting mV to Volts for Query
-                filterExp.Append(";MaxInRippleVoltage >= " + decimalInput.ToString("F", us) + ";MinInRippleVoltage <= " + decimalInput.ToString("F", us));
+                decimalInput = decimalInput / 1000;   // Converting mV to Volts for Query
+                filterExp.Append(";MaxInRippleVoltage >= " + decimalInput.ToString(us) + ";MinInRippleVoltage <= " + decimalInput.ToString(us));
             };
 
             // APPLICATION TYPE
@@ -138,7 +138,7 @@ namespace SwitcherProDT.NewDesignWizard
             if (FrequencySwitching != "") {
                 // Entered in kHz; e.g. 500 becomes 500000.00 Hz, and that string is used for both
                 // bounds.
-                decimalInput = decimal.Parse(FrequencySwitching, CultureInfo.InvariantCulture) * 1000;   // Converting kHz to Hz for Query
+                decimalInput = decimalInput * 1000;   // Converting kHz to Hz for Query
                 FrequencySwitching = decimalInput.ToString("F", us);
                 filterExp.Append(";MaxSwitchingFreq >= " + FrequencySwitching + ";MinSwitchingFreq <= " + FrequencySwitching);
             };
@@ -154,10 +154,10 @@ namespace SwitcherProDT.NewDesignWizard
                 // A device matches if either its internal or its external soft-start range
                 // contains the time; the ';' inside each bracket turns into AND at the end, so
                 // both bounds of a range must hold.
-                filterExp.Append(";((InternalSoftStartTimeMax >= " + decimal.Parse(SoftStartTime, CultureInfo.InvariantCulture).ToString("F", us) +
-                    ";InternalSoftStartTimeMin <= " + decimal.Parse(SoftStartTime, CultureInfo.InvariantCulture).ToString("F", us) + 
-                    ") OR (ExternalSoftStartTimeMax>= " + decimal.Parse(SoftStartTime, CultureInfo.InvariantCulture).ToString("F", us) +
-                    ";ExternalSoftStartTimeMin <= " + decimal.Parse(SoftStartTime, CultureInfo.InvariantCulture).ToString("F", us)+ "))");
+                filterExp.Append(";((InternalSoftStartTimeMax >= " + decimalInput.ToString("F", us) +
+                    ";InternalSoftStartTimeMin <= " + decimalInput.ToString("F", us) + 
+                    ") OR (ExternalSoftStartTimeMax>= " + decimalInput.ToString("F", us) +
+                    ";ExternalSoftStartTimeMin <= " + decimalInput.ToString("F", us)+ "))");
             };
 
             // INTERNAL UVLO
@@ -168,21 +168,21 @@ namespace SwitcherProDT.NewDesignWizard
             // GAIN MARGIN
             GainMargin = decimal.TryParse(GainMargin, out decimalInput) ? GainMargin : ""; 
             if (GainMargin != ""){
-                filterExp.Append(";MaxGainMargin >= " + decimal.Parse(GainMargin, CultureInfo.InvariantCulture).ToString("F", us) + 
-                    ";MinGainMargin <= " + decimal.Parse(GainMargin, CultureInfo.InvariantCulture).ToString("F", us));
+                filterExp.Append(";MaxGainMargin >= " + decimalInput.ToString("F", us) + 
+                    ";MinGainMargin <= " + decimalInput.ToString("F", us));
             };
 
             // PHASE MARGIN
             PhaseMargin = decimal.TryParse(PhaseMargin, out decimalInput) ? PhaseMargin : ""; 
             if (PhaseMargin != ""){
-                filterExp.Append(";MaxPhaseMargin >= " + decimal.Parse(PhaseMargin, CultureInfo.InvariantCulture).ToString("F", us) + 
-                    ";MinPhaseMargin <= " + decimal.Parse(PhaseMargin, CultureInfo.InvariantCulture).ToString("F", us));
+                filterExp.Append(";MaxPhaseMargin >= " + decimalInput.ToString("F", us) + 
+                    ";MinPhaseMargin <= " + decimalInput.ToString("F", us));
             };
 
             // CASE HEIGHT
             PackageHeight = decimal.TryParse(PackageHeight, out decimalInput) ? PackageHeight : ""; 
             if (PackageHeight != ""){
-                filterExp.Append(";PackageHeight <= " + decimal.Parse(PackageHeight, CultureInfo.InvariantCulture).ToString("F", us));
+                filterExp.Append(";PackageHeight <= " + decimalInput.ToString("F", us));
             };
 
             // Every semicolon becomes " AND " here, including those inside the soft-start
