@@ -153,6 +153,7 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
                         
             ErrorOccurred newErrorDialog = new ErrorOccurred(strErrorMessage);
             newErrorDialog.ShowDialog();
+            Visible = true;
             newErrorDialog.Focus();
             newErrorDialog.BringToFront();
             newErrorDialog.Select();
