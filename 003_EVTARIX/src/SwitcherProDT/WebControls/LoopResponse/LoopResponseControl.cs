@@ -831,6 +831,7 @@ namespace SwitcherProDT.WebControls.LoopResponse
         private void FormatChartControl(Telerik.WinControls.UI.RadChart radChartObject)
         {
             // Create markers
+            radChartObject.PlotArea.MarkedZones.Clear();
             Telerik.Charting.ChartMarkedZone marker;
 
             // The toggle carries across decades. Each decade adds 10 zones, an even number, so
