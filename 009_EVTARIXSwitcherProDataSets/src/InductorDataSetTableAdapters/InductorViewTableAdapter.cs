@@ -373,8 +373,14 @@ namespace EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters {
             DataSets.Core.InductorDataSet.InductorViewDataTable tabale = null;
             StringBuilder builder = new StringBuilder();
             if (currentRating.HasValue == true) {
-                builder.Append("InductorRMSCurrentRating > " + currentRating + "and InductorRMSCurrentRating <=" + currentRatingHigherLim);
-                builder.Append("and InductorSATCurrentRating > " + currentRating + " and InductorSATCurrentRating <=" + currentRatingHigherLim);
+                builder.Append("InductorRMSCurrentRating > " + currentRating);
+                if (currentRatingHigherLim.HasValue) {
+                    builder.Append(" and InductorRMSCurrentRating <=" + currentRatingHigherLim);
+                }
+                builder.Append(" and InductorSATCurrentRating > " + currentRating);
+                if (currentRatingHigherLim.HasValue) {
+                    builder.Append(" and InductorSATCurrentRating <=" + currentRatingHigherLim);
+                }
                 // Builds a fresh table from the library on each call; nothing is cached here.
                 DataRow[] rows = GetDataUserFriendlyValuesFromLibrary(library).Select(builder.ToString());
                 tabale = (DataSets.Core.InductorDataSet.InductorViewDataTable)
