@@ -264,7 +264,7 @@ namespace EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters {
             builder.Append(sql);
             // With no DCR limit, 1000 is the upper bound, so only parts above 1000 are dropped.
             if (DCR.HasValue) {
-                builder.Append("InductorDCR <=" + DCR.ToString());
+                builder.Append("InductorDCR <=" + Convert.ToString(DCR, System.Globalization.CultureInfo.InvariantCulture));
             }
             else {
                 builder.Append("InductorDCR <=1000");
@@ -283,40 +283,40 @@ namespace EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters {
         private string getDataByValueAndRmsAndSATandHeightAndRegionSQL(decimal? MaxValue, decimal? MinValue, decimal? RMSRatingMin, decimal? RMSRatingMax,
            decimal? SATRatingMin, decimal? SATRatingMax, Int16? MaxHeight, byte? RegionID) {
             Utilities.CustomStringBuilder builder = new CustomStringBuilder();
-            // The values go through ToString with the current culture, so a decimal comma in the
-            // text affects how Select reads the number.
+            // The values are written with the invariant culture, so Select always reads a decimal
+            // point.
             if (MaxValue.HasValue) {
-                builder.Append("ElementValue <=" + MaxValue.ToString());
+                builder.Append("ElementValue <=" + Convert.ToString(MaxValue, System.Globalization.CultureInfo.InvariantCulture));
             }
             else {
                 builder.Append("ElementValue <= 1000");
             }
             if (MinValue.HasValue) {
-                builder.Append("ElementValue >=" + MinValue.ToString());
+                builder.Append("ElementValue >=" + Convert.ToString(MinValue, System.Globalization.CultureInfo.InvariantCulture));
             }
             else {
                 builder.Append("ElementValue >= 0");
             }
             if (RMSRatingMin.HasValue) {
-                builder.Append("InductorRMSCurrentRating >=" + RMSRatingMin.ToString());
+                builder.Append("InductorRMSCurrentRating >=" + Convert.ToString(RMSRatingMin, System.Globalization.CultureInfo.InvariantCulture));
             }
             else {
                 builder.Append("InductorRMSCurrentRating >=0");
             }
             if (RMSRatingMax.HasValue) {
-                builder.Append("InductorRMSCurrentRating <=" + RMSRatingMax.ToString());
+                builder.Append("InductorRMSCurrentRating <=" + Convert.ToString(RMSRatingMax, System.Globalization.CultureInfo.InvariantCulture));
             }
             else {
                 builder.Append("InductorRMSCurrentRating >=0");
             }
             if (SATRatingMin.HasValue) {
-                builder.Append("InductorSATCurrentRating >=" + SATRatingMin.ToString());
+                builder.Append("InductorSATCurrentRating >=" + Convert.ToString(SATRatingMin, System.Globalization.CultureInfo.InvariantCulture));
             }
             else {
                 builder.Append("InductorSATCurrentRating >=0");
             }
             if (SATRatingMax.HasValue) {
-                builder.Append("InductorSATCurrentRating <=" + SATRatingMax.ToString());
+                builder.Append("InductorSATCurrentRating <=" + Convert.ToString(SATRatingMax, System.Globalization.CultureInfo.InvariantCulture));
             }
             else {
                 builder.Append("InductorSATCurrentRating <=1000");
@@ -348,13 +348,13 @@ namespace EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters {
             StringBuilder builder = new StringBuilder();
             if (currentRating.HasValue == true) {
                 // A null currentRatingHigherLim applies no upper bound.
-                builder.Append("InductorRMSCurrentRating > " + currentRating);
+                builder.Append("InductorRMSCurrentRating > " + Convert.ToString(currentRating, System.Globalization.CultureInfo.InvariantCulture));
                 if (currentRatingHigherLim.HasValue) {
-                    builder.Append(" and InductorRMSCurrentRating <=" + currentRatingHigherLim);
+                    builder.Append(" and InductorRMSCurrentRating <=" + Convert.ToString(currentRatingHigherLim, System.Globalization.CultureInfo.InvariantCulture));
                 }
-                builder.Append(" and InductorSATCurrentRating > " + currentRating);
+                builder.Append(" and InductorSATCurrentRating > " + Convert.ToString(currentRating, System.Globalization.CultureInfo.InvariantCulture));
                 if (currentRatingHigherLim.HasValue) {
-                    builder.Append(" and InductorSATCurrentRating <=" + currentRatingHigherLim);
+                    builder.Append(" and InductorSATCurrentRating <=" + Convert.ToString(currentRatingHigherLim, System.Globalization.CultureInfo.InvariantCulture));
                 }
                 // Queries the user-friendly cache, unlike the filter methods above, which use the
                 // raw-value cache.
@@ -373,13 +373,13 @@ namespace EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters {
             DataSets.Core.InductorDataSet.InductorViewDataTable tabale = null;
             StringBuilder builder = new StringBuilder();
             if (currentRating.HasValue == true) {
-                builder.Append("InductorRMSCurrentRating > " + currentRating);
+                builder.Append("InductorRMSCurrentRating > " + Convert.ToString(currentRating, System.Globalization.CultureInfo.InvariantCulture));
                 if (currentRatingHigherLim.HasValue) {
-                    builder.Append(" and InductorRMSCurrentRating <=" + currentRatingHigherLim);
+                    builder.Append(" and InductorRMSCurrentRating <=" + Convert.ToString(currentRatingHigherLim, System.Globalization.CultureInfo.InvariantCulture));
                 }
-                builder.Append(" and InductorSATCurrentRating > " + currentRating);
+                builder.Append(" and InductorSATCurrentRating > " + Convert.ToString(currentRating, System.Globalization.CultureInfo.InvariantCulture));
                 if (currentRatingHigherLim.HasValue) {
-                    builder.Append(" and InductorSATCurrentRating <=" + currentRatingHigherLim);
+                    builder.Append(" and InductorSATCurrentRating <=" + Convert.ToString(currentRatingHigherLim, System.Globalization.CultureInfo.InvariantCulture));
                 }
                 // Builds a fresh table from the library on each call; nothing is cached here.
                 DataRow[] rows = GetDataUserFriendlyValuesFromLibrary(library).Select(builder.ToString());
