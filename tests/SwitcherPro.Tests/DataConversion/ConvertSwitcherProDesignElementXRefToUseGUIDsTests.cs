@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using DataConversion;
@@ -94,6 +95,22 @@ insert into DesignElementXRef values (1, 1, 1, 1, 'U1', 0, 1, 1, 0), (1, 2, 2, 1
             Assert.Equal(virtualResistor, xref.Rows[2][0]);
             Assert.Equal("TPS40040", copiedController);
             Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void Start_UnderACultureWithDecimalCommas_StillWritesTheCopiedElements()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            // Under Mono the conversion thread takes the culture of the thread that starts it.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Start_PointsTheDesignElementsAtLibraryAndVirtualElementGUIDs();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
