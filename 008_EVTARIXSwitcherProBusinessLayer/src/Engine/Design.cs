@@ -983,8 +983,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                         opsResultIndSearch.AddToUserMessage(
                        string.Format("{0}, value = {1}. DCR = {2}.",
                        rv["ElementPartNumber"],
-                            Formatter.ConvertToUserFriendlyValue(rv["ElementValue"].ToString(), ElementTypes.Inductor),
-                            Formatter.ConvertToUserFriendlyValue(rv["InductorDCR"].ToString(), ElectricalUnitTypes.Ohms)));
+                            Formatter.ConvertToUserFriendlyValue(Convert.ToString(rv["ElementValue"], CultureInfo.InvariantCulture), ElementTypes.Inductor),
+                            Formatter.ConvertToUserFriendlyValue(Convert.ToString(rv["InductorDCR"], CultureInfo.InvariantCulture), ElectricalUnitTypes.Ohms)));
                     }
 
                     // The top row of the sorted view is taken. Every path that reaches this line

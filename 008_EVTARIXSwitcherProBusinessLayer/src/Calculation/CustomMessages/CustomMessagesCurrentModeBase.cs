@@ -70,9 +70,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
             {
                 // Values reach the formatters as strings from ToString, which uses the current
                 // culture.
-                string msgTemp0 = string.Format("Total Derated Capacitor value {0} is small enough ", Formatter.FormatCapacitorValueUserFriendly(CTotal.ToString()));
-                string msgTemp1 = string.Format("that the dominant pole frequency {0} is within 2 decades of 1/2 the switching Frequency. ", Formatter.ConvertToUserFriendlyValue(PoleFrequency.ToString(), ElectricalUnitTypes.Hertz));
-                string msgTemp2 = string.Format("This can be avoided by raising the total capacitor value to {0}.",Formatter.FormatCapacitorValueUserFriendly(suggestedValue.ToString()));
+                string msgTemp0 = string.Format("Total Derated Capacitor value {0} is small enough ", Formatter.FormatCapacitorValueUserFriendly(CTotal.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+                string msgTemp1 = string.Format("that the dominant pole frequency {0} is within 2 decades of 1/2 the switching Frequency. ", Formatter.ConvertToUserFriendlyValue(PoleFrequency.ToString(System.Globalization.CultureInfo.InvariantCulture), ElectricalUnitTypes.Hertz));
+                string msgTemp2 = string.Format("This can be avoided by raising the total capacitor value to {0}.",Formatter.FormatCapacitorValueUserFriendly(suggestedValue.ToString(System.Globalization.CultureInfo.InvariantCulture)));
                 string msgTemp3 = msgTemp0 + msgTemp1 + msgTemp2;
 
 

@@ -45,7 +45,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
             // returned 100 uF gives a 75 uF threshold.
             if ((TotalCapacitanceActual < 50e-6) || (TotalCapacitanceActual < 0.75 * ChannelOutputMaxCapacitance))
             {
-                _DesignMessages.Add("Output 1 total capacitance value should be larger than " + Calculation.Mathematics.Formatter.FormatCapacitorValueUserFriendly(Engine.DesignCalculations.GetLarger(50e-6, 0.75 * ChannelOutputMaxCapacitance).ToString()) + ". " +
+                _DesignMessages.Add("Output 1 total capacitance value should be larger than " + Calculation.Mathematics.Formatter.FormatCapacitorValueUserFriendly(Engine.DesignCalculations.GetLarger(50e-6, 0.75 * ChannelOutputMaxCapacitance).ToString(System.Globalization.CultureInfo.InvariantCulture)) + ". " +
                                     "Please refer to equation 30 from EVTARIX reference document SLUS749C (Page 35)", DesignMessage.DesignMessageTypes.Info, DesignMessage.DesignMesssageCategory.Capacitor, 0);
             }
 
@@ -77,7 +77,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
              ChannelOutputMaxCapacitance = Parts.Specification.CapacitorSpec.PartSpecificationOutputCapacitorTPS5428x.GetMinCapByInductorValue(InductorValue, inputs.FrequencySwitching);
              if ((TotalCapacitanceActual < 50e-6) || (TotalCapacitanceActual < 0.75 * ChannelOutputMaxCapacitance))
              {
-                 _DesignMessages.Add("Output 2 total capacitance value should be larger than " + Calculation.Mathematics.Formatter.FormatCapacitorValueUserFriendly(Engine.DesignCalculations.GetLarger(50e-6, 0.75 * ChannelOutputMaxCapacitance).ToString()) + ". " +
+                 _DesignMessages.Add("Output 2 total capacitance value should be larger than " + Calculation.Mathematics.Formatter.FormatCapacitorValueUserFriendly(Engine.DesignCalculations.GetLarger(50e-6, 0.75 * ChannelOutputMaxCapacitance).ToString(System.Globalization.CultureInfo.InvariantCulture)) + ". " +
                                      "Please refer to equation 30 from EVTARIX reference document SLUS749C (Page 35)", DesignMessage.DesignMessageTypes.Info, DesignMessage.DesignMesssageCategory.Capacitor, 0);
              }
 

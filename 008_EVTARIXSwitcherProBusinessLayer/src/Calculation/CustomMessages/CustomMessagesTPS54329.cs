@@ -30,16 +30,16 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
                     "to data sheet it should be between {0} and {1}.";
                     // Both limits are shown in either warning so the user sees the whole datasheet
                     // range; the message is filed against channel 0.
-                    _DesignMessages.Add(string.Format(msg, Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMin.ToString()),
-                                                            Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMax.ToString())), DesignMessage.DesignMessageTypes.Warning,
+                    _DesignMessages.Add(string.Format(msg, Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMin.ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                                                            Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMax.ToString(System.Globalization.CultureInfo.InvariantCulture))), DesignMessage.DesignMessageTypes.Warning,
                                                                                                                           DesignMessage.DesignMesssageCategory.Capacitor, 0);
                 }
                 else if (capVal < controller.CapacitanceOutputMin)
                 {
                     string msg = "Output Capacitance value is smaller than specified range for this device. According " +
                     "to data sheet it should be between {0} and {1}.";
-                    _DesignMessages.Add(string.Format(msg, Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMin.ToString()),
-                                                            Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMax.ToString())),
+                    _DesignMessages.Add(string.Format(msg, Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMin.ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                                                            Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMax.ToString(System.Globalization.CultureInfo.InvariantCulture))),
                                                             DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Capacitor, 0);
                 }
             }

@@ -39,12 +39,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
                 if (inductor.Value > controller.InductanceMax)
                 {
                     inductorFormattedStringMax = "Inductor value is larger than specified range for this device. According to data sheet it should be between {0} and {1}.";
-                    _DesignMessages.Add(String.Format(inductorFormattedStringMax, Mathematics.Formatter.FormatInductorValueUserFriendly(controller.InductanceMin.ToString()), Mathematics.Formatter.FormatInductorValueUserFriendly(controller.InductanceMax.ToString())), DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Inductor);
+                    _DesignMessages.Add(String.Format(inductorFormattedStringMax, Mathematics.Formatter.FormatInductorValueUserFriendly(controller.InductanceMin.ToString(System.Globalization.CultureInfo.InvariantCulture)), Mathematics.Formatter.FormatInductorValueUserFriendly(controller.InductanceMax.ToString(System.Globalization.CultureInfo.InvariantCulture))), DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Inductor);
                 }
                 else if (inductor.Value < controller.InductanceMin)
                 {
                     inductorFormattedStringMin = "Inductor value is smaller than specified range for this device. According to data sheet it should be between {0} and {1}.";
-                    _DesignMessages.Add(String.Format(inductorFormattedStringMin, Mathematics.Formatter.FormatInductorValueUserFriendly(controller.InductanceMin.ToString()), Mathematics.Formatter.FormatInductorValueUserFriendly(controller.InductanceMax.ToString())), DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Inductor);
+                    _DesignMessages.Add(String.Format(inductorFormattedStringMin, Mathematics.Formatter.FormatInductorValueUserFriendly(controller.InductanceMin.ToString(System.Globalization.CultureInfo.InvariantCulture)), Mathematics.Formatter.FormatInductorValueUserFriendly(controller.InductanceMax.ToString(System.Globalization.CultureInfo.InvariantCulture))), DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Inductor);
                 }
             }
 
@@ -77,12 +77,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
                 if (outputCapacitorBulk.Value > controller.CapacitanceOutputMax)
                 {
                     outputCapacitorFormattedStringMax = "Output Capacitance value is larger than specified range for this device. According to data sheet it should be between {0} and {1}.";
-                    _DesignMessages.Add(String.Format(outputCapacitorFormattedStringMax, Mathematics.Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMin.ToString()), Mathematics.Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMax.ToString())), DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Capacitor);
+                    _DesignMessages.Add(String.Format(outputCapacitorFormattedStringMax, Mathematics.Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMin.ToString(System.Globalization.CultureInfo.InvariantCulture)), Mathematics.Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMax.ToString(System.Globalization.CultureInfo.InvariantCulture))), DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Capacitor);
                 }
                 else if (outputCapacitorBulk.Value < controller.CapacitanceOutputMin)
                 {
                     outputCapacitorFormattedStringMin = "Output Capacitance value is smaller than specified range for this device. According to data sheet it should be between {0} and {1}.";
-                    _DesignMessages.Add(String.Format(outputCapacitorFormattedStringMin, Mathematics.Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMin.ToString()), Mathematics.Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMax.ToString())), DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Capacitor);
+                    _DesignMessages.Add(String.Format(outputCapacitorFormattedStringMin, Mathematics.Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMin.ToString(System.Globalization.CultureInfo.InvariantCulture)), Mathematics.Formatter.FormatCapacitorValueUserFriendly(controller.CapacitanceOutputMax.ToString(System.Globalization.CultureInfo.InvariantCulture))), DesignMessage.DesignMessageTypes.Warning, DesignMessage.DesignMesssageCategory.Capacitor);
                 }
             }
 
