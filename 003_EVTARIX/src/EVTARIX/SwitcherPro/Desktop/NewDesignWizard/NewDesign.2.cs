@@ -153,7 +153,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             }
             else
             {
-                designInputChannel.VinMax = Double.Parse(radTextBox_PN_VinMax.Text, CultureInfo.InvariantCulture);
+                designInputChannel.VinMax = Double.Parse(radTextBox_PN_VinMax.Text, CultureInfo.CurrentCulture);
             }
 
             if (string.Equals(radTextBox_PN_VinMin.Text, string.Empty))
@@ -162,7 +162,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             }
             else
             {
-                designInputChannel.VinMin = Double.Parse(radTextBox_PN_VinMin.Text, CultureInfo.InvariantCulture);
+                designInputChannel.VinMin = Double.Parse(radTextBox_PN_VinMin.Text, CultureInfo.CurrentCulture);
             }
 
             designInputChannel.VinRipple = null;
@@ -174,7 +174,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             }
             else
             {
-                designInputChannel.Vout = Double.Parse(radTextBox_PN_Vout.Text, CultureInfo.InvariantCulture);
+                designInputChannel.Vout = Double.Parse(radTextBox_PN_Vout.Text, CultureInfo.CurrentCulture);
             }
             designInputChannel.WorstCaseTransientStep = null;
 
@@ -196,7 +196,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             {
                 // Channel 1's current is taken as entered. The per-phase split applies only to
                 // channel 0.
-                designInputChannel2.IoutMax = Double.Parse(radTextBox_PN_IoutMax2.Text, CultureInfo.InvariantCulture);
+                designInputChannel2.IoutMax = Double.Parse(radTextBox_PN_IoutMax2.Text, CultureInfo.CurrentCulture);
             }
             designInputChannel2.IoutMin = null;
             designInputChannel2.PhaseMarginMin = null;
@@ -210,7 +210,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             }
             else
             {
-                designInputChannel2.VinMax = Double.Parse(radTextBox_PN_VinMax.Text, CultureInfo.InvariantCulture);
+                designInputChannel2.VinMax = Double.Parse(radTextBox_PN_VinMax.Text, CultureInfo.CurrentCulture);
             }
 
             if (string.Equals(radTextBox_PN_VinMin.Text, string.Empty))
@@ -219,7 +219,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             }
             else
             {
-                designInputChannel2.VinMin = Double.Parse(radTextBox_PN_VinMin.Text, CultureInfo.InvariantCulture);
+                designInputChannel2.VinMin = Double.Parse(radTextBox_PN_VinMin.Text, CultureInfo.CurrentCulture);
             }
 
             designInputChannel2.VinRipple = null;
@@ -231,7 +231,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             }
             else
             {
-                designInputChannel2.Vout = Double.Parse(radTextBox_PN_Vout2.Text, CultureInfo.InvariantCulture);
+                designInputChannel2.Vout = Double.Parse(radTextBox_PN_Vout2.Text, CultureInfo.CurrentCulture);
             }
 
             designInputChannel2.WorstCaseTransientStep = null;

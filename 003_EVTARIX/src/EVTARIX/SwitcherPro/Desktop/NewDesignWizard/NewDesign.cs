@@ -46,9 +46,9 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 
             //Vin
             VinMin = decimal.TryParse(VinMin, out tempDecimal) ? VinMin : ""; if (VinMin != "")
-            { fExpressionString.Append(";" + "VinMin <= " + decimal.Parse(VinMin, CultureInfo.InvariantCulture).ToString("N", culture)); }
+            { fExpressionString.Append(";" + "VinMin <= " + decimal.Parse(VinMin, CultureInfo.CurrentCulture).ToString("N", culture)); }
             VinMax = decimal.TryParse(VinMax, out tempDecimal) ? VinMax : ""; if (VinMax != "")
-            { fExpressionString.Append(";" + "VinMax >= " + decimal.Parse(VinMax, CultureInfo.InvariantCulture).ToString("N", culture)); }
+            { fExpressionString.Append(";" + "VinMax >= " + decimal.Parse(VinMax, CultureInfo.CurrentCulture).ToString("N", culture)); }
 
             //Iout
             IoutMax = decimal.TryParse(IoutMax, out tempDecimal) ? IoutMax : ""; if (IoutMax != "")
@@ -57,11 +57,11 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
                 // that part's NumberOfPhases column. For example, 10 gives "IoutMax >=
                 // (10.00/NumberOfPhases)", so a two-phase part needs only 5 per phase.
                 fExpressionString.Append(";" + "IoutMax >= ("
-                    + decimal.Parse(IoutMax, CultureInfo.InvariantCulture).ToString("N", culture) + "/"
+                    + decimal.Parse(IoutMax, CultureInfo.CurrentCulture).ToString("N", culture) + "/"
                     + "NumberOfPhases" + ")");
             }
             IoutMin = decimal.TryParse(IoutMin, out tempDecimal) ? IoutMin : ""; if (IoutMin != "")
-            { fExpressionString.Append(";" + "IoutMin <= " + decimal.Parse(IoutMin, CultureInfo.InvariantCulture).ToString("N", culture)); }
+            { fExpressionString.Append(";" + "IoutMin <= " + decimal.Parse(IoutMin, CultureInfo.CurrentCulture).ToString("N", culture)); }
 
             #region Topologies
             //Topology

@@ -93,9 +93,8 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else
 			{
-				// Parsing uses the invariant culture, so a dot is the decimal separator whatever
-				// the user's regional settings.
-				designInputChannel.IoutMax = Double.Parse(radTextBox_SI_IoutMax.Text, CultureInfo.InvariantCulture);
+				// Parsing uses the current culture, the same one the validation uses.
+				designInputChannel.IoutMax = Double.Parse(radTextBox_SI_IoutMax.Text, CultureInfo.CurrentCulture);
 				if ((designInput.NumberOfPhases ?? (byte)0) > 1)
 				{
 					// Two phases share the load, so the single channel gets half the entered
@@ -112,7 +111,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else
 			{
-				designInputChannel.VinMax = Double.Parse(radTextBox_SI_VinMax.Text, CultureInfo.InvariantCulture);
+				designInputChannel.VinMax = Double.Parse(radTextBox_SI_VinMax.Text, CultureInfo.CurrentCulture);
 			}
 			if (radTextBox_SI_VinMin.Text == string.Empty)
 			{
@@ -120,7 +119,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else
 			{
-				designInputChannel.VinMin = Double.Parse(radTextBox_SI_VinMin.Text, CultureInfo.InvariantCulture);
+				designInputChannel.VinMin = Double.Parse(radTextBox_SI_VinMin.Text, CultureInfo.CurrentCulture);
 			}
 			designInputChannel.VoRipple = null;
 			if (radTextBox_SI_Vout.Text == string.Empty)
@@ -129,7 +128,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else
 			{
-				designInputChannel.Vout = Double.Parse(radTextBox_SI_Vout.Text, CultureInfo.InvariantCulture);
+				designInputChannel.Vout = Double.Parse(radTextBox_SI_Vout.Text, CultureInfo.CurrentCulture);
 			}
 
 			// Only one channel, at index 0, is ever filled. With two phases it carries the
@@ -366,7 +365,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else
 			{
-				designInputChannel.IoutCurrentLimit = Double.Parse(radTextBox_AI_IoutCurrentLimit.Text, CultureInfo.InvariantCulture);
+				designInputChannel.IoutCurrentLimit = Double.Parse(radTextBox_AI_IoutCurrentLimit.Text, CultureInfo.CurrentCulture);
 			}
 			if (String.IsNullOrEmpty(radTextBox_AI_IoutMax.Text)) 
 			{  
@@ -374,7 +373,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else 
 			{  
-				designInputChannel.IoutMax = Double.Parse(radTextBox_AI_IoutMax.Text, CultureInfo.InvariantCulture); 
+				designInputChannel.IoutMax = Double.Parse(radTextBox_AI_IoutMax.Text, CultureInfo.CurrentCulture); 
                 if ((designInput.NumberOfPhases ?? (byte)0) > 1)
                 {
                     // Two phases share the load, so the single channel gets half the entered
@@ -389,7 +388,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else 
 			{ 
-				designInputChannel.IoutMin = Double.Parse(radTextBox_AI_IoutMin.Text, CultureInfo.InvariantCulture);
+				designInputChannel.IoutMin = Double.Parse(radTextBox_AI_IoutMin.Text, CultureInfo.CurrentCulture);
 			}
 			if (String.IsNullOrEmpty(radTextBox_AI_PhaseMargin.Text)) 
 			{ 
@@ -413,7 +412,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else 
 			{ 
-				designInputChannel.VinMax = Double.Parse(radTextBox_AI_VinMax.Text, CultureInfo.InvariantCulture); 
+				designInputChannel.VinMax = Double.Parse(radTextBox_AI_VinMax.Text, CultureInfo.CurrentCulture); 
 			}
 			if (String.IsNullOrEmpty(radTextBox_AI_VinMin.Text)) 
 			{ 
@@ -421,7 +420,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else 
 			{ 
-				designInputChannel.VinMin = Double.Parse(radTextBox_AI_VinMin.Text, CultureInfo.InvariantCulture); 
+				designInputChannel.VinMin = Double.Parse(radTextBox_AI_VinMin.Text, CultureInfo.CurrentCulture); 
 			}
 			if (String.IsNullOrEmpty(radTextBox_AI_ViRipple.Text))
 			{
@@ -446,7 +445,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
 			}
 			else 
 			{ 
-				designInputChannel.Vout = Double.Parse(radTextBox_AI_Vout.Text, CultureInfo.InvariantCulture); 
+				designInputChannel.Vout = Double.Parse(radTextBox_AI_Vout.Text, CultureInfo.CurrentCulture); 
 			}
 			if (String.IsNullOrEmpty(radTextBox_AI_WorstCaseTransientStep.Text))
 			{
