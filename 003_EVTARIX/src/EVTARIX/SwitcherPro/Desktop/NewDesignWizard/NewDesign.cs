@@ -103,7 +103,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             VinRipple = decimal.TryParse(VinRipple, out tempDecimal) ? VinRipple : ""; if (VinRipple != "")
             {
                 decimal VinRippleInV = (decimal.Parse(VinRipple, CultureInfo.InvariantCulture) / 1000);
-                fExpressionString.Append(";" + "MaxInRippleVoltage >= " + VinRippleInV.ToString("F", culture) + ";" + "MinInRippleVoltage <= " + VinRippleInV.ToString("F", culture));
+                fExpressionString.Append(";" + "MaxInRippleVoltage >= " + VinRippleInV.ToString(culture) + ";" + "MinInRippleVoltage <= " + VinRippleInV.ToString(culture));
             }
             #endregion
 
