@@ -37,14 +37,13 @@ namespace EVTARIX.SwitcherPro.Desktop.CustomControls {
 
         /// <summary>
         /// Reading this re-runs validation, which trims the text and redraws the labels. The value
-        /// is true only when all three error labels end up hidden.
+        /// is true only when that validation set no ValidationError, so it does not depend on the
+        /// control being displayed.
         /// </summary>
         public bool IsValid {
             get {
                 ValidateThisControl();
-                if (lblRequiredFieldMesssage.Visible == false &&
-                    lblRangeValidationErrorMessage.Visible == false &&
-                    lblIntValidationErrorMessage.Visible == false)
+                if (ValidationError == false)
                     return true;
                 else
                     return false;
