@@ -491,10 +491,12 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
         private void showErrors(
             string strErrorMessage)
         {
-            // The list is hidden before the modal error dialog opens.
+            // The list is hidden while the modal error dialog is open and shown again after it
+            // closes.
             Visible = false;
             ErrorOccurred eOccured = new ErrorOccurred(strErrorMessage);
             eOccured.ShowDialog();
+            Visible = true;
             eOccured.Focus();
             eOccured.BringToFront();
             eOccured.Select();
