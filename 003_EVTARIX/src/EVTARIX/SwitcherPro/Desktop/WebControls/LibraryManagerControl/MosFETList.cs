@@ -163,8 +163,16 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
                 return;
             }
 
-            int index = DataGridView.Rows.IndexOf(DataGridView.SelectedRows[0]);
-            this.DataGridView.Rows[index].Delete();
+            // Removes the row whose GUID matches the button's Tag.
+            Guid deletedId = (Guid)(((RadImageButtonElement)source).Tag);
+            foreach (GridViewRowInfo row in DataGridView.Rows)
+            {
+                if (deletedId.Equals(row.Cells["GUID"].Value))
+                {
+                    row.Delete();
+                    break;
+                }
+            }
             // The count label is refreshed after a delete, a binding and a filter change.
             lblGridCount.Text = "Item count: " + GridRowCount;
         }
