@@ -784,6 +784,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
             // xValue = 100, 90, ..., 10. For example, decade 3 gives zones 3→5, 3→4.954, ..., 3→4,
             // each narrower than the one before. Ten zones per decade is an even count, so the
             // colour sequence restarts at WhiteSmoke for every decade.
+            radChartObject.PlotArea.MarkedZones.Clear();
             for (int exponent = 5; exponent >= 0; exponent--)
             {
                 for (int xValue = 100; xValue > 1; xValue -= 10)
@@ -802,6 +803,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
             // Axis items 1..7 stand for decades, since X values are log10(Hz). The seven labels
             // below assume AddRange created exactly those items at indexes 0..6, with value 3
             // shown as "1k".
+            radChartObject.PlotArea.XAxis.Items.Clear();
             radChartObject.PlotArea.XAxis.AddRange(1, 7, 1);
             radChartObject.PlotArea.XAxis[0].TextBlock.Text = "10";
             radChartObject.PlotArea.XAxis[1].TextBlock.Text = "100";

@@ -261,6 +261,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                 // at exponent + log10(i) for i = 100, 90, … 10. For exponent 3 and i = 50 the zone
                 // runs from 3 to 4.699. With ten zones per decade, every decade starts on
                 // WhiteSmoke.
+                radChart.PlotArea.MarkedZones.Clear();
                 for (int exponent = 5; exponent >= 0; exponent--)
                 {
                     for (i = 100; i > 1; i -= 10)
@@ -280,6 +281,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                 radChart.PlotArea.XAxis.AutoScale = false;
                 // X values are log10(frequency), so axis item k sits at log10 = k + 1. A 1 kHz
                 // point plots at 3, under XAxis[2], which is labelled "1k".
+                radChart.PlotArea.XAxis.Items.Clear();
                 radChart.PlotArea.XAxis.AddRange(1, 7, 1);
                 radChart.PlotArea.XAxis[0].TextBlock.Text = "10";
                 radChart.PlotArea.XAxis[1].TextBlock.Text = "100";
