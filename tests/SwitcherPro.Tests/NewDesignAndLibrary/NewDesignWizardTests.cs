@@ -100,6 +100,27 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
         }
 
         [Fact]
+        public void AdvancedInputs_ClearAllWithoutVinMin_EmptiesThePage()
+        {
+            Enter("AI", "", "5", "12", "0.5");
+
+            Call("radButton_AI_ClearAll_Click", null, EventArgs.Empty);
+
+            Assert.Equal("", Field<Control>("radTextBox_AI_Vout").Text);
+        }
+
+        [Fact]
+        public void AdvancedInputs_AMaximumHeightKeepsTheDevicesNoTallerThanIt()
+        {
+            Enter("AI", "8", "12", "3.3", "4");
+            Field<Control>("radTextBox_AI_HeightMax").Text = "2";
+
+            Call("radButton_AI_FindDevices_Click", null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "TPS54620" }, PartNumbers(Field<RadGridView>("radGridView_AI")));
+        }
+
+        [Fact]
         public void AdvancedInputs_EnterFindsTheDevices()
         {
             Call("tabItem_AdvancedInputs_Click", null, EventArgs.Empty);
