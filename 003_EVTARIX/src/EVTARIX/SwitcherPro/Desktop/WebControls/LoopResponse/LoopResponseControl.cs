@@ -887,8 +887,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
             switch (channelNo)
             {
                 case 0: //_LoopResponseCurves0
-                    LabelSwFreq.Text = EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.FreqSwitching.ToString(), ElectricalUnitTypes.Hertz);
-                    LabelCrossOverFreq.Text = EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.CrossOverFreq.ToString (), ElectricalUnitTypes.Hertz);
+                    LabelSwFreq.Text = EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.FreqSwitching.ToString(System.Globalization.CultureInfo.InvariantCulture), ElectricalUnitTypes.Hertz);
+                    LabelCrossOverFreq.Text = EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.CrossOverFreq.ToString(System.Globalization.CultureInfo.InvariantCulture), ElectricalUnitTypes.Hertz);
                     // Current-mode designs show the dominant pole frequency in the LC corner slot.
                     if (_LoopResponseDetails.CurrentMode)
                     {
@@ -902,7 +902,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     }
 
 
-                    LabelESRZeroFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.ESRzeroFreq.ToString(), ElectricalUnitTypes.Hertz);
+                    LabelESRZeroFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.ESRzeroFreq.ToString(System.Globalization.CultureInfo.InvariantCulture), ElectricalUnitTypes.Hertz);
                     // Margins are rounded to whole numbers, so 45.6 shows as "46 Deg." and -3.4 as
                     // "-3 dB".
                     LabelPhaseMargin.Text = string.Format("{0:0}", _LoopResponseDetails.PhaseMargin) + " Deg.";
@@ -912,8 +912,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                 case 1: //_LoopResponseCurves1
                    
 
-                    LabelSwFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.FreqSwitching.ToString(), ElectricalUnitTypes.Hertz);
-                    LabelCrossOverFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.CrossOverFreq.ToString (), ElectricalUnitTypes.Hertz);
+                    LabelSwFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.FreqSwitching.ToString(System.Globalization.CultureInfo.InvariantCulture), ElectricalUnitTypes.Hertz);
+                    LabelCrossOverFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.CrossOverFreq.ToString(System.Globalization.CultureInfo.InvariantCulture), ElectricalUnitTypes.Hertz);
 
                     if (_LoopResponseDetails.CurrentMode)
                     {
@@ -926,7 +926,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                         LabelLCFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.LCcornerFreq.ToString(System.Globalization.CultureInfo.InvariantCulture), ElectricalUnitTypes.Hertz);
                     }
 
-                    LabelESRZeroFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.ESRzeroFreq.ToString(), ElectricalUnitTypes.Hertz);
+                    LabelESRZeroFreq.Text =EVTARIX.SwitcherPro.BusinessLayer.Calculation.Mathematics.Formatter.ConvertToUserFriendlyValue(_LoopResponseDetails.ESRzeroFreq.ToString(System.Globalization.CultureInfo.InvariantCulture), ElectricalUnitTypes.Hertz);
                     LabelPhaseMargin.Text = string.Format("{0:0}", _LoopResponseDetails.PhaseMargin) + " Deg.";
                     LabelGainMargin.Text = string.Format("{0:0}", _LoopResponseDetails.GainMargin) + " dB";
                     break;
