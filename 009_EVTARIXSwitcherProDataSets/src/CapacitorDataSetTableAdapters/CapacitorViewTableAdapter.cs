@@ -521,7 +521,7 @@ namespace EVTARIX.SwitcherPro.DataSets.CapacitorDataSetTableAdapters
                 myNewRow["ElementPartNumber"] = "Standard";
                 myNewRow["ElementSimpleDescription"] = "Ceramic Capacitor";
                 myNewRow["ElementValue"] = Value;
-                myNewRow["TypeID"] = (int)7;
+                myNewRow["TypeID"] = 7;
                 myNewRow["TypeName"] = "VirtualCapacitor";
                 myNewRow["SubtypeID"] = 6;
                 myNewRow["SubTypeName"] = "N/A";

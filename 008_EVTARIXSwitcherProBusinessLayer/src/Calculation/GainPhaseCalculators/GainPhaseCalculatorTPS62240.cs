@@ -141,8 +141,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 			else
 			{
 				Complex tmp = new Complex();
-				tmp.real = (double)(1.0);
-				tmp.imag = (double)(0.0);
+				tmp.real = 1.0;
+				tmp.imag = 0.0;
 				part4 = (_voltsReference/_voltsOut)*tmp;
 			}
 

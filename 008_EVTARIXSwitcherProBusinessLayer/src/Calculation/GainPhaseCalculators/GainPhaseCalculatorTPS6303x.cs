@@ -121,7 +121,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 
             // This is a third of Vin, so the Vin/Vs_buck term in the current-loop gain is always
             // 3.
-            Vs_buck = (double)_voltsIn / 3.0d;
+            Vs_buck = _voltsIn / 3.0d;
             if (boostMode)
                 G_div = Vref / Vout * (1.0d - Duty);
             else
@@ -241,7 +241,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 
             double RLoad = _voltsOut / _currentOut;
 
-            result1 = Rs(s) * ((double)_voltsIn / Vs_buck);
+            result1 = Rs(s) * (_voltsIn / Vs_buck);
 
             result2 = (_capacitor.MaxESR + 1.0d / (s * _capacitor.Value)) * RLoad;
 

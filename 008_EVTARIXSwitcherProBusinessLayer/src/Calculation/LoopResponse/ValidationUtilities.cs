@@ -122,7 +122,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse
                 case ValueBehavior.NotInfinity:
                     if (double.IsInfinity(value))
                         returnVal = doubleAction(value, ValidateDoubleStr, valueBehavior, 
-                            (double)1e+19, violationBehavior);
+                            1e+19, violationBehavior);
                     break;
 
                 // An undefined enum value throws UnknownEnumException, whatever the violation
@@ -205,19 +205,19 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse
                 case ValueBehavior.MustBeGreaterThanZero:
                     if (value <= 0)
                         returnVal = integerAction(value, ValidateIntegerStr, valueBehavior,
-                            (int)1, violationBehavior);
+                            1, violationBehavior);
                     break;
 
                 case ValueBehavior.MustBeLessThanOrEqualToZero:
                     if (value > 0)
                         returnVal = integerAction(value, ValidateIntegerStr, valueBehavior,
-                            (int)0, violationBehavior);
+                            0, violationBehavior);
                     break;
 
                 case ValueBehavior.MustBeLessThanZero:
                     if (value >= 0)
                         returnVal = integerAction(value, ValidateIntegerStr, valueBehavior,
-                            (int)-1, violationBehavior);
+                            -1, violationBehavior);
                     break;
 
                 case ValueBehavior.NotInfinity:

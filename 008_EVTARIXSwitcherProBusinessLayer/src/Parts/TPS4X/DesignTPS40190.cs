@@ -132,7 +132,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
         /// </summary>
         public override int GetPartPositionByRole(int ChannelNum, ElementRoles Role)
         {
-            int result = (int)-1;
+            int result = -1;
 
             switch (Role)
             {

@@ -230,7 +230,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
             }
             catch (Exception)
             {
-                return (ElementRoles)ElementRoles.RoleNotDefined;
+                return ElementRoles.RoleNotDefined;
             }
 
             ElementRoles enumRole = ElementRoles.RoleNotDefined;

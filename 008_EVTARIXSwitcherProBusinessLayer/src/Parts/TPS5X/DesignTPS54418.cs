@@ -546,23 +546,23 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
             TPS544LoopStability.CalcPolesNZeroesType2BasedOnComponents();
             theRow = FreqTable.NewRow();
             theRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FreqIntCrossOver;
-            theRow["Name"] = (string)@"Int Pole Crossover";
+            theRow["Name"] = @"Int Pole Crossover";
             // Rounded to whole Hz for display. When the table is read back, these rounded values
             // are what the calculator gets.
             theRow["Value"] = Math.Round(TPS544LoopStability.Fint);
-            theRow["Units"] = (string)@"Hz";
+            theRow["Units"] = @"Hz";
             FreqTable.Rows.Add(theRow);
             theRow = FreqTable.NewRow();
             theRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FirstZero;
-            theRow["Name"] = (string)@"First Zero";
+            theRow["Name"] = @"First Zero";
             theRow["Value"] = Math.Round(TPS544LoopStability.Fz1);
-            theRow["Units"] = (string)@"Hz";
+            theRow["Units"] = @"Hz";
             FreqTable.Rows.Add(theRow);
             theRow = FreqTable.NewRow();
             theRow["FrequencyType"] = (int)DesignEngine.FrequencyTypes.FirstPole;
-            theRow["Name"] = (string)@"First Pole";
+            theRow["Name"] = @"First Pole";
             theRow["Value"] = Math.Round(TPS544LoopStability.Fp1);
-            theRow["Units"] = (string)@"Hz";
+            theRow["Units"] = @"Hz";
             FreqTable.Rows.Add(theRow);
 
             // Only the Value column stays editable.

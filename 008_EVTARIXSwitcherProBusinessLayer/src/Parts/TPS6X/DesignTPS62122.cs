@@ -198,7 +198,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
             
             //setting resistor divider values from the user's Vout
-            TempVout = ((System.Nullable<double>)(_DesignSpecUserInput.GetChannel(ChannelNum).Vout)).Value;
+            TempVout = _DesignSpecUserInput.GetChannel(ChannelNum).Vout.Value;
 
             // Higher Vout gets a smaller bottom resistor; the bands are contiguous, so every Vout
             // takes exactly one branch.

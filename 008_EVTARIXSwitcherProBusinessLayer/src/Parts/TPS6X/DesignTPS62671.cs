@@ -85,7 +85,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                     returnVal = -1;
                     break;
             }
-            return (int)returnVal;
+            return returnVal;
         }
 
         public override ElementRoles GetRoleByPartPosition(int Pos)
@@ -115,7 +115,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                     theRole = ElementRoles.RoleNotDefined;
                     break;
             }
-           return (ElementRoles)theRole;
+           return theRole;
         }
 
         /// <summary>
