@@ -67,9 +67,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             // The magnitude is the same for s and its conjugate, so using -j here gives the same
             // gain as +j. The phase method uses +j, and that sign does matter for phase.
             Complex cmpj = new Complex(0, -1);
-            // 6.283185307179586 is 2π, so s = j·2π·f. For example, f = 1 kHz gives a magnitude of
+            // s = j·2π·f. For example, f = 1 kHz gives a magnitude of
             // |s| ≈ 6283 rad/s.
-            Complex gcompGain = gcomp1((Complex)6.283185307179586 * freq * cmpj);
+            Complex gcompGain = gcomp1((Complex)Constants.TwoPi * freq * cmpj);
 
             //Calculate the amplitude of the gain.
             double mag = 20.0 * Math.Log10(Math.Abs(gcompGain.mag));
@@ -80,7 +80,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
         protected override OperationResult CalcPhaseCompensation(double freq, out double Phase)
         {
             Complex cmpj = new Complex(0, 1);
-            Complex gcompGain = gcomp1((Complex)6.283185307179586 * freq * cmpj);
+            Complex gcompGain = gcomp1((Complex)Constants.TwoPi * freq * cmpj);
 
             //Calculate the phase of the gain.
             double angle = gcompGain.Angle(true, false);

@@ -93,7 +93,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
             // whatever Aol, Gma and Bw already hold, since this method does not refresh them.
             Ri						= 2030;
             Roc						= Aol / Gma;
-            Coc						= Gma / (6.283185307179586 * Bw);
+            Coc						= Gma / (Constants.TwoPi * Bw);
             _C6						= 20E-12;
             _C7						= 1.5E-12;
             _R3						= 160000;
@@ -371,7 +371,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
 
 			try
 			{
-				PowerStagePhase	= this.Angpt( 6.283185307179586 * freq * CmplxPhaseTrack );
+				PowerStagePhase	= this.Angpt( Constants.TwoPi * freq * CmplxPhaseTrack );
 				PowerStagePhase	*= -180 / Math.PI;
 			}
 			catch ( Exception )

@@ -13,9 +13,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse
     public static class LoopResponseUtilitiesInteger
     {
         /// <summary>
-        /// These equal int.MinValue and int.MaxValue.
+        /// Bounds for integer-valued loop-response elements: the whole int range.
         /// </summary>
-        public const int ElementSmallestIntValue = -2147483648;
-        public const int ElementLargestIntValue = 2147483647;
+        public const int ElementSmallestIntValue = int.MinValue;
+        public const int ElementLargestIntValue = int.MaxValue;
     }
 }

@@ -105,7 +105,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse
                 case ValueBehavior.MustBeGreaterThanZero:
                     if (value <= 0)
                         returnVal = doubleAction(value, ValidateDoubleStr, valueBehavior,
-                            1e-17, violationBehavior);
+                            LoopResponseUtilitiesDouble.ElementSmallestDoubleValue, violationBehavior);
                     break;
 
                 case ValueBehavior.MustBeLessThanOrEqualToZero:
@@ -116,13 +116,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.LoopResponse
                 case ValueBehavior.MustBeLessThanZero:
                     if (value >= 0)
                         returnVal = doubleAction(value, ValidateDoubleStr, valueBehavior,
-                            -1e-17, violationBehavior);
+                            -LoopResponseUtilitiesDouble.ElementSmallestDoubleValue, violationBehavior);
                     break;
 
                 case ValueBehavior.NotInfinity:
                     if (double.IsInfinity(value))
                         returnVal = doubleAction(value, ValidateDoubleStr, valueBehavior, 
-                            1e+19, violationBehavior);
+                            LoopResponseUtilitiesDouble.ElementLargestDoubleValue, violationBehavior);
                     break;
 
                 // An undefined enum value throws UnknownEnumException, whatever the violation
