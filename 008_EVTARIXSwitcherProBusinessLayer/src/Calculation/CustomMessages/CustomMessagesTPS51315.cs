@@ -30,10 +30,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
                 double OutputCapValue = ReturnTotalOutputCapValue(elChannels, channelNum);
                 // Gives the ESR zero frequency in Hz, 1/(2πRC). For example, 10 mΩ and 1 mF gives
                 // about 15.9 kHz. If ESR is 0 the result is infinity, which is above any limit.
-                double InverseOutputCapESRInFarads = 1 / (2 * System.Math.PI * OutputCapESR * OutputCapValue);
+                double OutputCapESRZeroFreq = 1 / (2 * System.Math.PI * OutputCapESR * OutputCapValue);
                 double SwitchingFreq = (double)inputs.FrequencySwitching;
                 // For example, at 300 kHz switching the limit is 75 kHz.
-                if (InverseOutputCapESRInFarads > SwitchingFreq / 4)         //Abouve this threshold then the Output Cap ESR Zero is above 1/4 of switching frequency
+                if (OutputCapESRZeroFreq > SwitchingFreq / 4)         //Abouve this threshold then the Output Cap ESR Zero is above 1/4 of switching frequency
                 {
                     // Socket lookups here and in the helpers always use channel 0, whatever
                     // channelNum is.

@@ -23,7 +23,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
             double QtyActual = 0.0;
             double CapacitorValueActual = 0.0;
             double InductorValue = 0;
-            double ChannelOutputMaxCapacitance = 0;
+            double ChannelOutputMinCapacitance = 0;
 
             // With no inductor the value stays 0, and that 0 goes into GetMinCapByInductorValue.
             if (InductorObj != null) { InductorValue = InductorObj.Value; }
@@ -40,12 +40,12 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
                 TotalCapacitanceActual += (CapacitorValueActual*QtyActual); 
             }
 
-            ChannelOutputMaxCapacitance = Parts.Specification.CapacitorSpec.PartSpecificationOutputCapacitorTPS5428x.GetMinCapByInductorValue(InductorValue, inputs.FrequencySwitching);
+            ChannelOutputMinCapacitance = Parts.Specification.CapacitorSpec.PartSpecificationOutputCapacitorTPS5428x.GetMinCapByInductorValue(InductorValue, inputs.FrequencySwitching);
             // The threshold is the larger of 50 uF and 75% of the returned value; for example, a
             // returned 100 uF gives a 75 uF threshold.
-            if ((TotalCapacitanceActual < 50e-6) || (TotalCapacitanceActual < 0.75 * ChannelOutputMaxCapacitance))
+            if ((TotalCapacitanceActual < 50e-6) || (TotalCapacitanceActual < 0.75 * ChannelOutputMinCapacitance))
             {
-                _DesignMessages.Add("Output 1 total capacitance value should be larger than " + Calculation.Mathematics.Formatter.FormatCapacitorValueUserFriendly(Engine.DesignCalculations.GetLarger(50e-6, 0.75 * ChannelOutputMaxCapacitance).ToString(System.Globalization.CultureInfo.InvariantCulture)) + ". " +
+                _DesignMessages.Add("Output 1 total capacitance value should be larger than " + Calculation.Mathematics.Formatter.FormatCapacitorValueUserFriendly(Engine.DesignCalculations.GetLarger(50e-6, 0.75 * ChannelOutputMinCapacitance).ToString(System.Globalization.CultureInfo.InvariantCulture)) + ". " +
                                     "Please refer to equation 30 from EVTARIX reference document SLUS749C (Page 35)", DesignMessage.DesignMessageTypes.Info, DesignMessage.DesignMesssageCategory.Capacitor, 0);
             }
 
@@ -55,7 +55,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
             QtyActual = 0.0;
             CapacitorValueActual = 0.0;
             InductorValue = 0;
-            ChannelOutputMaxCapacitance = 0;
+            ChannelOutputMinCapacitance = 0;
             CapBulkCapObj = elChannels.getSocket(1, ElementRoles.CapacitorOutBulk);
             CapHighFreqCapObj = elChannels.getSocket(1, ElementRoles.CapacitorOutHighFreq);
             InductorObj = (Inductor)elChannels.getSocketComponent(1, ElementRoles.Inductor);
@@ -74,10 +74,10 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.CustomMessages
                 TotalCapacitanceActual += (CapacitorValueActual * QtyActual);
             }
 
-             ChannelOutputMaxCapacitance = Parts.Specification.CapacitorSpec.PartSpecificationOutputCapacitorTPS5428x.GetMinCapByInductorValue(InductorValue, inputs.FrequencySwitching);
-             if ((TotalCapacitanceActual < 50e-6) || (TotalCapacitanceActual < 0.75 * ChannelOutputMaxCapacitance))
+             ChannelOutputMinCapacitance = Parts.Specification.CapacitorSpec.PartSpecificationOutputCapacitorTPS5428x.GetMinCapByInductorValue(InductorValue, inputs.FrequencySwitching);
+             if ((TotalCapacitanceActual < 50e-6) || (TotalCapacitanceActual < 0.75 * ChannelOutputMinCapacitance))
              {
-                 _DesignMessages.Add("Output 2 total capacitance value should be larger than " + Calculation.Mathematics.Formatter.FormatCapacitorValueUserFriendly(Engine.DesignCalculations.GetLarger(50e-6, 0.75 * ChannelOutputMaxCapacitance).ToString(System.Globalization.CultureInfo.InvariantCulture)) + ". " +
+                 _DesignMessages.Add("Output 2 total capacitance value should be larger than " + Calculation.Mathematics.Formatter.FormatCapacitorValueUserFriendly(Engine.DesignCalculations.GetLarger(50e-6, 0.75 * ChannelOutputMinCapacitance).ToString(System.Globalization.CultureInfo.InvariantCulture)) + ". " +
                                      "Please refer to equation 30 from EVTARIX reference document SLUS749C (Page 35)", DesignMessage.DesignMessageTypes.Info, DesignMessage.DesignMesssageCategory.Capacitor, 0);
              }
 
