@@ -8,6 +8,6 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
         /// <summary>
         /// Number of outputs the controller grid is filtered on (the value ClearGrid_AI also uses).
         /// </summary>
-        public const int Controller_ = 3;
+        public const int NumberOfOutputs = 3;
     }
 }

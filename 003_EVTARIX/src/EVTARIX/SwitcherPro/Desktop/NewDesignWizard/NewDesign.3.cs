@@ -425,7 +425,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             this.DesignName = String.Empty;
             // ApplyFiltersToGrid clears every existing filter first, so only these two defaults
             // remain afterwards.
-            ApplyFiltersToGrid(currentGrid, 3, "", "", "", "", "", "", "", ControllerApplicationTypes.Simple.ToString(),
+            ApplyFiltersToGrid(currentGrid, ApplicationInputGridQuery.NumberOfOutputs, "", "", "", "", "", "", "", ControllerApplicationTypes.Simple.ToString(),
                              false, "", false, "", false, "", "", "");
             currentGrid.CurrentRow = null;
         }

@@ -208,7 +208,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             DesignName = String.Empty;
             // Runs before the text boxes are cleared, so the grid is refiltered with the Vout,
             // VinMin, VinMax and IoutMax still entered and every other criterion reset.
-            ApplyFiltersToGrid(radGridView_AI, ApplicationInputGridQuery.Controller_,
+            ApplyFiltersToGrid(radGridView_AI, ApplicationInputGridQuery.NumberOfOutputs,
                     this.radTextBox_AI_Vout.Text,
                     this.radTextBox_AI_VinMin.Text,
                     this.radTextBox_AI_VinMax.Text,
@@ -287,7 +287,7 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
             }
             // With every criterion blank, only the base clause and the application type clause
             // apply.
-            ApplyFiltersToGrid(this.radGridView_PN_ChooseDevice, PartNumberInputGridQuery.Controller_,
+            ApplyFiltersToGrid(this.radGridView_PN_ChooseDevice, PartNumberInputGridQuery.NumberOfOutputs,
                     "",
                     "",
                     "",

@@ -9,6 +9,6 @@ namespace EVTARIX.SwitcherPro.Desktop.NewDesignWizard
         /// Number of outputs the controller grid is filtered on; 0 adds no filter, so every device
         /// is listed.
         /// </summary>
-        public const int Controller_ = 0;
+        public const int NumberOfOutputs = 0;
     }
 }
