@@ -1,4 +1,4 @@
-// Members moved in from the older SwitcherProDT copy (NewDesignWizard/NewDesign.3.cs): the
+// Members moved in from the older SwitcherProDT copy (NewDesignWizard/NewDesign.LoadAndSimpleInputs.cs): the
 // constructors, DesignTab, EVMDesignID, IoutMax2, NumberOfPhases, NewDesign_Load, the close
 // button and the Simple Inputs handlers, which this copy of NewDesign lacked.
 using System;
