@@ -88,7 +88,7 @@ namespace SwitcherPro.Tests.WhatIfAndReport
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "SwitcherPro.sln")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            string right = File.ReadAllText(Path.Combine(root, "003_EVTARIX", "src", "EVTARIX", "SwitcherPro", "Desktop", "DesignReportRight.cs"));
+            string right = File.ReadAllText(Path.Combine(root, "SwitcherProDT", "src", "EVTARIX", "SwitcherPro", "Desktop", "DesignReportRight.cs"));
             string[] printList = Regex.Matches(right, @"_PrintableControlNames\.Add\((\d+), ""([^""]+)""\)").Cast<Match>().Select(m => m.Groups[1].Value + " " + m.Groups[2].Value).ToArray();
             string handler = right.Substring(right.IndexOf("void HandlePrintViewChangedEvent"), 1500);
             string[] cases = Regex.Matches(handler, @"case ""([^""]+)"":").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(n => n).ToArray();
