@@ -1,10 +1,14 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using EVTARIX.SwitcherPro.BusinessLayer;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
+using EVTARIX.SwitcherPro.DataSets;
+using EVTARIX.SwitcherPro.DataSets.DesignSocketInformationDataSetTableAdapters;
+using EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters;
 using EVTARIX.SwitcherPro.Desktop;
 using SwitcherPro.Tests.DataSets;
 
@@ -29,6 +33,26 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
             typeof(MainWnd).Assembly.GetType("EVTARIX.SwitcherPro.Desktop.Program").GetProperty("MainWindow", BindingFlags.Public | BindingFlags.Static).SetValue(null, window, null);
             Profile = window.UserProfile;
             Profile.DesignIDSelected = 0;
+        }
+
+        /// <summary>The first schematic position of the selected design whose socket matches.</summary>
+        protected int Position(Func<DesignSocketInformationDataSet.DesignSocketInformationRow, bool> which)
+        {
+            return Enumerable.Range(0, 30).First(p => Socket(p) != null && which(Socket(p)));
+        }
+
+        /// <summary>The socket at that schematic position of the selected design; null if none.</summary>
+        protected DesignSocketInformationDataSet.DesignSocketInformationRow Socket(int position)
+        {
+            DesignSocketInformationDataSet.DesignSocketInformationDataTable rows = new DesignSocketInformationTableAdapter().GetDataByDesignIDAndElementPosition(Profile.DesignIDSelected, position);
+            return rows.Rows.Count > 0 ? rows[0] : null;
+        }
+
+        /// <summary>The library inductor of that part number.</summary>
+        protected static Guid PartGuid(string partNumber)
+        {
+            return (Guid)new InductorViewTableAdapter().GetDataUserFriendlyValues().Rows.Cast<System.Data.DataRow>()
+                .First(r => (string)r["ElementPartNumber"] == partNumber)["GUID"];
         }
 
         /// <summary>A design made as the new-design wizard's simple inputs make it, in My Designs.</summary>

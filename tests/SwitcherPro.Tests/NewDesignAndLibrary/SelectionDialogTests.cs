@@ -4,7 +4,6 @@ using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.BusinessLayer.UILogicPresenters.DesignOptions;
 using EVTARIX.SwitcherPro.DataSets;
-using EVTARIX.SwitcherPro.DataSets.DesignSocketInformationDataSetTableAdapters;
 using EVTARIX.SwitcherPro.DataSets.InductorDataSetTableAdapters;
 using EVTARIX.SwitcherPro.Desktop;
 using EVTARIX.SwitcherPro.Desktop.WebControls.DesignOptions;
@@ -26,24 +25,6 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
         {
             design = CreateDesign("Board S", new Guid("c0000000-0000-4000-8000-000000054620"), 8, 17, 3.3, 3);
             Profile.DesignIDSelected = design;
-        }
-
-        /// <summary>The first schematic position whose socket matches.</summary>
-        private int Position(Func<DesignSocketInformationDataSet.DesignSocketInformationRow, bool> which)
-        {
-            return Enumerable.Range(0, 30).First(p => Socket(p) != null && which(Socket(p)));
-        }
-
-        private DesignSocketInformationDataSet.DesignSocketInformationRow Socket(int position)
-        {
-            DesignSocketInformationDataSet.DesignSocketInformationDataTable rows = new DesignSocketInformationTableAdapter().GetDataByDesignIDAndElementPosition(design, position);
-            return rows.Rows.Count > 0 ? rows[0] : null;
-        }
-
-        private static Guid PartGuid(string partNumber)
-        {
-            return (Guid)new InductorViewTableAdapter().GetDataUserFriendlyValues().Rows.Cast<System.Data.DataRow>()
-                .First(r => (string)r["ElementPartNumber"] == partNumber)["GUID"];
         }
 
         [Fact]
