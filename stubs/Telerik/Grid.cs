@@ -377,12 +377,14 @@ namespace Telerik.WinControls.UI
             owner.Grid.Columns.Insert(index, item.Native);
         }
 
+        /// <summary>The column leaves the collection first: the grid re-lays its columns out while it removes one.</summary>
         protected override void RemoveItem(int index)
         {
-            owner.Grid.Columns.Remove(this[index].Native);
-            if (this[index].FilterBox != null)
-                this[index].FilterBox.Dispose();
+            GridViewDataColumn column = this[index];
             base.RemoveItem(index);
+            owner.Grid.Columns.Remove(column.Native);
+            if (column.FilterBox != null)
+                column.FilterBox.Dispose();
         }
 
         protected override void ClearItems()
