@@ -141,7 +141,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     // The forward drop is evaluated at IoutMax and at each corner's junction
                     // temperature from the previous pass. Only the temperature differs between the
                     // two calls.
-                    OperationResult result = DLLCalc.CalcDiodeVoltageDrop(Channel.IoutMax, TempPassElement.ActualCalulatedWithVinMax.JunctionTemperature, (Diode)TempPassElement.Component, ChannelNum, out RectDiodeVoltageDropMax);
+                    OperationResult result = DLLCalc.CalcDiodeVoltageDrop(Channel.IoutMax, TempPassElement.ActualCalulatedWithVinMax.JunctionTemperature, (Diode)TempPassElement.Component, ((Diode)TempPassElement.Component).NumChannels, out RectDiodeVoltageDropMax);
 
                     if (result.Success == false)
                     {
@@ -152,7 +152,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                     }
 
                     // Update the device voltage drop for min Vin and test junction temperature
-                    result = DLLCalc.CalcDiodeVoltageDrop(Channel.IoutMax, TempPassElement.ActualCalulatedWithVinMin.JunctionTemperature, (Diode)TempPassElement.Component, ChannelNum, out RectDiodeVoltageDropMin);
+                    result = DLLCalc.CalcDiodeVoltageDrop(Channel.IoutMax, TempPassElement.ActualCalulatedWithVinMin.JunctionTemperature, (Diode)TempPassElement.Component, ((Diode)TempPassElement.Component).NumChannels, out RectDiodeVoltageDropMin);
 
                     if (result.Success == false)
                     {

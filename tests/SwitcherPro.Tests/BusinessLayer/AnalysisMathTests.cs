@@ -1,3 +1,4 @@
+using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeLoss;
 using EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.OutputVoltageRipple;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
@@ -25,6 +26,22 @@ namespace SwitcherPro.Tests.BusinessLayer
             channels.getCalculation(0).DutyCycleMax = 0.75;
 
             Assert.Equal(0.015, new OutputRippleVoltageCalculationBoost().CalculateOutputRippleVoltageVinMax(input, new DesignCalculations(), channels, 0), 9);
+        }
+
+        [Fact]
+        public void DiodeLoss_TwoParallelDiodes_EachDropsAtHalfTheLoadCurrent()
+        {
+            // 2 A shared by two diodes (0.3 V at no current, 0.5 V at 2 A) is 1 A each, so each drops
+            // 0.4 V: 0.4 W in the boost diode, and for the off-time (1 - 0.5) 0.2 W in the buck's.
+            DesignInput input = new DesignInput(1, DesignPriorities.Cost, ElementTypes.CapCeramic, false, false, true, false, 0.01, false, 300, 500000);
+            input.SetChannel(0, new DesignInputChannel(5, 8, 12, 2, 0, 3, 0.05, 0.05, 0, 0));
+            ElementChannels channels = new ElementChannels(1);
+            Socket rectifier = new Socket();
+            rectifier.Component = new Diode(0.3, 0.5, 0, 0, 0, 2) { CurrentForward = 2, NumChannels = 1 };
+            channels.setSocket(0, ElementRoles.DiodeRectifier, rectifier);
+
+            Assert.Equal(0.4, new DiodeLossCalculationBoost().CalculateLoss(input, new DesignCalculations(), channels, 8, 0.5, 25, 0), 9);
+            Assert.Equal(0.2, new DiodeLossCalculationBuck().CalculateLoss(input, new DesignCalculations(), channels, 8, 0.5, 25, 0), 9);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
                                    ,ElementChannels elChannels, double Vin
                                    , double DutyCycle, double JunctionTemp, int NumChannels)
         {
-            // NumChannels is used both as the channel index and as the current divisor.
+            // NumChannels is the design channel index; the part's own channel count splits the current.
             DesignInputChannel channel = inputs.GetChannel(NumChannels);
             Diode diode = (Diode)elChannels.getSocketComponent(NumChannels , ElementRoles.DiodeRectifier);
             DesignChannelCalculation calculations = elChannels.getCalculation(NumChannels);
@@ -25,11 +25,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
             double VRectOut = channel.Vout + (channel.VoRipple / 2);
             double Io = 0;
 
-            // Load current is shared across channels and parallel diodes; channel 0 divides only
-            // by quantity, and a diode quantity of 0 gives infinity.
-            if (NumChannels > 0)
+            // Load current is shared across the part's channels and parallel diodes; a part with no
+            // channel count divides only by quantity, and a diode quantity of 0 gives infinity.
+            if (diode.NumChannels > 0)
             {
-                Io = channel.IoutMax / (NumChannels * diode.Quantity);
+                Io = channel.IoutMax / (diode.NumChannels * diode.Quantity);
             }
             else
             {
@@ -37,7 +37,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
             }
             
             DiodeLossHelper helper = new DiodeLossHelper();
-            helper.CalcDiodeVoltageDrop(Io, JunctionTemp, diode, NumChannels,
+            helper.CalcDiodeVoltageDrop(channel.IoutMax, JunctionTemp, diode, diode.NumChannels,
                                 out VdMax
                                 );
             // Conduction loss is Vf * Io; for example, 0.5 V at 2 A gives 1 W.

@@ -6,7 +6,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
     public class DiodeLossCalculationBuck : IDiodeLossCalculation
     {
       /// <summary>
-      /// NumChannels is also used as the channel index for inputs and components.
+      /// NumChannels is the channel index for inputs and components.
       /// </summary>
       public double CalculateLoss(DesignInput inputs, DesignCalculations designCalcs, ElementChannels elChannels, double Vin, double DutyCycle, double JunctionTemp, int NumChannels)
          {
@@ -26,11 +26,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
           // Peak input is Vin plus half the ripple, used only for the leakage term.
           Vinpk = Vin + inputsChannel.VinRipple/2;
 
-          // At index 0 the current is not split. Otherwise it is divided by NumChannels and by the
-          // diode count.
-          if(NumChannels > 0)
+          // A part with no channel count splits the current only by the diode count. Otherwise it
+          // is divided by the part's channel count too.
+          if(tmpDiode.NumChannels > 0)
           {
-            Current = (inputsChannel.IoutMax / (NumChannels * tmpDiode.Quantity));
+            Current = (inputsChannel.IoutMax / (tmpDiode.NumChannels * tmpDiode.Quantity));
           }
           else
           {
@@ -39,7 +39,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.AnalogCalculators.DiodeL
 
           DiodeLossHelper  diodeHelper = new DiodeLossHelper();
           
-          diodeHelper.CalcDiodeVoltageDrop(Current,JunctionTemp, tmpDiode, NumChannels, out vdiode);
+          diodeHelper.CalcDiodeVoltageDrop(inputsChannel.IoutMax,JunctionTemp, tmpDiode, tmpDiode.NumChannels, out vdiode);
 
           // Conduction happens only during the off-time, 1-D. For example 0.5 V·3 A·0.6 = 0.9 W.
           powerLoss = (vdiode * Current * (1.0 - DutyCycle));
