@@ -87,5 +87,15 @@ namespace SwitcherPro.Tests.BusinessLayer
             Assert.Equal(calculator.Fz1, 1 / (2 * Math.PI * r3 * c6), 3);
             Assert.Equal(calculator.Fp1, 1 / (2 * Math.PI * r3 * c6 * c7 / (c6 + c7)), 3);
         }
+
+        [Fact]
+        public void Tps54332SlopeCompensation_UsesItsOwnSlopeCurrent()
+        {
+            // Se = islope * fsw * 108400 * Ri, with the 54332's 1.111 uA slope current and Ri 0.11.
+            GainPhaseCalculatorTPS54332 calculator = new GainPhaseCalculatorTPS54332();
+            Assert.True(calculator.SetInputParameters(12, 3.3, 0.8, 1.1, 0.02, 500000, 10e-6, 0.03, 100e-6, 1, 0.005, 10,
+                new AmplifierTransAmp(1e6, 1e3, 1e-4), 0.1, 60, 0.5, new Controller(), 1, 10000, 3200).Success);
+            Assert.Equal(1.111111111111111e-06 * 500000 * 108400 * 0.11, calculator.Se, 6);
+        }
     }
 }

@@ -45,10 +45,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
         }
 
         /// <summary>
-        /// Private, so SeMiser in this class always calls this version, including from derived
-        /// types.
+        /// Virtual, so SeMiser calls a derived type's own slope current where it has one.
         /// </summary>
-        private double islope_3p0(double Duty)
+        protected virtual double islope_3p0(double Duty)
         {
             double RetValue = 0;
             if (Duty >= 0.1)

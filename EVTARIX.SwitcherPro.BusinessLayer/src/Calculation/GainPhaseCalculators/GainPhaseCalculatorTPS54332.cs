@@ -46,10 +46,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Calculation.GainPhaseCalculators
         }
 
         /// <summary>
-        /// This private method is never reached by the inherited SeMiser, which still calls the
-        /// 54331 version, so its value has no effect.
+        /// The inherited SeMiser calls this slope current in place of the 54331 one.
         /// </summary>
-        private double islope_3p0(double Duty)
+        protected override double islope_3p0(double Duty)
         {
             if (Duty >= 0.1)
             {
