@@ -59,7 +59,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 double voutToUse = FindClosestVoutMeasuredData(boardSpecsTable, channelNum);
                 // Only boards whose VoutMax matches the chosen closest Vout are kept, so the Vin
                 // search below runs within that Vout group.
-                BoardMeasurementsDataSet.BoardSpecificationsRow[] boardSpecRow = boardSpecsTable.Select("VoutMax=" + voutToUse) as BoardMeasurementsDataSet.BoardSpecificationsRow[];
+                BoardMeasurementsDataSet.BoardSpecificationsRow[] boardSpecRow = boardSpecsTable.Select("VoutMax=" + voutToUse.ToString(CultureInfo.InvariantCulture)) as BoardMeasurementsDataSet.BoardSpecificationsRow[];
 
                 double VinToUse = FindClosestVinMeasuredData(boardSpecRow, channelNum);
                 LoopMeasurementRepository loopMeasurementRepository = new LoopMeasurementRepository();

@@ -1,7 +1,10 @@
 using System;
+using System.Configuration;
 using System.Data;
+using System.Data.SqlServerCe;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
 using EVTARIX.SwitcherPro.BusinessLayer.Engine;
 using EVTARIX.SwitcherPro.BusinessLayer.Enumerations;
 using EVTARIX.SwitcherPro.DataSets.DesignDataSetTableAdapters;
@@ -205,6 +208,43 @@ namespace SwitcherPro.Tests.BusinessLayer
             DesignOutput output = Create(TPS40040, Input(5.5, 15, 1.8, 3));
             Assert.Equal(-1, output.DesignId);
             Assert.Contains("VinMax = 15 Volt(s) does not fit the range for TPS40040", output.AllMessagesWithPrimaryOnTop);
+        }
+
+        [Fact]
+        public void MeasuredLoopCurve_CommaDecimalCulture_FindsTheBoard()
+        {
+            // A board measured at 3.3 V out, for the controller of this design only; a culture that
+            // writes 3,3 must still find it.
+            ControllerTypes type;
+            Design design;
+            Assert.True(engine.LoadDesignObjectFromDatabase(TPS54620EVMDesign, out type, out design).Success);
+            Guid controller = Guid.NewGuid(), board = Guid.NewGuid();
+            design.Channels.getSocketComponent(0, ElementRoles.Controller).GUID = controller;
+            SystemParts(string.Format("insert into BoardSpecifications (BoardSpecID, ControllerGUID, VinMax, VoutMax, IoutMax, HasEfficiencyData, HasLoopData, IsDefaultDisplay) values ('{0}', '{1}', 12, 3.3, 3, 0, 1, 1);" +
+                "insert into MeasuredLoop (BoardSpecID, Frequency, Gain, Phase) values ('{0}', 1000, 20, 60), ('{0}', 10000, 0, 50), ('{0}', 100000, -20, -10);", board, controller));
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                double crossover, gainMargin, phaseMargin;
+                Assert.NotNull(design.GetLoopCurveMeasured(0, out crossover, out gainMargin, out phaseMargin));
+                Assert.Equal(10000, crossover);
+                Assert.Equal(50, phaseMargin);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                SystemParts(string.Format("delete from MeasuredLoop where BoardSpecID = '{0}'; delete from BoardSpecifications where BoardSpecID = '{0}';", board));
+            }
+        }
+
+        private static void SystemParts(string sql)
+        {
+            using (SqlCeConnection connection = new SqlCeConnection(ConfigurationManager.ConnectionStrings["SystemPartsLibrary"].ConnectionString))
+            {
+                connection.Open();
+                new SqlCeCommand(sql) { Connection = connection }.ExecuteNonQuery();
+            }
         }
     }
 }
