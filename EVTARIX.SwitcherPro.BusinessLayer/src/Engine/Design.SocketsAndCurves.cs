@@ -505,10 +505,23 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
             return closestVout;
         }
 
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private BitmapSource GetBitmapSource(System.Drawing.Bitmap image)
         {
             Bitmap bm = image;
-            BitmapSource bs = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bm.GetHbitmap(), (IntPtr)0, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hBitmap = bm.GetHbitmap();
+            BitmapSource bs;
+            try
+            {
+                bs = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, (IntPtr)0, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                // The bitmap source holds its own copy of the pixels, so the GDI handle is freed here.
+                DeleteObject(hBitmap);
+            }
 
             return bs;
         }
