@@ -130,8 +130,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
             if (bTransientResponse)
             {
                 //Here eqn (12) is interpreted in a different form 
-                delta_V_out_ova_I_step = theChannel.TransientStepVoltageMax / 100 * theChannel.Vout;
-                delta_I_step = theChannel.WorstCaseTransientStep / 100 * theChannel.IoutMax;
+                delta_V_out_ova_I_step = theChannel.TransientStepVoltageMax / 100.0 * theChannel.Vout;
+                delta_I_step = theChannel.WorstCaseTransientStep / 100.0 * theChannel.IoutMax;
                 R_ESR_Value = delta_V_out_ova_I_step / delta_I_step;
                 // This is the capacitance whose ESR zero sits at the crossover target,
                 // 1/(2*pi*fc*R), and it is split across the parts.
@@ -154,6 +154,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
                         socket.Target.ValueMin = C_Value;
                     else
                         socket.Target.ValueMin = C_COut_Bulk_Min_Selected;
+                    // The transient limits carry through to the final limits below.
+                    r_COut_Bulk_Min = socket.Target.ResistanceMax;
+                    C_COut_Bulk_Min_Selected = socket.Target.ValueMin;
 
 
                     if (outputCapTypeSpec != ElementTypes.CapPolymerAluminum)

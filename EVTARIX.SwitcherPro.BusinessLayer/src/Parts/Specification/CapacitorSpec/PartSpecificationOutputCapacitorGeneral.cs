@@ -120,8 +120,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
                 val = DesignCalculations.FindStandardValueCapacitor(val, StandardValueOptions.FindLarger);
 
 
-                // Target values set in this block are overwritten further down, except through
-                // their effect on targetCapType.
+                // Target values set in this block are written again further down; the transient
+                // branch carries its limits there through desiredESR and singleCapValue.
                 if (RTargetMin > maxESR )
                 {
                     // it means that transient response is not defining minimum capacitance
@@ -140,6 +140,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
                     {
                         socOutBulk.Target.ValueMin = singleCapValue;
                     }
+                    // The transient limits carry through to the final limits below.
+                    desiredESR = socOutBulk.Target.ResistanceMax;
+                    singleCapValue = socOutBulk.Target.ValueMin;
 
                     if (targetCapType != ElementTypes.CapPolymerAluminum)
                     {
@@ -204,8 +207,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
             socOutBulk.Target.ValueMin = singleCapValue;
             socOutBulk.Target.ValueMax = capValueMax;
             socOutBulk.Target.QtyMax = targetNumOutCaps;
-            // The ESR limit is always the ripple-based desiredESR here, even when the transient
-            // path set a tighter one above.
+            // The ESR limit is the ripple-based desiredESR, or the tighter one the transient path
+            // set above.
             socOutBulk.Target.ResistanceMax = desiredESR;
 
             // The worst of the minimum- and maximum-input RMS currents is shared evenly across the
