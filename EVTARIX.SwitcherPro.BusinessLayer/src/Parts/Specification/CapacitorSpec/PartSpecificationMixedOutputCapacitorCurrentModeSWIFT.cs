@@ -121,8 +121,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
             double targetBulkEsr = ripVoltagePerCap * targetNumOutCaps;
 
             // calculate capacitance based on transient voltage drop
-            double transientStepVoltage = theChannel.TransientStepVoltageMax / 100 * theChannel.Vout;
-            double worstCaseTransientStep = theChannel.WorstCaseTransientStep / 100 * theChannel.IoutMax; // calculate capacitance based on current step
+            double transientStepVoltage = theChannel.TransientStepVoltageMax / 100.0 * theChannel.Vout;
+            double worstCaseTransientStep = theChannel.WorstCaseTransientStep / 100.0 * theChannel.IoutMax; // calculate capacitance based on current step
             // C = 2 * dI / (fsw * dV); e.g. a 1 A step with a 0.1 V drop at 500 kHz needs 40 uF.
             double targetCapacitanceByCurrentStep = 2 * worstCaseTransientStep / (theInputs.FrequencySwitching * transientStepVoltage);
 

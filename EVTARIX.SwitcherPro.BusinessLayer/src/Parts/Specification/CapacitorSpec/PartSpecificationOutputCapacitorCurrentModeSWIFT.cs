@@ -71,8 +71,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
             {
                 // Transient inputs are percentages; e.g. 3 % of 5 V is 0.15 V and 50 % of 2 A is 1
                 // A, so 0.15 Ohm.
-                double transVoltPerc = (idc.TransientStepVoltageMax) / 100 * idc.Vout;
-                double transCurrPerc = (idc.WorstCaseTransientStep) / 100 * idc.IoutMax;
+                double transVoltPerc = (idc.TransientStepVoltageMax) / 100.0 * idc.Vout;
+                double transCurrPerc = (idc.WorstCaseTransientStep) / 100.0 * idc.IoutMax;
                 double outResForTransStep = transVoltPerc / transCurrPerc;
                 DesignChannelCalculation idcCalc = elChannels.getCalculation(ChannelNum);
                 // Capacitance whose impedance at the crossover frequency equals the transient

@@ -88,8 +88,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Specification.CapacitorSpec
             if (checkTransStep)
             {
                 // Both transient inputs are percentages, so they are divided by 100.
-                double TransStepLoadLow = ((SupportedInputsChannel.TransientStepVoltageMax / 100) * SupportedInputsChannel.Vout);
-                double I2Tran = ((SupportedInputsChannel.WorstCaseTransientStep / 100) * SupportedInputsChannel.IoutMax);
+                double TransStepLoadLow = ((SupportedInputsChannel.TransientStepVoltageMax / 100.0) * SupportedInputsChannel.Vout);
+                double I2Tran = ((SupportedInputsChannel.WorstCaseTransientStep / 100.0) * SupportedInputsChannel.IoutMax);
                 // This factor is the allowed deviation voltage per amp of load step, an effective
                 // impedance compared against ESRstar.
                 double TransStepUpgradeFactor = (TransStepLoadLow / I2Tran);
