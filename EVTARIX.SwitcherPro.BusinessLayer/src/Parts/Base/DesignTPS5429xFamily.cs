@@ -722,14 +722,14 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
             gainPhaseCalculatorToReturn.C_1 = .00000001;
             gainPhaseCalculatorToReturn.R_1 = 1e+20;
             // Both output capacitors must be present on this channel. A null component throws on
-            // the Value line that follows.
-            gainPhaseCalculatorToReturn._capacitor1 = (Capacitor)this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk);
-            // The derated value at this channel's Vout is written into Value on the object that
-            // getSocketComponent returned. The calculator then works with the capacitance under
-            // bias rather than the nominal value.
+            // the Clone call.
+            gainPhaseCalculatorToReturn._capacitor1 = (Capacitor)this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk).Clone();
+            // The derated value at this channel's Vout is written into Value on a copy of the
+            // socket's capacitor, so the design keeps the nominal value for the next call. The
+            // calculator then works with the capacitance under bias rather than the nominal value.
             gainPhaseCalculatorToReturn._capacitor1.Value = gainPhaseCalculatorToReturn._capacitor1.ValueDerated(this._DesignSpecToUse.GetChannel(ChannelNum).Vout);
 
-            gainPhaseCalculatorToReturn._capacitor2 = (Capacitor)this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq);
+            gainPhaseCalculatorToReturn._capacitor2 = (Capacitor)this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq).Clone();
             gainPhaseCalculatorToReturn._capacitor2.Value = gainPhaseCalculatorToReturn._capacitor2.ValueDerated(this._DesignSpecToUse.GetChannel(ChannelNum).Vout);
 
             return gainPhaseCalculatorToReturn;

@@ -717,11 +717,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.Base
         // phase model.
         GPC.C_1 = 0.00000001;
         GPC.R_1 = 1e+20;
-        GPC._capacitor1 = (Capacitor)this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk);
-        // The capacitor's Value is replaced by its value derated at the channel's output voltage,
-        // so the model uses the effective rather than the nominal capacitance.
+        GPC._capacitor1 = (Capacitor)this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutBulk).Clone();
+        // The copy's Value is replaced by its value derated at the channel's output voltage, so
+        // the model uses the effective capacitance while the design keeps the nominal one.
         GPC._capacitor1.Value = GPC._capacitor1.ValueDerated(_DesignSpecToUse.GetChannel(ChannelNum).Vout);
-        GPC._capacitor2 = (Capacitor)this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq);
+        GPC._capacitor2 = (Capacitor)this.Channels.getSocketComponent(ChannelNum, ElementRoles.CapacitorOutHighFreq).Clone();
         GPC._capacitor2.Value = GPC._capacitor2.ValueDerated(_DesignSpecToUse.GetChannel(ChannelNum).Vout);
 
         return GPC;
