@@ -829,8 +829,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS4X
         protected override double CalculateFrequencyCrossOverTarget(double SwitchingFreq)
         {
             double FCrossOverTarget;
-            // The crossover target is fixed at 100 kHz, whatever the switching frequency.
-            FCrossOverTarget = 100e3;
+            // The crossover target is 100 kHz, a third of the 300 kHz default switching frequency,
+            // and a third of the switching frequency when that is lower, so it stays below it.
+            FCrossOverTarget = Math.Min(100e3, SwitchingFreq / 3);
             return FCrossOverTarget;
         }
         #region Gain Phase Calculator Retrievals
