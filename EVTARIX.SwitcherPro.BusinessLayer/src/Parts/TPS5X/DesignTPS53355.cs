@@ -485,21 +485,18 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
         protected override double AnalysisCalculateSoftStartNom()
         {
             var result = 0.0;
-            var css = (Capacitor)(Channels.getSocketComponent(0, ElementRoles.CapacitorSlowStart));
-            // No soft-start capacitor in the socket returns NaN rather than zero, so callers can
+            var rss = (Resistor)(Channels.getSocketComponent(0, ElementRoles.ResistorSlowStart));
+            // No soft-start resistor in the socket returns NaN rather than zero, so callers can
             // tell "not calculated" from a zero-length start.
-            if (css == null)
+            if (rss == null)
             {
                 result = double.NaN;
             }
             else
             {
-                var cssFarad = css.Value;
-                // Dividing farads by 1e-9 gives nanofarads, and the result is read as milliseconds
-                // at about 3 nF per ms. For example, 6.8 nF gives about 2.27 ms, returned as
-                // 0.00227 s.
-                var cssNanoFarad = cssFarad / .000000001;
-                var tstart_ms = (cssNanoFarad / 3.0);
+                // The inverse of the bands in CalculateSpecForSlowStartComponentSelection: 39 k,
+                // 100 k, 200 k and 475 k give 0.7, 1.4, 2.8 and 5.6 ms, returned in seconds.
+                var tstart_ms = rss.Value < 70000.0 ? 0.7 : rss.Value < 150000.0 ? 1.4 : rss.Value < 300000.0 ? 2.8 : 5.6;
                 result = tstart_ms * 0.001;
             }
 
