@@ -325,8 +325,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
                 var socCslowStart = this.Channels.getSocket(channelNumber, ElementRoles.CapacitorSlowStart);
                 if (socCslowStart != null)
                 {
-                    // Css = 3 * t * 1e-6 F. For example, t = 2.6 gives 7.8 nF before rounding to a
-                    // standard value; this is the inverse of AnalysisCalculateSoftStartNom.
+                    // Css = 3 * t * 1e-6 F with t in seconds. For example, t = 0.0026 s gives 7.8 nF
+                    // before rounding to a standard value; this is the inverse of
+                    // AnalysisCalculateSoftStartNom.
                     var dCsStandarVal = (3.0 * dSoftStartTimeInMicrosends * 0.000001);
 
                     socCslowStart.Target.ValueMax = DesignCalculations.FindStandardValueCapacitor(dCsStandarVal, StandardValueOptions.FindClosest);
