@@ -82,6 +82,24 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
         }
 
         [Fact]
+        public void AddComponentsForm_EmptyTolerance_KeepsTheCapacitorPage()
+        {
+            Wizard wizard;
+            AddComponentsForm form = CapacitorPage(out wizard);
+            int page = wizard.PageIndex;
+            Enter(form, "txtBoxCap_Name", "CAP-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Enter(form, "txtBoxCap_Value", "33");
+            Enter(form, "txtBoxCap_VoltRating", "25");
+            Enter(form, "txtBoxCap_CurrentRating", "2");
+            Enter(form, "txtBoxCap_MaxESR", "5");
+
+            wizard.Next();
+
+            Assert.Equal(page, wizard.PageIndex);
+            form.Dispose();
+        }
+
+        [Fact]
         public void AddComponentsForm_EmptyPartNumber_KeepsThePageAndMarksTheField()
         {
             Wizard wizard;
@@ -92,6 +110,39 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
 
             Assert.Equal(page, wizard.PageIndex);
             Assert.True(((Control)Field(form, "lblReqFieldCapacitor")).Visible);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void AddComponentsForm_PackagePageEnteredAgain_ListsEachRegionAndMountTypeOnce()
+        {
+            Wizard wizard;
+            AddComponentsForm form = CapacitorPage(out wizard);
+
+            wizard.Back();
+
+            Assert.Equal(4, ((ComboBox)Field(form, "cboBoxSelectPackage_Region")).Items.Count);
+            Assert.Equal(2, ((ComboBox)Field(form, "cboBoxSelectPackage_MountType")).Items.Count);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void AddComponentsForm_NewPackageLengthNotANumber_KeepsThePackagePage()
+        {
+            Wizard wizard;
+            AddComponentsForm form = CapacitorPage(out wizard);
+            wizard.Back();
+            int page = wizard.PageIndex;
+            ((RadioButton)Field(form, "rdoBtnAddPkg")).Checked = true;
+            Enter(form, "txtBoxAddPackage_Name", "PKG-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Enter(form, "txtBoxAddPackage_Area", "4");
+            Enter(form, "txtBoxAddPackage_Height", "1");
+            Enter(form, "txtBoxAddPackage_PinCount", "8");
+            Enter(form, "txtBoxAddPackage_Length", "2x");
+
+            wizard.Next();
+
+            Assert.Equal(page, wizard.PageIndex);
             form.Dispose();
         }
 

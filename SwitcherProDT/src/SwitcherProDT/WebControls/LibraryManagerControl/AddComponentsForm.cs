@@ -389,6 +389,8 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
         #region Get Drop down item lists
         private void GetAllMountTypesForDisplay()
         {
+            // The package page runs this each time it is entered, also on the way back.
+            cboBoxSelectPackage_MountType.Items.Clear();
             cboBoxSelectPackage_MountType.Items.Add(MountTypes.SMD);
             cboBoxSelectPackage_MountType.Items.Add(MountTypes.THRU_HOLE);
             // Selecting the first item means the mount type is never left unselected.
@@ -397,6 +399,7 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
 
         private void GetAllRegionsForDisplay()
         {
+            cboBoxSelectPackage_Region.Items.Clear();
             cboBoxSelectPackage_Region.Items.Add(RegionType.Eastern);
             cboBoxSelectPackage_Region.Items.Add(RegionType.Europe);
             cboBoxSelectPackage_Region.Items.Add(RegionType.Japan);
@@ -518,7 +521,7 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
                 lblReqFieldPackage.Visible = false;
                 //Validate other Package fields   
 
-                if ((txtBoxAddPackage_Area.IsValid) && (txtBoxAddPackage_Height.IsValid) && (txtBoxAddPackage_Loss.IsValid) && (txtBoxAddPackage_PinCount.IsValid) && ( txtBoxAddPackage_TemperatureMax.IsValid) && (txtBoxAddPackage_TemperatureMin.IsValid))
+                if ((txtBoxAddPackage_Area.IsValid) && (txtBoxAddPackage_Height.IsValid) && (txtBoxAddPackage_Length.IsValid) && (txtBoxAddPackage_Width.IsValid) && (txtBoxAddPackage_Loss.IsValid) && (txtBoxAddPackage_PinCount.IsValid) && ( txtBoxAddPackage_TemperatureMax.IsValid) && (txtBoxAddPackage_TemperatureMin.IsValid))
                 {
                     isvalid = true;
                 }                

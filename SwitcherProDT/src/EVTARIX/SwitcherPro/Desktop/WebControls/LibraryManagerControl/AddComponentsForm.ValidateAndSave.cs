@@ -106,6 +106,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
         /// </summary>
         private void GetAllMountTypesForDisplay()
         {
+            // The package page runs this each time it is entered, also on the way back.
+            cboBoxSelectPackage_MountType.Items.Clear();
             cboBoxSelectPackage_MountType.Items.Add(MountTypes.ThroughHole);
             cboBoxSelectPackage_MountType.Items.Add(MountTypes.SurfaceMount);
             cboBoxSelectPackage_MountType.SelectedIndex = 0;
@@ -117,7 +119,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
         private void GetAllRegionsForDisplay()
         {
             // SavePackage stores the index of the chosen item, so the order USA, CHINA, JAPAN,
-            // OTHER maps to codes 0 to 3.
+            // OTHER maps to codes 0 to 3. The page may be entered again, so the old items are removed first.
+            cboBoxSelectPackage_Region.Items.Clear();
             cboBoxSelectPackage_Region.Items.Add(RegionType.USA);
             cboBoxSelectPackage_Region.Items.Add(RegionType.CHINA);
             cboBoxSelectPackage_Region.Items.Add(RegionType.JAPAN);
@@ -230,8 +233,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
         /// <returns></returns>
         private bool IsPackageValid()
         {
-            // The name is required, and every numeric box listed must report IsValid. Length and
-            // width are not checked here.
+            // The name is required, and every numeric box listed must report IsValid.
             bool retValue = false;
             lblReqFieldPackage.Visible = true;
             if (!string.IsNullOrEmpty(txtBoxAddPackage_Name.Text))
@@ -240,6 +242,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
 
                 if ((txtBoxAddPackage_Area.IsValid) &&
                     (txtBoxAddPackage_Height.IsValid) &&
+                    (txtBoxAddPackage_Length.IsValid) &&
+                    (txtBoxAddPackage_Width.IsValid) &&
                     (txtBoxAddPackage_Loss.IsValid) &&
                     (txtBoxAddPackage_PinCount.IsValid) &&
                     (txtBoxAddPackage_TemperatureMax.IsValid) &&
@@ -263,7 +267,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
             if (!string.IsNullOrEmpty(txtBoxCap_Name.Text))
             {
                 lblReqFieldCapacitor.Visible = false;
-                if (txtBoxCap_Value.IsValid && txtBoxCap_VoltRating.IsValid && txtBoxCap_CurrentRating.IsValid && txtBoxCap_MaxESR.IsValid && txtBoxCap_ESL.IsValid)                    
+                if (txtBoxCap_Value.IsValid && txtBoxCap_VoltRating.IsValid && txtBoxCap_CurrentRating.IsValid && txtBoxCap_MaxESR.IsValid && txtBoxCap_ESL.IsValid && cboBoxCap_Tolerance.IsValid)                    
                 {
                     retValue = true;
                 }
