@@ -92,6 +92,21 @@ namespace SwitcherPro.Tests.DesignList
         }
 
         [Fact]
+        public void DownArrow_OpensTheDesignTheTreeMovesTo()
+        {
+            left.CreateControl();
+            RadTreeNode evm = ExpandedEvm();
+            tree.SelectedNode = evm.Nodes[0];
+
+            // As in Telerik's tree, the key event comes before the selection moves.
+            Handle("tvDesignManager_KeyDown", tree, new KeyEventArgs(Keys.Down));
+            tree.SelectedNode = evm.Nodes[1];
+            Application.DoEvents();
+
+            Assert.Equal(TPS54620EVMDesign, Profile.DesignIDSelected);
+        }
+
+        [Fact]
         public void NewFolder_IsStoredUnderMyDesigns_BesideWhatWasThere()
         {
             CreateDesign("Board A", new Guid("c0000000-0000-4000-8000-000000054620"), 8, 17, 3.3, 3);

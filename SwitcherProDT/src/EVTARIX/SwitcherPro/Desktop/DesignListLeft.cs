@@ -1355,14 +1355,19 @@ namespace EVTARIX.SwitcherPro.Desktop
                 //Up/down arrow pressed
             else if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
             {
-                if (nodeProperties.ObjectCategory == DesignManagerObjectCategories.Design)
+                // The tree moves its selection after this event, so the design is taken from the
+                // node that is selected once the tree has handled the key.
+                this.BeginInvoke(new MethodInvoker(delegate
                 {
-                    this.Cursor = Cursors.WaitCursor;
-                    // Arrow keys on a design set DesignIDSelected from the node that was selected
-                    // when the key went down.
-                    Program.MainWindow.UserProfile.DesignIDSelected = nodeProperties.ID;
-                    this.Cursor = Cursors.Default;
-                }
+                    RadTreeNode newNode = this.tvDesignManager.SelectedNode;
+                    NodeProperties newProperties = newNode != null ? newNode.Tag as NodeProperties : null;
+                    if (newProperties != null && newProperties.ObjectCategory == DesignManagerObjectCategories.Design)
+                    {
+                        this.Cursor = Cursors.WaitCursor;
+                        Program.MainWindow.UserProfile.DesignIDSelected = newProperties.ID;
+                        this.Cursor = Cursors.Default;
+                    }
+                }));
             }
         }
 
