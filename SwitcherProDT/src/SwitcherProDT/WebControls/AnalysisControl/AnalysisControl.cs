@@ -576,9 +576,6 @@ namespace SwitcherProDT.WebControls.AnalysisControl
                     if (saveFile.Extension.Equals(".csv"))
                     {
                         DataTableExcelExporter.ExportToExcel(GridAnalysis, saveFileDialog1.FileName);
-                        // Reloading puts back the Channel 100 filter on the Main grid after the
-                        // full export.
-                        loadAnalysisTable();
                     }
                     else
                         MessageBox.Show("Invalid file type");
@@ -586,6 +583,9 @@ namespace SwitcherProDT.WebControls.AnalysisControl
                 else
                     MessageBox.Show("Please enter a file name.");
             }
+            // Reloading puts back the Channel 100 filter on the Main grid, whether or not a file
+            // was written.
+            loadAnalysisTable();
         }
 
         private void AnalysisControl_SizeChanged(object sender, System.EventArgs e)

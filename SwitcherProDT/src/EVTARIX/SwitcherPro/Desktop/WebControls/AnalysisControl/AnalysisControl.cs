@@ -279,7 +279,8 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.AnalysisControl
             RadGridViewExcelExporter gridViewExcelExporter1 = new RadGridViewExcelExporter();
 
             // The main grid is bound to an unfiltered copy so the export holds every channel.
-            // loadAnalysisTable then puts the Channel 100 filter back.
+            // loadAnalysisTable then puts the Channel 100 filter back, whether or not a file was
+            // written.
             DataTable temp = analysisTable.Copy();
             DataView dvMain = temp.DefaultView;
             GridAnalysis.DataSource = dvMain;
@@ -296,7 +297,6 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.AnalysisControl
                     if (fi.Extension.Equals(".csv"))
                     {
                         DataTableExcelExporter.ExportToExcel(GridAnalysis, saveFileDialog1.FileName);
-                        loadAnalysisTable();
                     }
                     else
                     { 
@@ -308,6 +308,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.AnalysisControl
                     MessageBox.Show("Please enter a file name.");
                 }
             }            
+            loadAnalysisTable();
 
             
         }
