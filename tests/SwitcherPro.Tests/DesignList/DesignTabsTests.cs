@@ -51,6 +51,19 @@ namespace SwitcherPro.Tests.DesignList
         }
 
         [Fact]
+        public void AnalysisView_PutsTheGridsBackInTheirTabsAfterThePrintView()
+        {
+            EVTARIX.SwitcherPro.Desktop.WebControls.Analysis analysis = new EVTARIX.SwitcherPro.Desktop.WebControls.Analysis();
+            analysis.SelectedDesignID = Profile.DesignIDSelected;
+
+            analysis.ReDraw(true);
+            analysis.ReDraw(false);
+
+            Assert.IsType<TabPage>(Find<RadGridView>(analysis, "gridAnalysis").Parent);
+            Assert.IsType<TabPage>(Find<RadGridView>(analysis, "gridAnalysis1").Parent);
+        }
+
+        [Fact]
         public void EfficiencyTab_DrawsTheCurvesTheToggleKeeps()
         {
             EfficiencyControl control = new EfficiencyControl();

@@ -101,6 +101,12 @@ namespace SwitcherProDT.WebControls
             }
             else
             {
+                // Print mode may have moved and stacked the grids in panel1; they go back to the
+                // top of their tab pages.
+                tabMain.ContentPanel.Controls.Add(gridAnalysis);
+                tabVout1.ContentPanel.Controls.Add(gridAnalysis1);
+                tabVout2.ContentPanel.Controls.Add(gridAnalysis2);
+                gridAnalysis.Location = gridAnalysis1.Location = gridAnalysis2.Location = System.Drawing.Point.Empty;
                 panel1.Visible = false;
                 radTabStrip1.Visible = true;
             }

@@ -85,6 +85,10 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls
             }
             else
             {
+                // Print mode may have moved the grids into panel1; they go back to their tab pages.
+                tabMain.ContentPanel.Controls.Add(gridAnalysis);
+                tabVout1.ContentPanel.Controls.Add(gridAnalysis1);
+                tabVout2.ContentPanel.Controls.Add(gridAnalysis2);
                 panel1.Visible = false;
                 radTabStrip1.Visible = true;
             }
