@@ -595,10 +595,10 @@ namespace DataConversion
                 {
                     case "Reserved": break;
                     case "Controller":
-                        ElementGUID = FindTheElement(SwitcherProControllers, sourceID, PartsLibraryControllers);
+                        ElementGUID = FindTheElement(SwitcherProControllers, sourceID, PartsLibraryControllers, ref virtualsourcerow);
                         break;
                     case "Inductor":
-                        ElementGUID = FindTheElement(SwitcherProInductors, sourceID, PartsLibraryInductors);
+                        ElementGUID = FindTheElement(SwitcherProInductors, sourceID, PartsLibraryInductors, ref virtualsourcerow);
                         break;
                     case "EmptyResistor":
                     case "OptionalLine":
@@ -608,10 +608,10 @@ namespace DataConversion
                         break;
                     case "MosFET":
                     case "InternalMosFET":
-                        ElementGUID = FindTheElement(SwitcherProMosfets, sourceID, PartsLibraryMosfets);
+                        ElementGUID = FindTheElement(SwitcherProMosfets, sourceID, PartsLibraryMosfets, ref virtualsourcerow);
                         break;
                     case "Diode":
-                        ElementGUID = FindTheElement(SwitcherProDiodes, sourceID, PartsLibraryDiodes);
+                        ElementGUID = FindTheElement(SwitcherProDiodes, sourceID, PartsLibraryDiodes, ref virtualsourcerow);
                         break;
                     case "VirtualResistor":
                         ElementGUID = FindTheVirtualElementGUID(SwitcherProVirtualResistors, sourceID);
@@ -630,12 +630,14 @@ namespace DataConversion
                     case "Ceramic":
                     case "Polymer Aluminum":
                     case "EmptyCapacitor":
-                        ElementGUID = FindTheElement(SwitcherProCapacitors, sourceID, PartsLibraryCapacitors);
+                        ElementGUID = FindTheElement(SwitcherProCapacitors, sourceID, PartsLibraryCapacitors, ref virtualsourcerow);
                         break;
                     default:
                         break;
 
                 }
+                // A part the library lacks keeps its own data from the design database, as a virtual element does.
+                isvirtualelement = virtualsourcerow != null;
                 //Update this design element XRef..
                 if (ElementGUID != null)
                 {
@@ -955,8 +957,9 @@ namespace DataConversion
         /// <param name="sourceDT"></param>
         /// <param name="sourceElementID"></param>
         /// <param name="destinationDT"></param>
+        /// <param name="missingPartRow">Set to the source row when no library part has its part number.</param>
         /// <returns></returns>
-        private Guid FindTheElement(DataTable sourceDT, int sourceElementID, DataTable destinationDT)
+        private Guid FindTheElement(DataTable sourceDT, int sourceElementID, DataTable destinationDT, ref DataRow missingPartRow)
         {
             //We need the part that this design element references..
             DataRow sRow;
@@ -967,8 +970,8 @@ namespace DataConversion
             // The matching order is as follows. First an exact match on both fingerprints is
             // tried, but only when it is unique. Next comes the single recommended library part
             // with the same part number. Last is the first library part with that part number. If
-            // no library part shares the part number, drs is empty and indexing [0] throws, which
-            // ends the whole conversion.
+            // no library part shares the part number (a user's own part), the part keeps its source
+            // row under a new GUID.
             int cs_Element = (int)sRow["cs_Element"];
             int cs_ElementProperty = (int)sRow["cs_ElementProperty"];
             //Get the exact element..
@@ -999,6 +1002,11 @@ namespace DataConversion
                     //Otherwise take the first one with the same part number..
                     expression = "ElementPartNumber = '" + EscapeQuotes(sRow["ElementPartNumber"].ToString()) + "'";
                     drs = destinationDT.Select(expression);
+                    if (drs.Length == 0)
+                    {
+                        missingPartRow = sRow;
+                        return Guid.NewGuid();
+                    }
                     dRow = (DataRow)drs[0];
                     return (Guid)dRow["GUID"];
                 }

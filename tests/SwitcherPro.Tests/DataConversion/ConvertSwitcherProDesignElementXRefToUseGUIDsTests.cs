@@ -54,10 +54,9 @@ insert into ResistorProperties values (3, 1);
 insert into Designs values (1, 'kept', null), (2, 'deleted', 1);
 insert into DesignElementXRef values (1, 1, 1, 1, 'U1', 0, 1, 1, 0), (1, 2, 2, 1, 'R1', 0, 1, 1, 0), (1, 3, 3, 1, 'R2', 0, 1, 1, 0), (2, 4, 1, 1, 'L1', 0, 1, 1, 0);";
 
-        [Fact]
-        public void Start_PointsTheDesignElementsAtLibraryAndVirtualElementGUIDs()
+        // Converts a design database made from DesignDatabaseBeforeGUIDs and the given SQL in a new folder.
+        private static VistaDBConnection ConvertDesignDatabase(string folder, string sql)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "conversion-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string partsLibrary = Path.Combine(folder, "SystemParts.plib");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NewSystemPartsMaster.plib"), partsLibrary);
@@ -65,7 +64,7 @@ insert into DesignElementXRef values (1, 1, 1, 1, 'U1', 0, 1, 1, 0), (1, 2, 2, 1
             File.WriteAllBytes(designDatabase, new byte[0]);
             VistaDBConnection design = new VistaDBConnection("Data Source=" + designDatabase);
             design.Open();
-            new VistaDBCommand(DesignDatabaseBeforeGUIDs, design).ExecuteNonQuery();
+            new VistaDBCommand(DesignDatabaseBeforeGUIDs + sql, design).ExecuteNonQuery();
             design.Close();
 
             ConvertSwitcherProDesignElementXRefToUseGUIDs conversion = new ConvertSwitcherProDesignElementXRefToUseGUIDs(new SqlCeCommand(),
@@ -79,6 +78,14 @@ insert into DesignElementXRef values (1, 1, 1, 1, 'U1', 0, 1, 1, 0), (1, 2, 2, 1
 
             Assert.True(conversion.DoneConversion, conversion.StatusMessage);
             design.Open();
+            return design;
+        }
+
+        [Fact]
+        public void Start_PointsTheDesignElementsAtLibraryAndVirtualElementGUIDs()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "conversion-" + Guid.NewGuid().ToString("N"));
+            VistaDBConnection design = ConvertDesignDatabase(folder, "");
             DataTable xref = new DataTable();
             new VistaDBDataAdapter(new VistaDBCommand("select ElementGUID from DesignElementXRef order by DesignID, ElementPosition", design)).Fill(xref);
             VistaDBCommand selectElement = new VistaDBCommand("SelectElementByPartNumber", design);
@@ -94,6 +101,19 @@ insert into DesignElementXRef values (1, 1, 1, 1, 'U1', 0, 1, 1, 0), (1, 2, 2, 1
             Assert.Equal(new Guid("f0000000-0000-4000-8000-000000000001"), xref.Rows[1][0]);
             Assert.Equal(virtualResistor, xref.Rows[2][0]);
             Assert.Equal("TPS40040", copiedController);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void Start_KeepsAPartTheLibraryLacksWithItsOwnData()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "conversion-" + Guid.NewGuid().ToString("N"));
+            // A user's own inductor, which the system library does not hold, in the kept design.
+            VistaDBConnection design = ConvertDesignDatabase(folder, "insert into InductorProperties values (4, 0.02, 3, 2.5);" +
+                "insert into DesignElementXRef values (1, 4, 4, 1, 'L1', 0, 1, 1, 0);");
+            object partNumber = new VistaDBCommand("select I.ElementPartNumber from DesignElementXRef X inner join DesignElementInformation I on I.GUID = X.ElementGuid where X.ElementPosition = 4", design).ExecuteScalar();
+            design.Close();
+            Assert.Equal("L-OLD", partNumber);
             Directory.Delete(folder, true);
         }
 
