@@ -315,7 +315,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS5X
 
             opResult.AddToUserMessage("RT resistor selected");
 
-            return new OperationResult(true, "");
+            return opResult;
         }
 
         #endregion

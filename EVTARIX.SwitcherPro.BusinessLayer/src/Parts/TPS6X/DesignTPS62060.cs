@@ -228,11 +228,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             // The feed-forward capacitor is fixed as a virtual 22 pF part with a 5% tolerance.
             OperationResult result = this.SelectVirtualCapacitorForRole(ChannelNum, ElementRoles.CapacitorFeedForward, 2.2e-11, 10.0, ToleranceSpecifications.FivePercent);
 
-            operationResult.AddToUserMessage(result.UserMessage);
+            operationResult += result;
 
-            // Always reports success with an empty message, so the user message gathered in
-            // operationResult is not passed on.
-            return new OperationResult(true, "");
+            return operationResult;
         }
 
 

@@ -438,8 +438,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             theResult = this.SelectStandardValueVirtualResistorForRole(ChannelNum, ElementRoles.ResistorENABLEPullUp, 100.0e3, 0.0625, ToleranceSpecifications.OnePercent);
             theResult.AddToUserMessage("R3 resistor selected");
 
-            // Like TPS62067, this returns a new success with an empty message, not theResult.
-            return new OperationResult(true, "");
+            return theResult;
         }
 
         /// <summary>

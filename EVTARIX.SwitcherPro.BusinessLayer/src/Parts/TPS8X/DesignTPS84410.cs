@@ -237,9 +237,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 
             op = SelectVirtualResistorForRole(ChannelNum, ElementRoles.ResistorTiming, skt.Target.ValueMax, 0.0625, ToleranceSpecifications.OnePercent);
             op.AddToUserMessage("RT resistor selected");
-            // The message from the selection is left out of the return value, so this step always
-            // reports success.
-            return new OperationResult(true, string.Empty);
+            return op;
         }
 
         protected override OperationResult Decouple(int ChannelNum)
@@ -271,9 +269,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 
             op.AddToUserMessage("RSet resistor selected");
 
-            // As with the timing resistor, the selection result is dropped and success is always
-            // returned.
-            return new OperationResult(true, string.Empty);
+            return op;
         }
 
         protected override OperationResult CheckMinimumVin(int ChannelNum)

@@ -458,8 +458,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
             theDecoupleOpResult.AddToUserMessage("RSet resistor selected");
 
 
-            OperationResult theFinalResult = new OperationResult(true, "");
-            return theFinalResult;
+            return theDecoupleOpResult;
 
 
         }
@@ -524,8 +523,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
             #endregion
             theResult.AddToUserMessage("RT resistor selected");
 
-            OperationResult theFinalResult = new OperationResult(true, "");
-            return theFinalResult;
+            return theResult;
         }
         public override bool SkipLoopCalculations()
         {
