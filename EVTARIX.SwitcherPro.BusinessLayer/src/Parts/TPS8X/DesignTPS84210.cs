@@ -25,11 +25,11 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
             GateVoltageBehaviorLowSide = new GateVoltageEqualToVin();
             CustomMessagesBehavior = new CustomMessagesMeasuredData("TPS84210EVM", false);
 
-            // The first channel's defaults are 2.95 VinMin and 1.755 Vout, which meet the headroom
-            // rule below, since 1.755 + 1.1 < 2.95.
+            // The first channel's defaults are 1.8 Vout and 2.95 VinMin, which meet the headroom
+            // rule below, since 1.8 + 1.1 < 2.95.
             _DesignSpecDefaults = new DesignInput(1, DesignPriorities.Efficiency, ElementTypes.CapCeramic, false, true, false, true, .0011, true, 25, 500000, ControllerApplicationTypes.Simple, 0);
 
-            DesignInputChannel c1 = new DesignInputChannel(2.2, 2.95, 6, 2, .001, 3, 1.755, .35, 10, 4, 10, 45, 0);
+            DesignInputChannel c1 = new DesignInputChannel(1.8, 2.95, 6, 2, .001, 3, 1.755, .35, 10, 4, 10, 45, 0);
             _DesignSpecDefaults.SetChannel(0, c1);
         }
 

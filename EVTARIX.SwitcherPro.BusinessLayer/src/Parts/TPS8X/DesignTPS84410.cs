@@ -53,7 +53,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS8X
 
             DesignInputChannel InputSpecsChannel = new DesignInputChannel
                 (
-                2.2,
+                1.8,
                 2.95,
                 6,
                 4,
