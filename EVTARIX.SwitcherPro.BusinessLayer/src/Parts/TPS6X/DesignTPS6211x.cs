@@ -435,7 +435,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                 // R1
                 Resistor emptyResistor = new Resistor();
                 // In fixed mode both divider sockets get the same empty resistor instance, and the
-                // feedback caps are emptied the same way.
+                // feed-forward cap is emptied the same way.
                 emptyResistor.PopulateFromElementID(EmptyElementGUIDs.EmptyResistor);
                 emptyResistor.Quantity = 1;
                 this.UpdateElementByRole(ChannelNum,ElementRoles.ResistorCompTopDivider, emptyResistor);
@@ -444,8 +444,7 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
                 // for the Capacitor
                 Engine.Capacitor capcitorEmpty = new Engine.Capacitor();
                 capcitorEmpty.PopulateFromElementID(EmptyElementGUIDs.EmptyCapacitor);
-                this.UpdateElementByRole(ChannelNum,ElementRoles.CapacitorDividerFeedbackTop, capcitorEmpty);
-                this.UpdateElementByRole(ChannelNum, ElementRoles.CapacitorDividerFeedbackBot, capcitorEmpty);
+                this.UpdateElementByRole(ChannelNum, ElementRoles.CapacitorFeedForward, capcitorEmpty);
             }
             OpResultForComp.AddToUserMessage("Compensation Components Selected.");
 
@@ -485,7 +484,8 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
         /// <summary>
         /// Sizes the non-standard support parts in this order: LBI divider, enable pull-up, VINA
-        /// filter cap, feed-forward cap. It stops at the first selection that fails.
+        /// filter cap, feed-forward cap (adjustable output only). It stops at the first selection
+        /// that fails.
         /// </summary>
         protected override OperationResult Decouple(int ChannelNum)
         {
@@ -553,19 +553,23 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
 
             theTolerance = ToleranceSpecifications.OnePercent;
 
-            // The feed-forward cap is 22 pF for Vout of 9 V or more and 10 pF below that. It is
-            // selected even in fixed mode.
+            // The feed-forward cap is 22 pF for Vout of 9 V or more and 10 pF below that. In fixed
+            // mode (the same test as SelectCompensationComponents) it keeps the empty capacitor.
             if (_DesignSpecToUse.GetChannel(0).Vout < 9)
             {
                 CapValueAdj = Math.Pow(10, -12) * 10;
 
             }
 
-            RetOpRes = SelectVirtualCapacitorForRole(ChannelNum,ElementRoles.CapacitorFeedForward, CapValueAdj, CapValueAdjVoltage, theTolerance);
+            if ((_Controller.ControllerType == ControllerTypes.TPS62110) &&
+                _DesignSpecToUse.GetChannel(ChannelNum).Vout > _Controller.Vref)
+            {
+                RetOpRes = SelectVirtualCapacitorForRole(ChannelNum,ElementRoles.CapacitorFeedForward, CapValueAdj, CapValueAdjVoltage, theTolerance);
 
-            if (!RetOpRes.Success)
-                return DecouplingRes += RetOpRes;
-            DecouplingRes.AddToUserMessage("Capacitor Feed Forward  Selected."); 
+                if (!RetOpRes.Success)
+                    return DecouplingRes += RetOpRes;
+                DecouplingRes.AddToUserMessage("Capacitor Feed Forward  Selected."); 
+            }
 
             DecouplingRes.AddToUserMessage("Non-Standard Parts Selection Complete.");
             return DecouplingRes;
