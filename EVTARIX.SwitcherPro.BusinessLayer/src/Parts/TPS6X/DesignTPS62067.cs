@@ -93,19 +93,19 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             // Define Input Defaults.
             // ALL the entries are also selected as default
             DesignInputChannel ch0Def = new DesignInputChannel(
-                3.4,       // VinMin
-                3.0,       // VinNom
+                3.4,       // Vout
+                3.0,       // VinMin
                 6.0,       // VinMax
-                2.0,       // Vout
+                2.0,       // IoutMax
                 0.001,     // IoutMin
-                4.0,       // IoutMax
-                0.12,      // LoadStep1
-                0.12,      // LoadStep2 
-                10,        //  Freq
-                4,         //  quantity  
-                10,        // VoutRipplePercent
-                60,        // VoutTranExcurPercent
-                0);        // Constr_VoutFixedOrVariable
+                4.0,       // IoutCurrentLimit
+                0.12,      // VoRipple
+                0.12,      // VinRipple
+                10,        // WorstCaseTransientStep
+                4,         // TransientStepVoltageMax
+                10,        // GainMarginMin
+                60,        // PhaseMarginMin
+                0);        // DCMThreshold
 
             // Channel 0 is the only channel set, which matches the single output declared in the
             // DesignInput above.

@@ -113,19 +113,19 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Parts.TPS6X
             // Define Input Defaults.
             // ALL the entries are also selected as default
             DesignInputChannel ch0Def = new DesignInputChannel(
-                3.35,      // VinMin
-                2.0,       // VinNom
+                3.35,      // Vout
+                2.0,       // VinMin
                 15.0,      // VinMax
-                0.075,     // Vout
+                0.075,     // IoutMax
                 0.001,     // IoutMin
-                0.25,       // IoutMax
-                0.067,     // LoadStep1
-                0.17,     // LoadStep2
-                10,         //  Freq
-                4,         //  quantity  
-                18,        // VoutRipplePercent
-                75,        // VoutTranExcurPercent
-                0);        // Constr_VoutFixedOrVariable
+                0.25,       // IoutCurrentLimit
+                0.067,     // VoRipple
+                0.17,     // VinRipple
+                10,         // WorstCaseTransientStep
+                4,         // TransientStepVoltageMax
+                18,        // GainMarginMin
+                75,        // PhaseMarginMin
+                0);        // DCMThreshold
 
             _DesignSpecDefaults.SetChannel(0, ch0Def);
 
