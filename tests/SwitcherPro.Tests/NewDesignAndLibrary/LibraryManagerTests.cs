@@ -147,6 +147,38 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
         }
 
         [Fact]
+        public void AddComponentsForm_NewPackageWithAFractionalTemperature_IsSavedAndTheWizardGoesOn()
+        {
+            Wizard wizard;
+            AddComponentsForm form = CapacitorPage(out wizard);
+            wizard.Back();
+            int page = wizard.PageIndex;
+            ((RadioButton)Field(form, "rdoBtnAddPkg")).Checked = true;
+            Enter(form, "txtBoxAddPackage_Name", "PKG-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Enter(form, "txtBoxAddPackage_Area", "4");
+            Enter(form, "txtBoxAddPackage_Height", "1");
+            Enter(form, "txtBoxAddPackage_PinCount", "8");
+            Enter(form, "txtBoxAddPackage_TemperatureMax", "85.5");
+            wizard.Next();
+            string partNumber = "CAP-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Enter(form, "txtBoxCap_Name", partNumber);
+            Enter(form, "txtBoxCap_Value", "33");
+            Enter(form, "txtBoxCap_VoltRating", "25");
+            Enter(form, "txtBoxCap_CurrentRating", "2");
+            Enter(form, "txtBoxCap_MaxESR", "5");
+            Enter(form, "cboBoxCap_Tolerance", "10");
+
+            // The capacitor page's Next saves the new package, then the capacitor.
+            wizard.Next();
+            CapacitorViewTableAdapter adapter = new CapacitorViewTableAdapter();
+            OperationalResult result = null;
+            adapter.DeleteCapacitor((Guid)Capacitors(adapter).Single(r => (string)r["ElementPartNumber"] == partNumber)["GUID"], userLibrary, ref result);
+
+            Assert.Equal(page + 2, wizard.PageIndex);
+            form.Dispose();
+        }
+
+        [Fact]
         public void LibraryNames_AreCutFromALinuxPath()
         {
             LibraryManagerLeftView left = new LibraryManagerLeftView(Profile);

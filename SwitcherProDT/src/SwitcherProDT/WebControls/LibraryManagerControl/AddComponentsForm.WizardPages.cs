@@ -60,7 +60,7 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
             // fraction, such as "1.5", makes Convert.ToInt32 throw FormatException.
             int tr = Convert.ToInt32(txtBoxMosFET_FallTime.Text) * 1000;
             int td = Convert.ToInt32(txtBoxMosFET_DeadTime.Text) * 1000;
-            selectedLibrary.AddMosfet(selectedManufacturerId, selectedPackageId, txtBoxMosFET_Name.Text, cjunction, txtBoxMosFET_Description.Text, isAChannel, Convert.ToByte(txtBoxMosFET_NumChannel.Text), Convert.ToInt32(txtBoxMosFET_VRating.Text), Convert.ToDecimal(txtBoxMosFET_IRating.Text), xthjac2Point5,xthjac4Point5, xthjac10, Convert.ToDecimal(txtBoxMosFET_JuncAmbi.Text), theatsinkCaseMosFet, pmosMax, Convert.ToDecimal(txtBoxMosFET_GateQ.Text), gps, cgs, Convert.ToDecimal(txtBoxMosFET_SwitchCharge.Text), Convert.ToDecimal(txtBoxMosFET_ThresholdVolt.Text), Convert.ToDecimal(txtBoxMosFET_BuitInGateR.Text), Convert.ToDecimal(txtBoxMosFET_Cap.Text), Convert.ToDecimal(txtBoxMosFET_RRQ.Text), gfs, tr, td, Convert.ToDecimal(txtBoxMosFET_125To25.Text), out result, out partId);
+            selectedLibrary.AddMosfet(selectedManufacturerId, selectedPackageId, txtBoxMosFET_Name.Text, cjunction, txtBoxMosFET_Description.Text, isAChannel, Convert.ToByte(txtBoxMosFET_NumChannel.Text), (int)Convert.ToDecimal(txtBoxMosFET_VRating.Text), Convert.ToDecimal(txtBoxMosFET_IRating.Text), xthjac2Point5,xthjac4Point5, xthjac10, Convert.ToDecimal(txtBoxMosFET_JuncAmbi.Text), theatsinkCaseMosFet, pmosMax, Convert.ToDecimal(txtBoxMosFET_GateQ.Text), gps, cgs, Convert.ToDecimal(txtBoxMosFET_SwitchCharge.Text), Convert.ToDecimal(txtBoxMosFET_ThresholdVolt.Text), Convert.ToDecimal(txtBoxMosFET_BuitInGateR.Text), Convert.ToDecimal(txtBoxMosFET_Cap.Text), Convert.ToDecimal(txtBoxMosFET_RRQ.Text), gfs, tr, td, Convert.ToDecimal(txtBoxMosFET_125To25.Text), out result, out partId);
 
             // AddMosfet must assign result. On failure the message is shown and false keeps the
             // wizard on the extended MosFET page.
@@ -144,8 +144,8 @@ namespace SwitcherProDT.WebControls.LibraryManagerControl
             decimal? loss = string.IsNullOrEmpty(txtBoxAddPackage_Loss.Text) ? (decimal?)null : Convert.ToDecimal(txtBoxAddPackage_Loss.Text);
             string packageName = txtBoxAddPackage_Name.Text;
             byte? pinCount = string.IsNullOrEmpty(txtBoxAddPackage_PinCount.Text) ? (byte?)null : Convert.ToByte(txtBoxAddPackage_PinCount.Text);
-            short? temperatureMax = string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMax.Text) ? (short?)null : Convert.ToInt16(txtBoxAddPackage_TemperatureMax.Text);
-            short? temperatureMin = string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMin.Text) ? (short?)null : Convert.ToInt16(txtBoxAddPackage_TemperatureMin.Text);
+            short? temperatureMax = string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMax.Text) ? (short?)null : (short)Convert.ToDecimal(txtBoxAddPackage_TemperatureMax.Text);
+            short? temperatureMin = string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMin.Text) ? (short?)null : (short)Convert.ToDecimal(txtBoxAddPackage_TemperatureMin.Text);
             // unchecked lets a SelectedIndex of -1 (nothing chosen) become 255 instead of
             // throwing. The index itself is used as the id.
             byte mountTypeId = unchecked((byte)cboBoxSelectPackage_MountType.SelectedIndex);

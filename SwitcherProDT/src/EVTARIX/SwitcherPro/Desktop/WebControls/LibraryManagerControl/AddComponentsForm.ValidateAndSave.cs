@@ -596,7 +596,7 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
 
             selectedLibrary.AddMosfet(selectedManufacturerId, selectedPackageId, txtBoxMosFET_Name.Text, temperture,
                 txtBoxMosFET_Description.Text, IsNTypeMosFET, Convert.ToByte(txtBoxMosFET_NumChannel.Text),
-                Convert.ToInt32(txtBoxMosFET_VRating.Text), Convert.ToDecimal(txtBoxMosFET_IRating.Text),
+                (int)Convert.ToDecimal(txtBoxMosFET_VRating.Text), Convert.ToDecimal(txtBoxMosFET_IRating.Text),
                 dblratingat2point5, dblratingat4point5, dblratingat10,
                 Convert.ToDecimal(txtBoxMosFET_JuncAmbi.Text), junctCase,
                 PwrLossMax, Convert.ToDecimal(txtBoxMosFET_GateQ.Text),
@@ -678,11 +678,11 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LibraryManagerControl
             decimal? width = (string.IsNullOrEmpty(txtBoxAddPackage_Width.Text)) ? null : (decimal?)Convert.ToDecimal(txtBoxAddPackage_Width.Text);
             decimal? loss = (string.IsNullOrEmpty(txtBoxAddPackage_Loss.Text)) ? null : (decimal?)Convert.ToDecimal(txtBoxAddPackage_Loss.Text);
             string name = txtBoxAddPackage_Name.Text;
-            // Pin count must fit a byte (0 to 255), and the temperatures must fit a short (-32768
-            // to 32767).
+            // Pin count must fit a byte (0 to 255). The temperature boxes take decimals; they are
+            // stored as whole degrees, the fraction cut off.
             byte? pinCount = (string.IsNullOrEmpty(txtBoxAddPackage_PinCount.Text)) ? null : (byte?)Convert.ToByte(txtBoxAddPackage_PinCount.Text);
-            short? max_temp = (string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMax.Text)) ? null : (short?)Convert.ToInt16(txtBoxAddPackage_TemperatureMax.Text);
-            short? min_temp = (string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMin.Text)) ? null : (short?)Convert.ToInt16(txtBoxAddPackage_TemperatureMin.Text);
+            short? max_temp = (string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMax.Text)) ? null : (short?)Convert.ToDecimal(txtBoxAddPackage_TemperatureMax.Text);
+            short? min_temp = (string.IsNullOrEmpty(txtBoxAddPackage_TemperatureMin.Text)) ? null : (short?)Convert.ToDecimal(txtBoxAddPackage_TemperatureMin.Text);
             // The mount type is stored as its MountTypes code. The region code is the
             // SelectedIndex, so it depends on the order GetAllRegionsForDisplay adds items in.
             byte MountType_ = (byte)(MountTypes)cboBoxSelectPackage_MountType.SelectedItem;
