@@ -220,8 +220,8 @@ namespace SwitcherPro.Tests.BusinessLayer
             Assert.True(engine.LoadDesignObjectFromDatabase(TPS54620EVMDesign, out type, out design).Success);
             Guid controller = Guid.NewGuid(), board = Guid.NewGuid();
             design.Channels.getSocketComponent(0, ElementRoles.Controller).GUID = controller;
-            SystemParts(string.Format("insert into BoardSpecifications (BoardSpecID, ControllerGUID, VinMax, VoutMax, IoutMax, HasEfficiencyData, HasLoopData, IsDefaultDisplay) values ('{0}', '{1}', 12, 3.3, 3, 0, 1, 1);" +
-                "insert into MeasuredLoop (BoardSpecID, Frequency, Gain, Phase) values ('{0}', 1000, 20, 60), ('{0}', 10000, 0, 50), ('{0}', 100000, -20, -10);", board, controller));
+            SystemParts("insert into BoardSpecifications (BoardSpecID, ControllerGUID, VinMax, VoutMax, IoutMax, HasEfficiencyData, HasLoopData, IsDefaultDisplay) values (@Board, @Controller, 12, 3.3, 3, 0, 1, 1);" +
+                "insert into MeasuredLoop (BoardSpecID, Frequency, Gain, Phase) values (@Board, 1000, 20, 60), (@Board, 10000, 0, 50), (@Board, 100000, -20, -10);", board, controller);
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             try
             {
@@ -234,16 +234,19 @@ namespace SwitcherPro.Tests.BusinessLayer
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
-                SystemParts(string.Format("delete from MeasuredLoop where BoardSpecID = '{0}'; delete from BoardSpecifications where BoardSpecID = '{0}';", board));
+                SystemParts("delete from MeasuredLoop where BoardSpecID = @Board; delete from BoardSpecifications where BoardSpecID = @Board;", board, controller);
             }
         }
 
-        private static void SystemParts(string sql)
+        private static void SystemParts(string sql, Guid board, Guid controller)
         {
             using (SqlCeConnection connection = new SqlCeConnection(ConfigurationManager.ConnectionStrings["SystemPartsLibrary"].ConnectionString))
             {
                 connection.Open();
-                new SqlCeCommand(sql) { Connection = connection }.ExecuteNonQuery();
+                SqlCeCommand command = new SqlCeCommand(sql) { Connection = connection };
+                command.Parameters.AddWithValue("@Board", board.ToString());
+                command.Parameters.AddWithValue("@Controller", controller.ToString());
+                command.ExecuteNonQuery();
             }
         }
     }

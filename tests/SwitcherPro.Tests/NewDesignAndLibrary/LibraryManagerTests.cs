@@ -51,6 +51,29 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
             return form;
         }
 
+        /// <summary>Goes back from the capacitor page to the package page and fills a new package's required boxes.</summary>
+        private AddComponentsForm NewPackagePage(out Wizard wizard)
+        {
+            AddComponentsForm form = CapacitorPage(out wizard);
+            wizard.Back();
+            ((RadioButton)Field(form, "rdoBtnAddPkg")).Checked = true;
+            Enter(form, "txtBoxAddPackage_Name", "PKG-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Enter(form, "txtBoxAddPackage_Area", "4");
+            Enter(form, "txtBoxAddPackage_Height", "1");
+            Enter(form, "txtBoxAddPackage_PinCount", "8");
+            return form;
+        }
+
+        /// <summary>Fills the capacitor page's required boxes but the tolerance: 33 uF, 25 V, 2 A, 5 mOhm.</summary>
+        private static void EnterCapacitor(AddComponentsForm form, string partNumber)
+        {
+            Enter(form, "txtBoxCap_Name", partNumber);
+            Enter(form, "txtBoxCap_Value", "33");
+            Enter(form, "txtBoxCap_VoltRating", "25");
+            Enter(form, "txtBoxCap_CurrentRating", "2");
+            Enter(form, "txtBoxCap_MaxESR", "5");
+        }
+
         private System.Collections.Generic.IEnumerable<System.Data.DataRow> Capacitors(CapacitorViewTableAdapter adapter)
         {
             return adapter.GetDataUserFriendlyValuesFromLibrary(userLibrary).Rows.Cast<System.Data.DataRow>();
@@ -62,11 +85,7 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
             string partNumber = "CAP-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Wizard wizard;
             AddComponentsForm form = CapacitorPage(out wizard);
-            Enter(form, "txtBoxCap_Name", partNumber);
-            Enter(form, "txtBoxCap_Value", "33");
-            Enter(form, "txtBoxCap_VoltRating", "25");
-            Enter(form, "txtBoxCap_CurrentRating", "2");
-            Enter(form, "txtBoxCap_MaxESR", "5");
+            EnterCapacitor(form, partNumber);
             Enter(form, "cboBoxCap_Tolerance", "10");
 
             wizard.Next();
@@ -87,11 +106,7 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
             Wizard wizard;
             AddComponentsForm form = CapacitorPage(out wizard);
             int page = wizard.PageIndex;
-            Enter(form, "txtBoxCap_Name", "CAP-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Enter(form, "txtBoxCap_Value", "33");
-            Enter(form, "txtBoxCap_VoltRating", "25");
-            Enter(form, "txtBoxCap_CurrentRating", "2");
-            Enter(form, "txtBoxCap_MaxESR", "5");
+            EnterCapacitor(form, "CAP-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 
             wizard.Next();
 
@@ -130,14 +145,8 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
         public void AddComponentsForm_NewPackageLengthNotANumber_KeepsThePackagePage()
         {
             Wizard wizard;
-            AddComponentsForm form = CapacitorPage(out wizard);
-            wizard.Back();
+            AddComponentsForm form = NewPackagePage(out wizard);
             int page = wizard.PageIndex;
-            ((RadioButton)Field(form, "rdoBtnAddPkg")).Checked = true;
-            Enter(form, "txtBoxAddPackage_Name", "PKG-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Enter(form, "txtBoxAddPackage_Area", "4");
-            Enter(form, "txtBoxAddPackage_Height", "1");
-            Enter(form, "txtBoxAddPackage_PinCount", "8");
             Enter(form, "txtBoxAddPackage_Length", "2x");
 
             wizard.Next();
@@ -150,22 +159,12 @@ namespace SwitcherPro.Tests.NewDesignAndLibrary
         public void AddComponentsForm_NewPackageWithAFractionalTemperature_IsSavedAndTheWizardGoesOn()
         {
             Wizard wizard;
-            AddComponentsForm form = CapacitorPage(out wizard);
-            wizard.Back();
+            AddComponentsForm form = NewPackagePage(out wizard);
             int page = wizard.PageIndex;
-            ((RadioButton)Field(form, "rdoBtnAddPkg")).Checked = true;
-            Enter(form, "txtBoxAddPackage_Name", "PKG-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Enter(form, "txtBoxAddPackage_Area", "4");
-            Enter(form, "txtBoxAddPackage_Height", "1");
-            Enter(form, "txtBoxAddPackage_PinCount", "8");
             Enter(form, "txtBoxAddPackage_TemperatureMax", "85.5");
             wizard.Next();
             string partNumber = "CAP-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Enter(form, "txtBoxCap_Name", partNumber);
-            Enter(form, "txtBoxCap_Value", "33");
-            Enter(form, "txtBoxCap_VoltRating", "25");
-            Enter(form, "txtBoxCap_CurrentRating", "2");
-            Enter(form, "txtBoxCap_MaxESR", "5");
+            EnterCapacitor(form, partNumber);
             Enter(form, "cboBoxCap_Tolerance", "10");
 
             // The capacitor page's Next saves the new package, then the capacitor.
