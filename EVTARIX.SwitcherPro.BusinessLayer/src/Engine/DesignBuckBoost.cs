@@ -1195,13 +1195,13 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine
                 {
                     if (AnalyzingMultipleTimes)
                     {
-                        rmsCurrent = CalculateRMSCurrentForInputCapVinMax(ChannelNum);
-                        InHighFreq.ActualCalulatedWithVinMax.RMSCurrent = rmsCurrent;
+                        rmsCurrent = CalculateRMSCurrentForInputCapVinMin(ChannelNum);
+                        InHighFreq.ActualCalulatedWithVinMin.RMSCurrent = rmsCurrent;
                         if (InHighFreqPart != null && InHighFreqPart.isEmpty() == false)
-                            InHighFreq.ActualCalulatedWithVinMax.Loss = rmsCurrent * rmsCurrent * InHighFreqPart.MaxESR;
+                            InHighFreq.ActualCalulatedWithVinMin.Loss = rmsCurrent * rmsCurrent * InHighFreqPart.MaxESR;
 
                         if (InBulkPart != null && InBulkPart.isEmpty() == false)
-                            InBulkSocket.ActualCalulatedWithVinMax.Loss = rmsCurrent * rmsCurrent * InBulkPart.MaxESR;
+                            InBulkSocket.ActualCalulatedWithVinMin.Loss = rmsCurrent * rmsCurrent * InBulkPart.MaxESR;
 
                     }
                     else
