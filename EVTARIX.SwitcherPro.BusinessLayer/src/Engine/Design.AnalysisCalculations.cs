@@ -903,9 +903,9 @@ namespace EVTARIX.SwitcherPro.BusinessLayer.Engine {
                 }
 
                 // The current limit becomes 1.3 * IoutMax rounded up to a whole amp, e.g. 4.2 A
-                // gives 5.46 A, rounded to 6 A. This branch also runs when the default limit is 0,
-                // and the cast then needs IoutMax to be set.
-                if ((channelIn.IoutCurrentLimit != null && channelIn.IoutMax != null && channelIn.IoutCurrentLimit < channelIn.IoutMax) || channelOut.IoutCurrentLimit == 0)
+                // gives 5.46 A, rounded to 6 A. This branch also runs when the default limit is 0
+                // and IoutMax is set.
+                if ((channelIn.IoutCurrentLimit != null && channelIn.IoutMax != null && channelIn.IoutCurrentLimit < channelIn.IoutMax) || (channelOut.IoutCurrentLimit == 0 && channelIn.IoutMax != null))
                 {
                     ioutlimitTemp = ((double)channelIn.IoutMax);
                     ioutlimitTemp = (ioutlimitTemp * 1.3);
