@@ -771,8 +771,8 @@ namespace SwitcherProDT.WebControls.LoopResponse
                     // No loop curves in cache.
                     OperationResult result = new OperationResult();
 
-                    // An exception is swallowed and leaves result as the newly constructed
-                    // OperationResult, whose Success then decides whether anything is drawn.
+                    // An exception leaves result as the newly constructed OperationResult, with
+                    // the exception's message; its Success then decides whether anything is drawn.
                     try
                     {
                         result = designEngine.GetDesignLoopResponseCurves(Program.MainWindow.UserProfile.DesignIDSelected,
@@ -780,8 +780,9 @@ namespace SwitcherProDT.WebControls.LoopResponse
                                                                   out _LoopResponseCurves,
                                                                   out _LoopResponseDetails);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        result.UserMessage = ex.Message;
                     }
 
                     if (result.Success)
@@ -793,8 +794,12 @@ namespace SwitcherProDT.WebControls.LoopResponse
                     }
                     else
                     {
-                        // On failure the panel, labels and chart are left as they were before this
-                        // call.
+                        // On failure the previous chart is hidden and the reason is shown in its
+                        // place.
+                        loopPanel.Visible = false;
+                        lblNoLoop.Location = new Point(45, 62);
+                        lblNoLoop.Text = "\n ** No Loop Available ** \n\n " + result.UserMessage + " \n";
+                        lblNoLoop.Visible = true;
                         return;
                     }
                 }

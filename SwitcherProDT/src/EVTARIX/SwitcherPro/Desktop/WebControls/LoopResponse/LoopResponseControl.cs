@@ -735,14 +735,16 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                 else
                 {
                     EVTARIX.SwitcherPro.BusinessLayer.Engine.OperationResult result = new EVTARIX.SwitcherPro.BusinessLayer.Engine.OperationResult();
-                    // Any exception from the engine is swallowed, and result keeps the object
-                    // built above. Its Success value then decides whether to cache or return.
+                    // An exception from the engine leaves result as the failed object built
+                    // above, with the exception's message. Its Success value then decides whether
+                    // to cache or return.
                     try
                     {
                         result = objDesignEngine.GetDesignLoopResponseCurves(Program.MainWindow.UserProfile.DesignIDSelected, ChannelNum, out _LoopResponseCurves, out _LoopResponseDetails);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     { //no loop
+                        result.UserMessage = ex.Message;
                     }
                     if (result.Success)
                     {
@@ -751,8 +753,12 @@ namespace EVTARIX.SwitcherPro.Desktop.WebControls.LoopResponse
                     }
                     else
                     {
-                        // On failure the panel, the labels and the previous curves stay as they
-                        // were.
+                        // On failure the previous curves are hidden and the reason is shown in
+                        // their place.
+                        this.loopPanel.Visible = false;
+                        this.lblNoLoop.Location = new Point(45, 62);
+                        this.lblNoLoop.Text = "\n ** No Loop Available ** \n\n " + result.UserMessage + " \n";
+                        this.lblNoLoop.Visible = true;
                         return;
                     }
                 }
